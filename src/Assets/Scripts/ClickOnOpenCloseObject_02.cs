@@ -1,0 +1,131 @@
+using UnityEngine;
+
+public class ClickOnOpenCloseObject_02 : MonoBehaviour
+{
+	//----------------
+	public bool thisIsOpened;
+	public bool startFadeEffect;
+	private bool thisCloseNow;
+	private bool thisOpenNow;
+	private Color thisAlphaColorVioaraClosed;
+	private Color thisAlphaColorVioaraOpened;
+	private Vector3 thisInitialPositionClosed;
+	private Vector3 thisInitialPositionOpened;
+	private string thisIndex;
+	
+	//---------------
+	void Start ()
+	{
+		thisIndex = "02";
+		SetUpObjectParameters(thisIndex);
+	} //end Start()
+	
+	//---------------
+	void SetUpObjectParameters(string thisIndex)
+	{
+		startFadeEffect = false;
+		thisIsOpened = false;
+		
+		thisAlphaColorVioaraClosed = GameObject.Find("clickMe_Object_Closed_"+thisIndex).renderer.material.color;
+		thisAlphaColorVioaraOpened = GameObject.Find("clickMe_Object_Opened_"+thisIndex).renderer.material.color;
+		thisInitialPositionClosed = GameObject.Find("clickMe_Object_Closed_"+thisIndex).transform.position;
+		thisInitialPositionOpened = GameObject.Find("clickMe_Object_Opened_"+thisIndex).transform.position;
+	} //end SetUpObjectParameters()
+	
+	//----------------
+	void Update ()
+	{
+		if (Input.GetMouseButtonDown(0))
+		{
+			RaycastHit hit;
+			Ray ray = GameObject.Find("Main Camera").GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
+			if (Physics.Raycast(ray, out hit))
+			{
+				if (hit.collider.name == "clickMe_Object_Closed_"+thisIndex)
+				{
+					thisIsOpened = !thisIsOpened;
+					startFadeEffect = true;
+				}
+				
+				if (hit.collider.name == "clickMe_Object_Opened_"+thisIndex)
+				{
+					thisIsOpened = !thisIsOpened;
+					startFadeEffect = true;
+				}
+			} // end if
+		} // end if
+
+		if (startFadeEffect)
+		{
+			ModifyObjectState();
+		}
+	} //end Update()
+
+
+	//----------------
+	internal void SetObjectState(string arg0_tempObjectIndex, bool arg1_objectOpenedStatus)
+	{
+		SetUpObjectParameters(arg0_tempObjectIndex);
+		thisIsOpened = arg1_objectOpenedStatus;
+		startFadeEffect = true;
+		ModifyObjectState();
+	} //end SetObjectState()
+
+	//----------------
+	void ModifyObjectState()
+	{
+		if (thisIsOpened)
+		{
+			if (thisAlphaColorVioaraClosed.a > 0)
+			{
+				thisAlphaColorVioaraClosed.a -= 0.25f;
+			} //end if
+			else
+			{
+				try
+				{
+					GameObject.Find("clickMe_Object_Closed_"+thisIndex).transform.position = new Vector3(-1000.0f,0.0f,0.1f);
+					GameObject.Find("clickMe_Object_Opened_"+thisIndex).transform.position = thisInitialPositionOpened;
+				} catch {}
+				if ( thisAlphaColorVioaraOpened.a <= 1)
+				{
+					thisAlphaColorVioaraOpened.a += 0.25f;
+				} //end if
+				else
+				{
+					startFadeEffect = false;
+				} // end else
+			} //end else
+		} //end if
+
+		if (!thisIsOpened)
+		{
+			if (thisAlphaColorVioaraOpened.a > 0)
+			{
+				thisAlphaColorVioaraOpened.a -= 0.25f;
+			} //end if
+			else
+			{
+				try
+				{
+					GameObject.Find("clickMe_Object_Opened_"+thisIndex).transform.position = new Vector3(-1000.0f,0.0f,0.1f);
+					GameObject.Find("clickMe_Object_Closed_"+thisIndex).transform.position = thisInitialPositionClosed;
+				} catch {}
+				if ( thisAlphaColorVioaraClosed.a <= 1)
+				{
+					thisAlphaColorVioaraClosed.a += 0.25f;
+				} //end if
+				else
+				{
+					startFadeEffect = false;
+				} // end else
+			} //end else
+		} //end if
+
+		try
+		{
+			GameObject.Find("clickMe_Object_Closed_"+thisIndex).renderer.material.color = thisAlphaColorVioaraClosed;
+			GameObject.Find("clickMe_Object_Opened_"+thisIndex).renderer.material.color = thisAlphaColorVioaraOpened;
+		} catch {}
+	} //end ModifyObjectState()
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class DontDestroyOnLoad : MonoBehaviour
+{
+	void Start () {
+		DontDestroyOnLoad(this);
+	}
+	
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.IO;
+using System.Text;
+using System.Xml.Serialization;
+using System.Collections.Generic;
+using System;
+
+
+[XmlRoot("ProjectCustomDialogues_Loaders")]
+public class ProjectCustomDialogues_Loader : ScriptableObject
+{
+
+    [XmlArray("ProjectCustomDialogues_Templates"), XmlArrayItem("ProjectCustomDialogues_Template")]
+    public List<ProjectCustomDialogues_Template> ProjectCustomDialogues_Templates;
+    // Use this for initialization
+    void Start()
+    {
+
+        ProjectCustomDialogues_Templates = new List<ProjectCustomDialogues_Template>();
+    }
+
+    void assignObjectToXMLArray()
+    {
+        ProjectCustomDialogues_Template negotiatedStandardRule = new ProjectCustomDialogues_Template();
+
+        negotiatedStandardRule.LevelName = "C00L00";
+        negotiatedStandardRule.LevelStatus = "Begin";
+
+        negotiatedStandardRule.ENGGamePlayStoryDialog[0] = "N/A";
+
+        negotiatedStandardRule.GERGamePlayStoryDialog[0] = "N/A";
+
+        negotiatedStandardRule.ITAGamePlayStoryDialog[0] = "N/A";
+
+        negotiatedStandardRule.SPAGamePlayStoryDialog[0] ="N/A";
+
+        negotiatedStandardRule.FREGamePlayStoryDialog[0] = "N/A";
+
+        ProjectCustomDialogues_Templates.Add(negotiatedStandardRule);
+
+        createXmlObjectClickNames();
+    }
+
+    public static ProjectCustomDialogues_Loader Load(string path)
+    {
+        var serializer = new XmlSerializer(typeof(ProjectCustomDialogues_Loader));
+        using (var stream = new FileStream(path, FileMode.Open))
+        {
+            return serializer.Deserialize(stream) as ProjectCustomDialogues_Loader;
+        }
+    }
+
+    void createXmlObjectClickNames()
+    {
+        var path = System.IO.Path.Combine(Environment.CurrentDirectory, @".\Assets\DataBase\ProjectCustomDialogues.xml");
+
+        var serializer = new XmlSerializer(typeof(ProjectCustomDialogues_Loader));
+
+        FileStream filestream = new System.IO.FileStream(path, System.IO.FileMode.Create);
+
+        StreamWriter sw = new StreamWriter(filestream, Encoding.UTF8);
+
+        serializer.Serialize((System.IO.TextWriter)sw, this);
+
+        filestream.Close();
+    }
+}

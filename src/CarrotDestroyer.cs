@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CarrotDestroyer : MonoBehaviour {
+
+
+
+	void OnDestroy(){
+		Destroy (GameObject.Find ("minigame_obj_primary_3_1"));
+
+	}
+}
