@@ -184,5 +184,69 @@ public class Puzzle
 		}
 		return true;
 	}
+
+	// Turns the piece by degrees on the puzzle's axe, if it may be rotated; the model keeps the new rotation.
+	public bool rotatePiece(int degrees, string name, Vector3 current_rotation, Vector3 current_position, out Vector3 result_rotation) {
+		result_rotation = current_rotation;
+		if (degrees == 0 || !canRotatePiece(name, current_position, current_rotation)) return false;
+
+		for (int i = 0; i < pieces.Count; ++i) {
+			if (pieces[i].pieceName == name) {
+				if (axe == "x") result_rotation.x = increaseAngle(degrees, current_rotation.x);
+				else if (axe == "y") result_rotation.y = increaseAngle(degrees, current_rotation.y);
+				else result_rotation.z = increaseAngle(degrees, current_rotation.z);
+
+				result_rotation = snapToRotation(result_rotation, pieces[i].correct_rotation);
+				pieces[i].current_rotation = result_rotation;
+				return true;
+			}
+		}
+		return false;
+	}
+
+	// Drags the piece to new_position; unless ignorePosition (a drag already going on), only a movable piece moves.
+	public bool movePiece(Vector3 new_position, string name, Vector3 current_rotation, Vector3 current_position, out Vector3 result_position, bool ignorePosition) {
+		result_position = current_position;
+		if (!ignorePosition && !canDragPiece(name, current_position, current_rotation)) return false;
+
+		for (int i = 0; i < pieces.Count; ++i) {
+			if (pieces[i].pieceName == name) {
+				pieces[i].current_position = new_position;
+				result_position = new_position;
+				return true;
+			}
+		}
+		return false;
+	}
+
+	// A piece dropped within margin of its place, with the right rotation, snaps into its place.
+	public bool isCorrectPosition(string name, out Vector3 final_position) {
+		final_position = Vector3.zero;
+		for (int i = 0; i < pieces.Count; ++i) {
+			if (pieces[i].pieceName == name) {
+				final_position = pieces[i].current_position;
+				if (pieces[i].isInCorrectPosition(pieces[i].current_position, margin) && pieces[i].isInCorrectRotation(pieces[i].current_rotation)) {
+					final_position = pieces[i].getSnapPosition(0);
+					return true;
+				}
+				return false;
+			}
+		}
+		return false;
+	}
+
+	// Angles that are the correct ones up to rounding (or a whole turn) become exactly the correct ones.
+	private Vector3 snapToRotation(Vector3 rotation, Vector3 correct_rotation) {
+		rotation.x = snapToAngle(rotation.x, correct_rotation.x);
+		rotation.y = snapToAngle(rotation.y, correct_rotation.y);
+		rotation.z = snapToAngle(rotation.z, correct_rotation.z);
+		return rotation;
+	}
+
+	private float snapToAngle(float angle, float correct_angle) {
+		float difference = Mathf.Abs(increaseAngle(0, angle) - increaseAngle(0, correct_angle));
+		if (difference < 0.5f || difference > 359.5f) return correct_angle;
+		return angle;
+	}
 	
 }

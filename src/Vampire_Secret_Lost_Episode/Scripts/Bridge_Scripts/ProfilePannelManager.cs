@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using EnvironmentGenerator;
-using MissionObjectsGenerator;
 using System;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;

@@ -1,0 +1,81 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+// Wraps the text of a diary page TextMesh (DiaryXMLDataManager): lines of at most LineLength characters,
+// PageLines lines a page; each page break is marked with the diary's new page marker, which
+// DiaryXMLDataManager.SplitLastPageIntoPages cuts the text at. Old markers are dropped and set again, so the
+// text after a cut can be wrapped once more. preFormat: the text is raw story text ("_" for spaces).
+public class WordWraper : MonoBehaviour
+{
+    public TextMesh textObject;
+    public bool preFormat;
+
+    private const string NewPageMarker = "\\paginanoua\\";
+    private const int LineLength = 42;
+    private const int PageLines = 18;
+
+    public void StartThis()
+    {
+        if (textObject == null)
+        {
+            textObject = GetComponent<TextMesh>();
+        }
+        if (textObject == null)
+        {
+            return;
+        }
+
+        string text = textObject.text.Replace(NewPageMarker, "\n").Replace("\r", string.Empty);
+        if (preFormat)
+        {
+            text = text.Replace("_", " ");
+        }
+
+        List<string> lines = new List<string>();
+        foreach (string paragraph in text.Split('\n'))
+        {
+            WrapParagraph(paragraph, lines);
+        }
+
+        string wrappedText = string.Empty;
+        for (int i = 0; i < lines.Count; i++)
+        {
+            if (i > 0)
+            {
+                wrappedText += (i % PageLines == 0) ? NewPageMarker : "\n";
+            }
+            wrappedText += lines[i];
+        }
+
+        textObject.text = wrappedText;
+    }
+
+    private void WrapParagraph(string arg0_paragraph, List<string> arg1_lines)
+    {
+        string line = string.Empty;
+
+        foreach (string word in arg0_paragraph.Split(' '))
+        {
+            if (word == string.Empty)
+            {
+                continue;
+            }
+
+            if (line == string.Empty)
+            {
+                line = word;
+            }
+            else if (line.Length + 1 + word.Length <= LineLength)
+            {
+                line += " " + word;
+            }
+            else
+            {
+                arg1_lines.Add(line);
+                line = word;
+            }
+        }
+
+        arg1_lines.Add(line);
+    }
+}
