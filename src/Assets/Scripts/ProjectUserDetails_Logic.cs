@@ -57,7 +57,15 @@ public class ProjectUserDetails_Loader : ScriptableObject
         var serializer = new XmlSerializer(typeof(ProjectUserDetails_Loader));
         using (var stream = new FileStream(path, FileMode.Open))
         {
-            return serializer.Deserialize(stream) as ProjectUserDetails_Loader;
+            ProjectUserDetails_Loader loaded = serializer.Deserialize(stream) as ProjectUserDetails_Loader;
+            // Unity's Mono kept a list field's empty initial value when its attribute is absent; .NET's XmlSerializer sets null.
+            foreach (ProjectUserDetails_Template user in loaded.ProjectUserDetails_TemplateList)
+            {
+                user.SavedGameLocations = user.SavedGameLocations ?? new string[0];
+                user.Profile_Diary_Story = user.Profile_Diary_Story ?? new string[0];
+                user.Extra_Item_Unlocked = user.Extra_Item_Unlocked ?? new string[0];
+            }
+            return loaded;
         }
     }
 
