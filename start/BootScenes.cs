@@ -45,7 +45,8 @@ public static class BootScenes
     {
         Make("Main Camera", null, typeof(Camera)).tag = "MainCamera";
         Make("SplashScreen", null, typeof(SplashScreenDetectAndSetFullScreen), typeof(DetectAndSetProjectResolution),
-            typeof(HardwareCursorManager), typeof(CompanyLogos));
+            typeof(HardwareCursorManager), typeof(DontDestroyOnLoad));
+        Make("CompanyLogos", null, typeof(CompanyLogos));
     }
 
     private static void BuildManagerScene()
@@ -61,6 +62,35 @@ public static class BootScenes
         Make("MenuSquares", panel);
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
+        camera.AddComponent<GlobalImageModifiers>();
+        camera.AddComponent<ContrastEnhance>();
+        Make("Directional light", camera, typeof(Light), typeof(LightAdjustmentScript));
+        Make("GUILight", camera, typeof(Light));
+        camera.AddComponent<SkipMinigame>();
+        camera.AddComponent<PauseGame>();
+        camera.AddComponent<Minimap>();
+        Box("MenuButton", panel, 7f, 5f, 10f, 1.5f, 0.8f);
+        Make("Minimap", panel);
+        Text("HelpMiniGamesTextHolder", panel);
+        Box("textArrowLeft", panel, -7f, -5f, 10f, 1f, 1f);
+        Box("textArrowRight", panel, 7f, -5f, 10f, 1f, 1f);
+        // The story dialogue in front of the click blocker; its buttons take clicks while a dialogue shows.
+        Text("DialogueTextHolder", camera);
+        Box("DialogueAccept", camera, 1f, -2f, 4.5f, 0.6f, 0.3f).collider.enabled = false;
+        Box("DialogueCancel", camera, -1f, -2f, 4.5f, 0.6f, 0.3f).collider.enabled = false;
+        Make("DialogueCharacther_Left", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(-5.4f, 0f, 4.6f);
+        Make("DialogueCharacther_Right", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(5.4f, 0f, 4.6f);
+        // The diary book (its Journal turns the pages) and the help scroll, both closed.
+        GameObject book = Make("Book", GameObject.Find("Book_Holder"), typeof(TestDiaryClickMeScript));
+        Host.AddClip(book, "Book_open_v2", 1f, WrapMode.Once);
+        Host.AddClip(Make("Journal", book, typeof(PageTurn)), "JournalFloatAnimation", 1f, WrapMode.Loop);
+        Make("jurnal_open_middlePage", book, typeof(MeshRenderer), typeof(Animation));
+        foreach (string part in new[] { "jurnal_open", "TurnPageLeft", "TurnPageRight", "JurnalTransparentBg" })
+            Make(part, book, typeof(MeshRenderer));
+        Make("Close", Make("Open", book), typeof(MeshRenderer));
+        GameObject scroll = Make("Scroll", camera, typeof(TestHelpClickMeScript), typeof(Animation));
+        foreach (string part in new[] { "nextPageScrollButton", "prevPageScrollButton", "closeScrollButton", "TransparentBgScroll" })
+            Box(part, scroll, 0f, 0f, 20f, 1f, 1f).collider.enabled = false;
     }
 
     // The main menu, seen by MainMenuCameraUtil from z = -30: its buttons on the left at z = 1; the profile menu
@@ -70,7 +100,11 @@ public static class BootScenes
         GameObject util = Make("MainMenuCameraUtil", null, typeof(Camera), typeof(ProfilePannelManager), typeof(MainMenuButtonsActionsManager));
         util.tag = "MainCamera";
         util.transform.position = new Vector3(0f, 0f, -30f);
+        util.AddComponent<ContrastEnhance>();
         Make("XML_LogicHolder", null, typeof(InstantiateXML_Logic));
+        Make("MainMenuAmbience", null, typeof(DelaySpriteSheetAnimation_Lighting_1));
+        foreach (string picture in new[] { "Lighting_1", "Lighting_2", "Nori" })
+            Make(picture, null, typeof(MeshRenderer));
         Text("CurrentProfileText", null).AddComponent<MainMenuManager>();
         string[] buttons = { "Button_MM_Play", "Button_MM_Options", "Button_MM_Extras", "Button_MM_Exit", "Button_CreditsMenu", "Button_ProfileMenu" };
         for (int i = 0; i < buttons.Length; i++)

@@ -126,7 +126,9 @@ namespace UnityEngine
                     if (type.IsInstanceOfType(c) && !c.destroyed)
                         found.Add(c);
             }
-            return found.ToArray();
+            Object[] typed = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(typed);
+            return typed;
         }
 
         public static Object FindObjectOfType(Type type)

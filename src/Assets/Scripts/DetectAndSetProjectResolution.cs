@@ -63,9 +63,8 @@ public class DetectAndSetProjectResolution : MonoBehaviour {
 
 			if(!mainManagerWideSet)
 			{
-				if(SplashScreenDetectAndSetFullScreen.thisValueLoaded)
+				if(resolutionSet)
 				{
-					Screen.SetResolution(1024,768,false);
 					if(SplashScreenDetectAndSetFullScreen.fullScreen==false)
 					{
 						InstantiateXML_Logic.SaveAplicationStoredValues(

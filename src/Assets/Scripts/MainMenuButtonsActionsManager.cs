@@ -74,9 +74,7 @@ public class MainMenuButtonsActionsManager : MonoBehaviour
 					
 					try
 					{
-						GameObject.Find("OptionsPanel(Clone)").name=GameObject.Find("OptionsPanel(Clone)").name;
-						
-						GameObject.Find("OptionsPanel20(Clone)").name=GameObject.Find("OptionsPanel20(Clone)").name;
+						(GameObject.Find("OptionsPanel(Clone)") ?? GameObject.Find("OptionsPanel20(Clone)")).name+="";
 					}
 					catch
 					{

@@ -491,11 +491,11 @@ public class OptionPannel : MonoBehaviour
     {
         if ((Screen.currentResolution.width <= 1024) && (Screen.currentResolution.height <= 768))
         {
-            InstantiateXML_Logic.SaveAplicationStoredValues(localFxVolume, localSoundVolume, localGamaCorrection, localContrastCorrection, localQualitySettings, language, hardCursor, wide, true);
+            InstantiateXML_Logic.SaveAplicationStoredValues(localFxVolume, localSoundVolume, localGamaCorrection, localContrastCorrection, localQualitySettings, localLanguageSetting, hardCursor, wide, true);
         }
         else
         {
-            InstantiateXML_Logic.SaveAplicationStoredValues(localFxVolume, localSoundVolume, localGamaCorrection, localContrastCorrection, localQualitySettings, language, hardCursor, wide, fullScreen);
+            InstantiateXML_Logic.SaveAplicationStoredValues(localFxVolume, localSoundVolume, localGamaCorrection, localContrastCorrection, localQualitySettings, localLanguageSetting, hardCursor, wide, fullScreen);
         }
     }
 

@@ -1,0 +1,149 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class OptionsTests
+{
+    // A returning player (a profile whose difficulty is chosen) starts the game and looks at the main menu.
+    static string Start(string settings)
+    {
+        string data = Game.Fresh();
+        File.WriteAllText(Path.Combine(data, "ProjectUserDetails.xml"), "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList>"
+            + "<ProjectUserDetails_Template UserName=\"Ann\" LastLoaded=\"true\" CurrentLocation=\"MiniGame_07\" DificultySetting=\"1\" />"
+            + "</ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
+        if (settings != null)
+            File.WriteAllText(Path.Combine(data, "AplicationStoredValues.xml"), settings);
+        OptionsScenes.Register();
+        BootScenes.BootToMainMenu();
+        Host.Frames(30);
+        return data;
+    }
+
+    static void Click(string name)
+    {
+        Host.ClickObject(GameObject.Find(name));
+    }
+
+    static void Open(string button)
+    {
+        Click(button);
+        Host.Frames(30);
+    }
+
+    // Drags a slider to the value it stands for (the panel puts the slider 0.1 right of the mouse).
+    static void Slide(string slider, float value)
+    {
+        GameObject s = GameObject.Find(slider);
+        float left = GameObject.Find("OptionsPanel(Clone)").transform.position.x - 0.47f;
+        Host.DragObject(s, new Vector3(left + 1.05f * value - 0.1f, s.transform.position.y, s.transform.position.z), 4);
+        Host.Frames(5);
+    }
+
+    static AplicationStoredValuesTemplate Saved()
+    {
+        return AplicationStoredValuesTemplateWriteObj.Load(Path.Combine(Application.persistentDataPath, "AplicationStoredValues.xml")).AplicationStoredValuesTemplates[0];
+    }
+
+    static void AssertInEffect(float gamma, float contrast, float music, float effects, string cursor)
+    {
+        SoundManager sound = GameObject.Find("Main Camera").GetComponent<SoundManager>();
+        Assert.Equal(gamma, GameObject.Find("Directional light").light.intensity, 3);
+        Assert.Equal(contrast, GameObject.Find("MainMenuCameraUtil").GetComponent<ContrastEnhance>().intensity, 3);
+        Assert.Equal(music, sound.loopAudioSource.volume, 3);
+        Assert.Equal(effects, sound.otherAudiosources[0].volume, 3);
+        Assert.EndsWith("/Cursor/" + cursor, HardwareCursor.Cursor.Active.ImageFile);
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void OptionsApplySavesAndSetsTheValuesCancelRestoresThemAndTheNextStartReadsThemBack()
+    {
+        string data = Start(null);
+        Open("Button_MM_Options");
+        Open("Button_MM_Options");
+        Assert.Single(Object.FindObjectsOfType(typeof(OptionPannel)));
+        Slide("Slider_Gama", 0.2f);
+        Slide("Slider_Contrast", 0.8f);
+        Slide("Slider_Volume", 0.3f);
+        Slide("Slider_FX", 0.6f);
+        Slide("Settings", 0f);
+        Click("Check_Cursor");
+        Click("Check_Aspect");
+        Open("Apply");
+
+        AplicationStoredValuesTemplate saved = Saved();
+        Assert.Equal(new[] { 0.2f, 0.8f, 0.3f, 0.6f, 0f }, new[] { saved.AppGammaCorrection, saved.AppContrastCorrection, saved.AppSoundVolume, saved.AppFXVolume, saved.AppQualitySettings }, new FloatNear());
+        Assert.Equal("ENG false false", saved.AppLanguageSetting + " " + saved.AppCursor.ToString().ToLower() + " " + saved.AppWideScreen.ToString().ToLower());
+        Assert.Equal(0, QualitySettings.GetQualityLevel());
+        Assert.Equal(1.7f, Camera.main.aspect);
+        AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
+
+        Open("Button_MM_Options");
+        Click("Check_Cursor");
+        Slide("Slider_Gama", 0.9f);
+        AssertInEffect(0.9f, 0.8f, 0.3f, 0.6f, "cursor_resised.cur");
+        Open("Cancel");
+        AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
+        Assert.Equal(0.2f, Saved().AppGammaCorrection, 3);
+
+        Start(File.ReadAllText(Path.Combine(data, "AplicationStoredValues.xml")));
+        AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
+        Assert.Equal(0f, OpenWorldGameManager.managerQualitySettings);
+    }
+
+    [Fact]
+    public void TheFullScreenCheckSwitchesTheScreenAndTheStartKeepsTheMonitorsWideScreenChoice()
+    {
+        Start(null);
+        Assert.True(Saved().AppWideScreen);
+        Assert.Equal("1920x1080 True 1.77", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
+
+        Open("Button_MM_Options");
+        Click("Check_FullScreen");
+        Open("Apply");
+        Assert.Equal("1024x768 False 1.3", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
+        Assert.False(Saved().AppFullScreen);
+
+        Open("Button_MM_Options");
+        Click("Check_FullScreen");
+        Open("Apply");
+        Assert.Equal("1920x1080 True 1.77", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void InGameMenuStopsTimeResumesOpensTheOptionsAndReturnsToTheMainMenu()
+    {
+        Start(null);
+        GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().RequestChangeLevel("MiniGame_07");
+        Assert.True(Host.RunUntil(() => GameObject.Find("DialogueAccept").collider.enabled, 300));
+        Host.Frames(40);
+        Click("DialogueAccept");
+        Host.Frames(60);
+
+        Open("MenuButton");
+        Assert.True(Time.timeScale < 0.001f);
+        Open("Resume_Game_Menu");
+        Assert.Null(GameObject.Find("IngameMainMenu(Clone)"));
+        Assert.Equal(1f, Time.timeScale);
+
+        Open("MenuButton");
+        Open("Settings_Main_Menu");
+        Assert.NotNull(GameObject.Find("OptionsPanel(Clone)"));
+        Assert.True(Time.timeScale < 0.001f);
+        Open("Cancel");
+        Assert.Equal(1f, Time.timeScale);
+
+        Open("MenuButton");
+        Open("ReturnTo_Main_Menu");
+        Host.Frames(30);
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    class FloatNear : System.Collections.Generic.IEqualityComparer<float>
+    {
+        public bool Equals(float a, float b) { return System.Math.Abs(a - b) < 0.001f; }
+        public int GetHashCode(float f) { return 0; }
+    }
+}
