@@ -46,6 +46,7 @@ namespace UnityEngine
             Application.persistentPath = persistentDataPath;
             Directory.CreateDirectory(persistentDataPath);
             Screen.SetResolution(1024, 768, false);
+            SystemInfo.graphicsShaderLevel = 30;
         }
 
         public static void RegisterScene(string name, Action build)

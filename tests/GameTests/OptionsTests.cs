@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -60,8 +62,8 @@ public class OptionsTests
     {
         string data = Start(null);
         Open("Button_MM_Options");
-        Open("Button_MM_Options");
-        Assert.Single(Object.FindObjectsOfType(typeof(OptionPannel)));
+        Open("Button_MM_Options"); // an open panel is not opened twice
+        Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(OptionPannel)));
         Slide("Slider_Gama", 0.2f);
         Slide("Slider_Contrast", 0.8f);
         Slide("Slider_Volume", 0.3f);
@@ -72,7 +74,8 @@ public class OptionsTests
         Open("Apply");
 
         AplicationStoredValuesTemplate saved = Saved();
-        Assert.Equal(new[] { 0.2f, 0.8f, 0.3f, 0.6f, 0f }, new[] { saved.AppGammaCorrection, saved.AppContrastCorrection, saved.AppSoundVolume, saved.AppFXVolume, saved.AppQualitySettings }, new FloatNear());
+        Assert.Equal(new[] { 0.2, 0.8, 0.3, 0.6, 0 }, new[] { saved.AppGammaCorrection, saved.AppContrastCorrection, saved.AppSoundVolume,
+            saved.AppFXVolume, saved.AppQualitySettings }.Select(v => Math.Round(v, 3)));
         Assert.Equal("ENG false false", saved.AppLanguageSetting + " " + saved.AppCursor.ToString().ToLower() + " " + saved.AppWideScreen.ToString().ToLower());
         Assert.Equal(0, QualitySettings.GetQualityLevel());
         Assert.Equal(1.7f, Camera.main.aspect);
@@ -86,7 +89,7 @@ public class OptionsTests
         AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
         Assert.Equal(0.2f, Saved().AppGammaCorrection, 3);
 
-        Start(File.ReadAllText(Path.Combine(data, "AplicationStoredValues.xml")));
+        Start(File.ReadAllText(Path.Combine(data, "AplicationStoredValues.xml"))); // the next start, on the saved settings
         AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
         Assert.Equal(0f, OpenWorldGameManager.managerQualitySettings);
     }
@@ -94,7 +97,7 @@ public class OptionsTests
     [Fact]
     public void TheFullScreenCheckSwitchesTheScreenAndTheStartKeepsTheMonitorsWideScreenChoice()
     {
-        Start(null);
+        Start(null); // on a 16:9 desktop, full screen
         Assert.True(Saved().AppWideScreen);
         Assert.Equal("1920x1080 True 1.77", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
 
@@ -112,9 +115,21 @@ public class OptionsTests
     }
 
     [Fact]
-    public void InGameMenuStopsTimeResumesOpensTheOptionsAndReturnsToTheMainMenu()
+    public void AShaderModel2CardGetsTheOptionsPanel20OneAtATime()
     {
         Start(null);
+        Host.SetScreen(Screen.width, Screen.height, 20);
+        Open("Button_MM_Options");
+        Open("Button_MM_Options");
+        Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(OptionPannel)));
+        Assert.NotNull(GameObject.Find("OptionsPanel20(Clone)"));
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void InGameMenuStopsTimeResumesOpensTheOptionsAndReturnsToTheMainMenu()
+    {
+        Start(null); // then the game moves on to a minigame, as the story does, and shows its opening line
         GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().RequestChangeLevel("MiniGame_07");
         Assert.True(Host.RunUntil(() => GameObject.Find("DialogueAccept").collider.enabled, 300));
         Host.Frames(40);
@@ -139,11 +154,5 @@ public class OptionsTests
         Host.Frames(30);
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
-    }
-
-    class FloatNear : System.Collections.Generic.IEqualityComparer<float>
-    {
-        public bool Equals(float a, float b) { return System.Math.Abs(a - b) < 0.001f; }
-        public int GetHashCode(float f) { return 0; }
     }
 }
