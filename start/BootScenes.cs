@@ -1,6 +1,7 @@
 // The boot scenes as the host holds them (scenes are engine assets, not project files): each holds only the objects
 // its scripts look up, with the components the code finds on them.
 using System;
+using System.Reflection;
 using UnityEngine;
 
 public static class BootScenes
@@ -59,8 +60,25 @@ public static class BootScenes
         GameObject panel = Make("GUIPannelHolder", camera);
         Make("TextContainer", panel);
         Make("MenuSquares", panel);
+        Make("MenuBackGround", panel, typeof(MeshRenderer));
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
+        // The clips the inspector gives SoundManager: one sound asset per AudioClip field, named as the field.
+        foreach (FieldInfo f in typeof(SoundManager).GetFields())
+            if (f.FieldType == typeof(AudioClip))
+                f.SetValue(camera.GetComponent<SoundManager>(), new AudioClip { name = f.Name, length = 3f });
+        // The level camera scripts, switched on in a level by OpenWorldGameManager.SwichMainCameraScripts.
+        foreach (Type t in new[] { typeof(MoveSlideCamera03), typeof(ZoomInOut03), typeof(CameraCollisionAdjust), typeof(HiddenObjectLevelUserInteraction) })
+            ((Behaviour)camera.AddComponent(t)).enabled = false;
+        foreach (Type t in new[] { typeof(ModifyCameraFar), typeof(Minimap), typeof(GlobalImageModifiers), typeof(ContrastEnhance) })
+            camera.AddComponent(t);
+        Box("DialogueAccept", camera, 3f, -4f, 10f, 2f, 1f).collider.enabled = false;
+        Make("Directional light", camera, typeof(Light), typeof(LightAdjustmentScript));
+        Make("GUILight", camera, typeof(Light));
+        GameObject minimap = Make("Minimap", camera);
+        minimap.transform.localPosition = new Vector3(5.5f, -3.9f, 30f);
+        foreach (string part in new[] { "MinimapScreen4x3", "MinimapScreen16x9", "MinimapBgNormal", "MinimapBlurNormal", "MinimapBgWide", "MinimapBlurWide" })
+            Make(part, minimap, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
     }
 
     // The main menu, seen by MainMenuCameraUtil from z = -30: its buttons on the left at z = 1; the profile menu
@@ -113,6 +131,13 @@ public static class BootScenes
         Box("Profile_Already_Exists_Transparent_Background", exists, 0f, 0f, -0.07f, 60f, 40f);
         Text("Profile_Already_Exists_Text_Message", exists);
         Box("Profile_Already_Exists_Yes", exists, 0f, -2f, -0.1f, 2f, 1f);
+
+        // The stormy backdrop: lightning flashes over the clouds with the menu music and its ambient sounds, a crow.
+        Make("Lighting_1", null, typeof(MeshRenderer), typeof(DelaySpriteSheetAnimation_Lighting_1)).renderer.material.color = new Color(1f, 1f, 1f, 0f);
+        Make("Lighting_2", null, typeof(MeshRenderer)).renderer.material.color = new Color(1f, 1f, 1f, 0f);
+        Make("Nori", null, typeof(MeshRenderer));
+        GameObject crow = Make("_Crow", null, typeof(MeshRenderer), typeof(cat_eyes), typeof(DelaySpriteSheetAnimation_Crow));
+        crow.GetComponent<cat_eyes>().uvAnimationTileX = 5;
     }
 
     // Runs the boot from the first scene to the main menu and returns its greeting.

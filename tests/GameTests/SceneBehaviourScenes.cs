@@ -1,0 +1,81 @@
+// Test scenes for the camera, sound and scene-behaviour jobs (scenes are engine assets): a hidden-object level with
+// only the objects those scripts look up, and the credits scene.
+using System.IO;
+using UnityEngine;
+
+public static class SceneBehaviourScenes
+{
+    public const string Level = "CP00L01A";
+
+    // A fresh game of a returning player (Ann) with these options saved by an earlier run (windowed 4:3), booted to the main menu.
+    public static void Boot(float music, float effects)
+    {
+        string data = Game.Fresh();
+        File.WriteAllText(Path.Combine(data, "AplicationStoredValues.xml"), "<AplicationStoredValuesTemplateWriteObjs><AplicationStoredValuesTemplates>"
+            + "<AplicationStoredValuesTemplate AppFXVolume=\"" + effects + "\" AppSoundVolume=\"" + music + "\" AppGammaCorrection=\"0.5\" AppContrastCorrection=\"0.2\""
+            + " AppQualitySettings=\"5\" AppLanguageSetting=\"ENG\" AppCursor=\"true\" AppWideScreen=\"false\" AppFullScreen=\"false\" />"
+            + "</AplicationStoredValuesTemplates></AplicationStoredValuesTemplateWriteObjs>");
+        Host.RegisterScene(Level, BuildLevel);
+        Host.RegisterScene("MenuCredits", BuildCredits);
+        File.WriteAllText(Path.Combine(data, "ProjectUserDetails.xml"), "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList><ProjectUserDetails_Template"
+            + " UserName=\"Ann\" LastLoaded=\"true\" CurrentLocation=\"" + Level + "\" UserHintTimer=\"0\" GameFinished=\"false\" DificultySetting=\"1\" />"
+            + "</ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
+        BootScenes.BootToMainMenu();
+    }
+
+    // Boots and enters the level as OpenWorldGameManager does when a level is ready (LoadNextGameLevel,
+    // ShowHideGlobalObjects, SwichMainCameraScripts); the way there through Play belongs to the level jobs.
+    public static GameObject EnterLevel()
+    {
+        Boot(1f, 1f);
+        GameObject camera = GameObject.Find("Main Camera");
+        GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().loadedLevelName = Level;
+        Application.LoadLevel(Level);
+        Host.Frame();
+        camera.camera.enabled = true;
+        camera.transform.Find("GUIPannelHolder").gameObject.SetActiveRecursively(true);
+        camera.GetComponent<MoveSlideCamera03>().enabled = camera.GetComponent<ZoomInOut03>().enabled = camera.GetComponent<CameraCollisionAdjust>().enabled = true;
+        camera.GetComponent<MoveSlideCamera03>().resetInitStatus();
+        ZoomInOut03.resetInitStatus();
+        CameraCollisionAdjust.resetInitStatus();
+        Host.Seconds(1.5f);
+        return camera;
+    }
+
+    private static void BuildCredits()
+    {
+        GameObject camera = BootScenes.Make("MainMenuCameraUtil", null, typeof(Camera), typeof(DisplayCredits));
+        camera.tag = "MainCamera";
+        camera.transform.position = new Vector3(0f, 0f, -30f);
+        BootScenes.Box("CreditsBackground", null, 0f, 0f, 1f, 40f, 30f);
+    }
+
+    private static void BuildLevel()
+    {
+        GameObject level = BootScenes.Make("LevelHolder_" + Level, null, typeof(ClickOnOpenCloseObject_00));
+        BootScenes.Box("RoomBackground", level, 0f, 0f, 1f, 19.2f, 10.7f);
+        // The camera's view frame at z = -30, kept on the camera by the camera scripts.
+        GameObject frame = BootScenes.Make("ColiderMainCamera", null);
+        frame.transform.position = new Vector3(0f, 0f, -30f);
+        BootScenes.Make("BackGroundBorderLeft", frame).transform.localPosition = new Vector3(-7.21f, 0f, 0f);
+        BootScenes.Make("BackGroundBorderRight", frame).transform.localPosition = new Vector3(7.21f, 0f, 0f);
+        BootScenes.Make("BackGroundBorderUp", frame).transform.localPosition = new Vector3(0f, 5.3475f, 0f);
+        BootScenes.Make("BackGroundBorderDown", frame).transform.localPosition = new Vector3(0f, -5.3475f, 0f);
+
+        BootScenes.Box("clickMe_Object_Closed_00", level, -5f, 0f, 0f, 2f, 2f);
+        BootScenes.Box("clickMe_Object_Opened_00", level, -5f, 0f, 0.5f, 2f, 2f).renderer.material.color = new Color(1f, 1f, 1f, 0f);
+        GameObject photo = BootScenes.Box("PhotoCamera", level, 0f, 0f, 0f, 2f, 2f, typeof(cat_eyes_camera), typeof(CameraFlash));
+        photo.GetComponent<cat_eyes_camera>().enabled = false;
+        photo.GetComponent<cat_eyes_camera>().uvAnimationTileX = 4;
+        Host.AddClip(BootScenes.Make("WHITE", level), "White Flash Anim", 1f, WrapMode.Once);
+        BootScenes.Box("Lamp", level, 4f, 0f, 0f, 2f, 2f, typeof(Light), typeof(PointLightControl));
+        PlaySoundOnObject gramophone = BootScenes.Make("Gramophone", level, typeof(PlaySoundOnObject)).GetComponent<PlaySoundOnObject>();
+        gramophone._audioclipName = "SFX_Gramophone";
+        gramophone.loop = true;
+        GameObject flame = BootScenes.Make("Flame", level, typeof(MeshRenderer), typeof(cat_eyes), typeof(RandomPlayAnimation), typeof(QueueCP00L00));
+        flame.GetComponent<cat_eyes>().uvAnimationTileX = flame.GetComponent<cat_eyes>().uvAnimationTileY = 2;
+        GameObject window = BootScenes.Make("Window", level, typeof(MeshRenderer));
+        window.renderer.materials = new[] { new Material(Shader.Find("Transparent/Diffuse")), new Material(Shader.Find("Transparent/Diffuse")) };
+        window.AddComponent<FadeInOut>().waitBeforeStartTransition = 0f;
+    }
+}

@@ -1,0 +1,136 @@
+using UnityEngine;
+using Xunit;
+
+public class SoundCameraTests
+{
+    private static SoundManager Sound { get { return GameObject.Find("Main Camera").GetComponent<SoundManager>(); } }
+
+    [Fact]
+    public void MenuMusicAndSoundsFollowTheVolumesAndStopForTheCredits()
+    {
+        SceneBehaviourScenes.Boot(0.4f, 0.6f);
+        Host.Seconds(6);
+        AudioSource music = Sound.loopAudioSource, rain = Sound.otherAudiosources[0];
+        Assert.True(music.isPlaying && music.loop);
+        Assert.Equal(("MM_BG_Music", 0.4f), (music.clip.name, music.volume));
+        Assert.Equal(("MM_Rain", 0.6f, true), (rain.clip.name, rain.volume, rain.isPlaying));
+        Assert.Equal((0.6f, true), (Sound.fxAudioSource.volume, Sound.fxAudioSource.isPlaying)); // the thunder
+
+        Host.ClickObject(GameObject.Find("Button_CreditsMenu"));
+        Assert.Equal("MenuCredits", Application.loadedLevelName);
+        Assert.False(rain.isPlaying);
+        Host.Seconds(1);
+        Assert.Equal(("CreditsMusic", 0.4f, true), (music.clip.name, music.volume, music.isPlaying));
+
+        Host.Click(new Vector2(500f, 400f));
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Host.Seconds(1);
+        Assert.Equal(("MM_BG_Music", 0.4f), (music.clip.name, music.volume));
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void NewMusicFadesTheOldOutAndAFadedStopStopsEverything()
+    {
+        SceneBehaviourScenes.Boot(0.4f, 0.6f);
+        Host.Seconds(6);
+        AudioSource music = Sound.loopAudioSource, rain = Sound.otherAudiosources[0];
+        Sound.AddLoopSound("Minigame_BG_Music_01", true, 1f, true);
+        Host.Seconds(1);
+        Assert.Equal("MM_BG_Music", music.clip.name);
+        Assert.InRange(music.volume, 0.2f, 0.3f); // 0.005 a frame
+        Host.Seconds(2);
+        Assert.Equal(("Minigame_BG_Music_01", 0.4f, true), (music.clip.name, music.volume, music.isPlaying));
+
+        Sound.StopSoundsWithFade();
+        Host.Seconds(4);
+        Assert.False(music.isPlaying || rain.isPlaying);
+        Assert.Null(rain.clip);
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void TheCameraZoomsAndPansInsideTheRoom()
+    {
+        GameObject camera = SceneBehaviourScenes.EnterLevel();
+        Assert.Equal((1.3f, 30f), (camera.camera.aspect, camera.camera.far)); // windowed 4:3
+        for (int i = 0; i < 4; i++)
+            Host.Scroll(1f);
+        Assert.Equal(-24f, camera.transform.position.z);
+
+        Host.KeyDown(KeyCode.RightArrow);
+        Host.Seconds(2);
+        Host.KeyUp(KeyCode.RightArrow);
+        Host.Frame();
+        float x = camera.transform.position.x; // the view's half width at z = -24 is 7.21 * 0.8 and the room's 9.6
+        Assert.InRange(x, 3.6f, 9.6f - 7.21f * 0.8f);
+        Assert.Equal(x * 0.07f / 2.9f, GameObject.Find("MinimapScreen4x3").transform.localPosition.x, 4);
+
+        for (int i = 0; i < 4; i++)
+            Host.PressKey("-");
+        Assert.Equal(-30f, camera.transform.position.z);
+        Assert.InRange(camera.transform.position.x, 0f, 9.6f - 7.21f);
+
+        Vector2 grab = new Vector2(500f, 400f);
+        Host.MoveMouse(grab);
+        Host.MouseButton(0, true);
+        Host.Frames(4);
+        Host.Drag(grab, grab + new Vector2(400f, 0f), 10);
+        Assert.InRange(camera.transform.position.x, 7.21f - 9.6f, -1f);
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void LevelObjectsFadeOpenFlashGlowAndTakeTheLevelsBrightness()
+    {
+        SceneBehaviourScenes.EnterLevel();
+        GameObject closed = GameObject.Find("clickMe_Object_Closed_00"), opened = GameObject.Find("clickMe_Object_Opened_00");
+        Host.ClickObject(closed);
+        Assert.InRange(closed.renderer.material.color.a, 0.4f, 0.6f);
+        Host.Frames(8);
+        Assert.Equal((-1000f, 0f), (closed.transform.position.x, closed.renderer.material.color.a));
+        Assert.True(opened.renderer.material.color.a >= 1f);
+
+        GameObject photo = GameObject.Find("PhotoCamera");
+        Host.ClickObject(photo);
+        Assert.True(photo.GetComponent<cat_eyes_camera>().enabled);
+        Host.Seconds(0.6f);
+        Assert.False(photo.GetComponent<cat_eyes_camera>().enabled);
+        Assert.True(GameObject.Find("WHITE").animation.IsPlaying("White Flash Anim"));
+
+        GameObject lamp = GameObject.Find("Lamp");
+        Host.MoveMouse(Host.ScreenPointOf(lamp));
+        Host.Seconds(1);
+        Assert.Equal(1f, lamp.light.intensity, 2);
+
+        // gamma 0.5 times CP00L01A's 0.38 / 0.5; the saved contrast in a level
+        Assert.Equal(0.38f, GameObject.Find("Directional light").light.intensity, 4);
+        Assert.Equal(0.2f, GameObject.Find("Main Camera").GetComponent<ContrastEnhance>().intensity);
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void SpriteSheetsPauseFadesRampAndAmbientSoundsFollowTheCamera()
+    {
+        GameObject camera = SceneBehaviourScenes.EnterLevel();
+        cat_eyes flame = GameObject.Find("Flame").GetComponent<cat_eyes>();
+        Assert.True(Host.RunUntil(() => !flame.enabled, 60));
+        Vector2 still = flame.renderer.material.mainTextureOffset;
+        Assert.True(Host.RunUntil(() => flame.enabled, 320));
+        Assert.Equal(still, flame.renderer.material.mainTextureOffset);
+        Host.Frames(3);
+        Assert.NotEqual(still, flame.renderer.material.mainTextureOffset);
+
+        Material window = GameObject.Find("Window").renderer.materials[0];
+        float alpha = window.color.a;
+        Host.Seconds(1);
+        Assert.Equal(alpha + 0.2f, window.color.a, 2); // fades in over 5 s
+        Assert.Equal(25, GameObject.Find("MenuBackGround").renderer.sharedMaterial.renderQueue);
+
+        AudioSource gramophone = GameObject.Find("_Gramophone_for_sound").audio;
+        Host.Scroll(1f);
+        Host.Frame();
+        Assert.Equal(("SFX_Gramophone", true, -28f), (gramophone.clip.name, gramophone.isPlaying, gramophone.transform.position.z));
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+}
