@@ -8,26 +8,29 @@ public static class SceneBehaviourScenes
     public const string Level = "CP00L01A";
 
     // A fresh game of a returning player (Ann) with these options saved by an earlier run (windowed 4:3), booted to the main menu.
-    public static void Boot(float music, float effects)
+    public static void Boot(float music, float effects, bool fullScreen = false)
     {
         string data = Game.Fresh();
         File.WriteAllText(Path.Combine(data, "AplicationStoredValues.xml"), "<AplicationStoredValuesTemplateWriteObjs><AplicationStoredValuesTemplates>"
             + "<AplicationStoredValuesTemplate AppFXVolume=\"" + effects + "\" AppSoundVolume=\"" + music + "\" AppGammaCorrection=\"0.5\" AppContrastCorrection=\"0.2\""
-            + " AppQualitySettings=\"5\" AppLanguageSetting=\"ENG\" AppCursor=\"true\" AppWideScreen=\"false\" AppFullScreen=\"false\" />"
+            + " AppQualitySettings=\"5\" AppLanguageSetting=\"ENG\" AppCursor=\"true\" AppWideScreen=\"false\" AppFullScreen=\"" + fullScreen.ToString().ToLower() + "\" />"
             + "</AplicationStoredValuesTemplates></AplicationStoredValuesTemplateWriteObjs>");
-        Host.RegisterScene(Level, BuildLevel);
-        Host.RegisterScene("MenuCredits", BuildCredits);
         File.WriteAllText(Path.Combine(data, "ProjectUserDetails.xml"), "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList><ProjectUserDetails_Template"
             + " UserName=\"Ann\" LastLoaded=\"true\" CurrentLocation=\"" + Level + "\" UserHintTimer=\"0\" GameFinished=\"false\" DificultySetting=\"1\" />"
             + "</ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
-        BootScenes.BootToMainMenu();
+        Host.RegisterScene(Level, BuildLevel);
+        Host.RegisterScene("MenuCredits", BuildCredits);
+        Host.LoadScene(BootScenes.First);
+        Host.Frames(15);
+        Host.Click(new Vector2(Screen.width / 2f, Screen.height / 2f));
+        Host.RunUntil(() => BootScenes.Greeting() != "", 300);
     }
 
     // Boots and enters the level as OpenWorldGameManager does when a level is ready (LoadNextGameLevel,
     // ShowHideGlobalObjects, SwichMainCameraScripts); the way there through Play belongs to the level jobs.
-    public static GameObject EnterLevel()
+    public static GameObject EnterLevel(bool fullScreen = false)
     {
-        Boot(1f, 1f);
+        Boot(1f, 1f, fullScreen);
         GameObject camera = GameObject.Find("Main Camera");
         GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().loadedLevelName = Level;
         Application.LoadLevel(Level);
@@ -35,9 +38,6 @@ public static class SceneBehaviourScenes
         camera.camera.enabled = true;
         camera.transform.Find("GUIPannelHolder").gameObject.SetActiveRecursively(true);
         camera.GetComponent<MoveSlideCamera03>().enabled = camera.GetComponent<ZoomInOut03>().enabled = camera.GetComponent<CameraCollisionAdjust>().enabled = true;
-        camera.GetComponent<MoveSlideCamera03>().resetInitStatus();
-        ZoomInOut03.resetInitStatus();
-        CameraCollisionAdjust.resetInitStatus();
         Host.Seconds(1.5f);
         return camera;
     }

@@ -81,6 +81,25 @@ public class SoundCameraTests
     }
 
     [Fact]
+    public void AFullScreenOnAWideMonitorShowsTheRoomsWholeWidth()
+    {
+        GameObject camera = SceneBehaviourScenes.EnterLevel(true);
+        Assert.Equal(1.77f, camera.camera.aspect);
+        Host.PressKey(KeyCode.RightArrow);
+        Assert.Equal(0f, camera.transform.position.x);
+        Host.Scroll(1f);
+        Host.Scroll(1f);
+        Host.KeyDown(KeyCode.RightArrow);
+        Host.Seconds(1);
+        float x = camera.transform.position.x;
+        Assert.InRange(x, 1f, 9.6f - 9.6f * 26f / 30f);
+        GameObject view = GameObject.Find("MinimapScreen16x9");
+        Assert.True(view.renderer.enabled && !GameObject.Find("MinimapScreen4x3").renderer.enabled);
+        Assert.Equal(x * 0.055f / 2.2f, view.transform.localPosition.x, 4);
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
     public void LevelObjectsFadeOpenFlashGlowAndTakeTheLevelsBrightness()
     {
         SceneBehaviourScenes.EnterLevel();
