@@ -358,9 +358,11 @@ namespace UnityEngine
             focusedRect = null;
         }
 
+        // A named control that is no longer drawn has no focus.
         public static string GetNameOfFocusedControl()
         {
-            return focusedName ?? "";
+            Predicate<GuiItem> named = i => i.controlName == focusedName;
+            return focusedName != null && (drawing.Exists(named) || lastPass.Exists(named)) ? focusedName : "";
         }
     }
 
