@@ -70,4 +70,44 @@ public class MainMenuTests
         Assert.Equal("Alice,Bob,Crl,Dan*", Users());
         NoErrors();
     }
+
+    [Fact]
+    public void SelectAProfile()
+    {
+        PlayAsAlice();
+        Click("Button_ProfileMenu");
+        NewProfile("Bob");
+        Assert.Equal("Welcome  \nBob", BootScenes.Greeting());
+        Click("Camp_1_Text");
+        Click("CloseMenu_Profile_Button");
+        Assert.Equal("Alice*,Bob", Users());
+        Assert.Equal("Welcome  \nAlice", BootScenes.Greeting());
+        NoErrors();
+    }
+
+    [Fact]
+    public void DeleteProfilesAndTheirSaves()
+    {
+        PlayAsAlice();
+        Click("Button_ProfileMenu");
+        NewProfile("Bob");
+        string[] saves = { "Bob_CP00L00.xml", "Bob_C02L01AA.xml" };
+        foreach (string save in saves)
+            File.WriteAllText(Path.Combine(Application.persistentDataPath, save), "");
+        Click("Delete_Profile_Button");
+        Click("Delete_No");
+        Assert.Equal("Alice,Bob*", Users());
+        Click("Delete_Profile_Button");
+        Click("Delete_Yes");
+        Assert.Equal("Alice*", Users());
+        foreach (string save in saves)
+            Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, save)), save);
+
+        Click("Delete_Profile_Button");
+        Click("Delete_Yes");
+        Assert.Equal("N/A*", Users());
+        Assert.Equal("Please create  \n a profile...", BootScenes.Greeting());
+        Assert.Equal("Welcome  \nEve", BootScenes.CreateFirstProfile("Eve"));
+        NoErrors();
+    }
 }
