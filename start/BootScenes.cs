@@ -71,18 +71,6 @@ public static class BootScenes
     {
         GameObject util = Make("MainMenuCameraUtil", null, typeof(Camera), typeof(ProfilePannelManager), typeof(MainMenuButtonsActionsManager));
         util.tag = "MainCamera";
-        // The extras menu's script (the profile menu's Close hands it the user's progress) and what it looks up from its
-        // start and at each hover over the menu.
-        util.AddComponent<ExtrasPannelManager>();
-        foreach (string name in "Minigame_Text_Message Diary_Text_Message Concept_Text_Message TextMessagePalyMinigame".Split(' '))
-            Text(name, null);
-        foreach (string name in ("Extras_Menu_Holder Minigames_Holder Big_Paper Minigames_Close_Button Minigames_Prev_Button " +
-            "Minigames_Next_Button Minigames_Play Concepts_Close_Button Concepts_Prev_Button Concepts_Next_Button Big_Prev Big_Next Big_Close").Split(' '))
-            Make(name, null, typeof(MeshRenderer));
-        // The lightning over the menu, which starts the menu's music and sounds.
-        Make("Lighting_1", null, typeof(MeshRenderer), typeof(DelaySpriteSheetAnimation_Lighting_1));
-        Make("Lighting_2", null, typeof(MeshRenderer));
-        Make("Nori", null, typeof(MeshRenderer));
         util.transform.position = new Vector3(0f, 0f, -30f);
         Make("XML_LogicHolder", null, typeof(InstantiateXML_Logic));
         Text("CurrentProfileText", null).AddComponent<MainMenuManager>();
@@ -127,6 +115,19 @@ public static class BootScenes
         Box("Profile_Already_Exists_Transparent_Background", exists, 0f, 0f, -0.29f, 60f, 40f);
         Text("Profile_Already_Exists_Text_Message", exists);
         Box("Profile_Already_Exists_Yes", exists, 0f, -2f, -0.32f, 2f, 1f);
+
+        // The extras menu's script (the profile menu's Close hands it the user's progress) and what it looks up from its
+        // start and at each hover over the menu.
+        util.AddComponent<ExtrasPannelManager>();
+        foreach (string name in "Minigame_Text_Message Diary_Text_Message Concept_Text_Message TextMessagePalyMinigame".Split(' '))
+            Text(name, null);
+        foreach (string name in ("Extras_Menu_Holder Minigames_Holder Big_Paper Minigames_Close_Button Minigames_Prev_Button " +
+            "Minigames_Next_Button Minigames_Play Concepts_Close_Button Concepts_Prev_Button Concepts_Next_Button Big_Prev Big_Next Big_Close").Split(' '))
+            Make(name, null, typeof(MeshRenderer));
+        // The lightning over the menu, which starts the menu's music and sounds.
+        Make("Lighting_1", null, typeof(MeshRenderer), typeof(DelaySpriteSheetAnimation_Lighting_1));
+        Make("Lighting_2", null, typeof(MeshRenderer));
+        Make("Nori", null, typeof(MeshRenderer));
     }
 
     // Runs the boot from the first scene to the main menu and returns its greeting.

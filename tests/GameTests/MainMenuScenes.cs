@@ -1,5 +1,6 @@
-// The prefabs and the scene the main menu's jobs load (engine assets): the exit/options notice, the difficulty panel
-// with its button textures, the "Tranzitie Frontala" transition and the credits scene.
+// The prefabs and scenes the main menu's jobs load (engine assets): the exit/options notice, the difficulty panel with
+// its button textures, the "Tranzitie Frontala" transition, the first cutscene (its start ends the transition) and the
+// credits scene.
 using UnityEngine;
 using static BootScenes;
 
@@ -37,6 +38,7 @@ public static class MainMenuScenes
             Box("_background for bats", transition, 0f, 0f, -10f, 40f, 30f, typeof(TransitionAnimationHandler));
             return transition;
         });
+        Host.RegisterScene("CP00L00_cutscene_10", () => Make("Cutscene", null, typeof(CinematicsManager)));
         Host.RegisterScene("MenuCredits", () =>
         {
             GameObject camera = Make("MainMenuCameraUtil", null, typeof(Camera), typeof(DisplayCredits));

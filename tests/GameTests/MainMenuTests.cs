@@ -24,12 +24,22 @@ public class MainMenuTests
         Click("Imput_Yes");
     }
 
+    private static void Boot()
+    {
+        Game.Boot();
+        MainMenuScenes.Register();
+    }
+
     // A fresh game whose first profile is Alice; the profile menu that opens with her is closed and the options notice
     // that follows is answered No.
     private static void PlayAsAlice()
     {
-        Game.Boot();
-        MainMenuScenes.Register();
+        Boot();
+        Alice();
+    }
+
+    private static void Alice()
+    {
         BootScenes.CreateFirstProfile("Alice");
         Click("CloseMenu_Profile_Button");
         Assert.StartsWith("Welcome to the universe", GameObject.Find("Exit_Game_Notification_Text_Message").GetComponent<TextMesh>().text);
@@ -108,6 +118,76 @@ public class MainMenuTests
         Assert.Equal("N/A*", Users());
         Assert.Equal("Please create  \n a profile...", BootScenes.Greeting());
         Assert.Equal("Welcome  \nEve", BootScenes.CreateFirstProfile("Eve"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void PlayChoosesTheDifficultyAndLoadsTheUsersLevel()
+    {
+        Boot();
+        Click("Button_MM_Play");
+        Assert.Null(GameObject.Find("DifficultyPanel(Clone)"));
+        Alice();
+        Click("Button_MM_Play");
+        Click("DifficultyCancel");
+        Assert.Null(GameObject.Find("DifficultyPanel(Clone)"));
+        Click("Button_MM_Play");
+        Click("DifficultyHard");
+        Click("DifficultyApply");
+        Host.Seconds(2);
+        Assert.Equal("CP00L00_cutscene_10", Application.loadedLevelName);
+        Assert.Null(GameObject.Find("Tranzitie Frontala(Clone)"));
+        Assert.NotNull(Host.FindGui("SKIP"));
+        string users = File.ReadAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"));
+        Assert.Contains("UserName=\"Alice\" LastLoaded=\"true\" CurrentLocation=\"CP00L00_cutscene_10\"", users);
+        Assert.Contains("DificultySetting=\"2\"", users);
+        NoErrors();
+    }
+
+    [Fact]
+    public void PlayAfterTheStoryIsFinishedShowsANotice()
+    {
+        Game.Fresh();
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"), "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList>" +
+            "<ProjectUserDetails_Template UserName=\"Max\" LastLoaded=\"true\" CurrentLocation=\"C02L02\" GameFinished=\"true\" DificultySetting=\"1\" />" +
+            "</ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
+        Assert.Equal("Welcome  \nMax", BootScenes.BootToMainMenu());
+        Click("Button_MM_Play");
+        Assert.Contains("The story has already been completed.\n To start a new game create a new \n player using the “Profile” menu.", Host.Labels);
+        Host.Click(new Vector2(10f, 10f));
+        Host.Frames(30);
+        Assert.Empty(Host.Labels);
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        NoErrors();
+    }
+
+    [Fact]
+    public void QuitAsksFirst()
+    {
+        PlayAsAlice();
+        Click("Button_MM_Exit");
+        Assert.Equal("Are you sure you want to exit?", GameObject.Find("Exit_Game_Notification_Text_Message").GetComponent<TextMesh>().text);
+        Click("Exit_Game_No");
+        Assert.Null(GameObject.Find("Exit_Game_Notification_Menu(Clone)"));
+        Click("Button_MM_Exit");
+        Assert.False(Host.QuitCalled);
+        Click("Exit_Game_Yes");
+        Assert.True(Host.QuitCalled);
+        NoErrors();
+    }
+
+    [Fact]
+    public void CreditsScrollAndAClickGoesBack()
+    {
+        PlayAsAlice();
+        Click("Button_CreditsMenu");
+        Assert.Equal("MenuCredits", Application.loadedLevelName);
+        float top = Host.FindGui("Cyrera Development").screenRect.y;
+        Host.Frames(10);
+        Assert.True(Host.FindGui("Cyrera Development").screenRect.y < top);
+        Click("CreditsBackground");
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Assert.Equal("Welcome  \nAlice", BootScenes.Greeting());
         NoErrors();
     }
 }
