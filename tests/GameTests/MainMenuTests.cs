@@ -30,14 +30,14 @@ public class MainMenuTests
         MainMenuScenes.Register();
     }
 
-    // A fresh game whose first profile is Alice; the profile menu that opens with her is closed and the options notice
-    // that follows is answered No.
     private static void PlayAsAlice()
     {
         Boot();
         Alice();
     }
 
+    // The first profile, Alice; the profile menu that opens with her is closed and the options notice that follows is
+    // answered No.
     private static void Alice()
     {
         BootScenes.CreateFirstProfile("Alice");
