@@ -1,0 +1,193 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class MainMenuTests
+{
+    // The profiles in ProjectUserDetails.xml, the last loaded one marked with '*'.
+    private static string Users()
+    {
+        string file = Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml");
+        return string.Join(",", ProjectUserDetails_Loader.Load(file).ProjectUserDetails_TemplateList.ConvertAll(u => u.UserName + (u.LastLoaded ? "*" : "")));
+    }
+
+    private static void Click(string name)
+    {
+        Host.ClickObject(GameObject.Find(name));
+        Host.Frames(30);
+    }
+
+    private static void NewProfile(string name)
+    {
+        Click("New_Profile_Button");
+        Host.Type(name);
+        Click("Imput_Yes");
+    }
+
+    private static void Boot()
+    {
+        Game.Boot();
+        MainMenuScenes.Register();
+    }
+
+    private static void PlayAsAlice()
+    {
+        Boot();
+        Alice();
+    }
+
+    // The first profile, Alice; the profile menu that opens with her is closed and the options notice that follows is
+    // answered No.
+    private static void Alice()
+    {
+        BootScenes.CreateFirstProfile("Alice");
+        Click("CloseMenu_Profile_Button");
+        Assert.StartsWith("Welcome to the universe", GameObject.Find("Exit_Game_Notification_Text_Message").GetComponent<TextMesh>().text);
+        Click("Exit_Game_No");
+        Assert.Null(GameObject.Find("Exit_Game_Notification_Menu(Clone)"));
+    }
+
+    private static void NoErrors()
+    {
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void CreateProfiles()
+    {
+        Game.Boot();
+        Assert.Equal("Welcome  \nAlice", BootScenes.CreateFirstProfile("Alice"));
+        NewProfile("Bob");
+        Assert.Equal("Alice,Bob*", Users());
+        Assert.Equal("Welcome  \nBob", BootScenes.Greeting());
+
+        NewProfile("");
+        Host.Type("Bob");
+        Click("Imput_Yes");
+        Assert.Equal(0f, GameObject.Find("Profile_Already_Exists_Notification").transform.position.z);
+        Click("Profile_Already_Exists_Yes");
+        Host.Type("\b\b\bC@rl");
+        Host.Frame();
+        Click("Imput_Yes");
+        Assert.Equal("Alice,Bob,Crl*", Users());
+
+        NewProfile("Dan");
+        Click("New_Profile_Button");
+        Assert.Contains("You already have 4 profiles. \n In order to create a new profile \n delete an existing one.", Host.Labels);
+        Host.Click(new Vector2(10f, 10f));
+        Host.Frames(30);
+        Assert.Empty(Host.Labels);
+        Assert.Equal("Alice,Bob,Crl,Dan*", Users());
+        NoErrors();
+    }
+
+    [Fact]
+    public void SelectAProfile()
+    {
+        PlayAsAlice();
+        Click("Button_ProfileMenu");
+        NewProfile("Bob");
+        Assert.Equal("Welcome  \nBob", BootScenes.Greeting());
+        Click("Camp_1_Text");
+        Click("CloseMenu_Profile_Button");
+        Assert.Equal("Alice*,Bob", Users());
+        Assert.Equal("Welcome  \nAlice", BootScenes.Greeting());
+        NoErrors();
+    }
+
+    [Fact]
+    public void DeleteProfilesAndTheirSaves()
+    {
+        PlayAsAlice();
+        Click("Button_ProfileMenu");
+        NewProfile("Bob");
+        string[] saves = { "Bob_CP00L00.xml", "Bob_C02L01AA.xml" };
+        foreach (string save in saves)
+            File.WriteAllText(Path.Combine(Application.persistentDataPath, save), "");
+        Click("Delete_Profile_Button");
+        Click("Delete_No");
+        Assert.Equal("Alice,Bob*", Users());
+        Click("Delete_Profile_Button");
+        Click("Delete_Yes");
+        Assert.Equal("Alice*", Users());
+        foreach (string save in saves)
+            Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, save)), save);
+
+        Click("Delete_Profile_Button");
+        Click("Delete_Yes");
+        Assert.Equal("N/A*", Users());
+        Assert.Equal("Please create  \n a profile...", BootScenes.Greeting());
+        Assert.Equal("Welcome  \nEve", BootScenes.CreateFirstProfile("Eve"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void PlayChoosesTheDifficultyAndLoadsTheUsersLevel()
+    {
+        Boot();
+        Click("Button_MM_Play");
+        Assert.Null(GameObject.Find("DifficultyPanel(Clone)"));
+        Alice();
+        Click("Button_MM_Play");
+        Click("DifficultyCancel");
+        Assert.Null(GameObject.Find("DifficultyPanel(Clone)"));
+        Click("Button_MM_Play");
+        Click("DifficultyHard");
+        Click("DifficultyApply");
+        Host.Seconds(2);
+        Assert.Equal("CP00L00_cutscene_10", Application.loadedLevelName);
+        Assert.Null(GameObject.Find("Tranzitie Frontala(Clone)"));
+        Assert.NotNull(Host.FindGui("SKIP"));
+        string users = File.ReadAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"));
+        Assert.Contains("UserName=\"Alice\" LastLoaded=\"true\" CurrentLocation=\"CP00L00_cutscene_10\"", users);
+        Assert.Contains("DificultySetting=\"2\"", users);
+        NoErrors();
+    }
+
+    [Fact]
+    public void PlayAfterTheStoryIsFinishedShowsANotice()
+    {
+        Game.Fresh();
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"), "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList>" +
+            "<ProjectUserDetails_Template UserName=\"Max\" LastLoaded=\"true\" CurrentLocation=\"C02L02\" GameFinished=\"true\" DificultySetting=\"1\" />" +
+            "</ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
+        Assert.Equal("Welcome  \nMax", BootScenes.BootToMainMenu());
+        Click("Button_MM_Play");
+        Assert.Contains("The story has already been completed.\n To start a new game create a new \n player using the “Profile” menu.", Host.Labels);
+        Host.Click(new Vector2(10f, 10f));
+        Host.Frames(30);
+        Assert.Empty(Host.Labels);
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        NoErrors();
+    }
+
+    [Fact]
+    public void QuitAsksFirst()
+    {
+        PlayAsAlice();
+        Click("Button_MM_Exit");
+        Assert.Equal("Are you sure you want to exit?", GameObject.Find("Exit_Game_Notification_Text_Message").GetComponent<TextMesh>().text);
+        Click("Exit_Game_No");
+        Assert.Null(GameObject.Find("Exit_Game_Notification_Menu(Clone)"));
+        Click("Button_MM_Exit");
+        Assert.False(Host.QuitCalled);
+        Click("Exit_Game_Yes");
+        Assert.True(Host.QuitCalled);
+        NoErrors();
+    }
+
+    [Fact]
+    public void CreditsScrollAndAClickGoesBack()
+    {
+        PlayAsAlice();
+        Click("Button_CreditsMenu");
+        Assert.Equal("MenuCredits", Application.loadedLevelName);
+        float top = Host.FindGui("Cyrera Development").screenRect.y;
+        Host.Frames(10);
+        Assert.True(Host.FindGui("Cyrera Development").screenRect.y < top);
+        Click("CreditsBackground");
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Assert.Equal("Welcome  \nAlice", BootScenes.Greeting());
+        NoErrors();
+    }
+}
