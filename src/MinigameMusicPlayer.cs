@@ -20,6 +20,7 @@ public class MinigameMusicPlayer{
 		myMusic.pan = 0.0f;
 		myMusic.clip = (AudioClip)Resources.Load(soundName, typeof(AudioClip));
 		myMusic.loop = loop;
+		myMusic.Play();
 	}
 	
 	public void stop(){

@@ -61,6 +61,21 @@ public static class BootScenes
         Make("MenuSquares", panel);
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
+        // In-level global objects of the minigames: the dialogue in front of the ClickBlocker, the help text, the
+        // text arrows, the minimap, the skip bubble (SkipMinigame) and the end of a minigame started from Extras.
+        foreach (Type t in new[] { typeof(Minimap), typeof(SkipMinigame), typeof(DelayForMinigameInExtras) })
+            camera.AddComponent(t);
+        Make("Minimap", camera);
+        Text("DialogueTextHolder", camera).transform.localPosition = new Vector3(0f, -1.2f, 4f);
+        Box("DialogueAccept", camera, 1.5f, -1.8f, 4f, 0.5f, 0.5f).collider.enabled = false;
+        Box("DialogueCancel", camera, -1.5f, -1.8f, 4f, 0.5f, 0.5f).collider.enabled = false;
+        Box("DialogueCharacther_Left", camera, -5.43f, -1f, 4f, 1f, 2f).collider.enabled = false;
+        Box("DialogueCharacther_Right", camera, 5.43f, -1f, 4f, 1f, 2f).collider.enabled = false;
+        Box("textArrowLeft", panel, -2f, -2f, 4.5f, 0.3f, 0.3f);
+        Box("textArrowRight", panel, 2f, -2f, 4.5f, 0.3f, 0.3f);
+        Text("HelpMiniGamesTextHolder", panel);
+        Box("zzzBubble", panel, 2.5f, 1.9f, 4.5f, 0.4f, 0.4f);
+        Host.AddClip(Make("SkipSign", panel, typeof(MeshRenderer), typeof(SkipTextAnimationController)), "Hint_Skip_Rotate", 1f, WrapMode.Once);
     }
 
     // The main menu, seen by MainMenuCameraUtil from z = -30: its buttons on the left at z = 1; the profile menu

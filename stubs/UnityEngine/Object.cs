@@ -126,7 +126,10 @@ namespace UnityEngine
                     if (type.IsInstanceOfType(c) && !c.destroyed)
                         found.Add(c);
             }
-            return found.ToArray();
+            // As in Unity, the array is of the type asked for ("as GameObject[]" works).
+            Object[] typed = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(typed);
+            return typed;
         }
 
         public static Object FindObjectOfType(Type type)

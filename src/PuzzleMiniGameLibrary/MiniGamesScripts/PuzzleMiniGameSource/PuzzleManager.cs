@@ -200,7 +200,7 @@ public class PuzzleManager : MonoBehaviour
         bool randomize = false;
         while (!randomize)
         {
-            int nexPlace = UnityEngine.Random.Range(1, placeCounter);
+            int nexPlace = UnityEngine.Random.Range(1, placeCounter + 1);
 
             int i = 0;
             bool contained = false;
