@@ -17,7 +17,7 @@ public class MinigameTests
     {
         GameObject piece = GameObject.Find("minigame_obj_" + i);
         Host.DragObject(piece, new Vector3(-10.5f + 3f * ((i - 1) % 2), 1.5f - 3f * ((i - 1) / 2), 0f), 5);
-        for (int turn = 0; turn < 4 && Mathf.Repeat(piece.transform.eulerAngles.z + 1f, 360f) > 2f; turn++)
+        for (int turn = 0; turn < 4 && !Upright(piece); turn++)
         {
             Host.ClickObject(piece);
             Host.Frames(12);
@@ -33,6 +33,44 @@ public class MinigameTests
 
         Assert.True(Host.RunUntil(() => MinigameScenes.Dialogue() == "That's the ship I'm on!", 300));
         Assert.NotNull(GameObject.Find("FinalEffect(Clone)"));
+        NoErrors();
+    }
+
+    private static bool Upright(GameObject piece)
+    {
+        return Mathf.Repeat(piece.transform.eulerAngles.z + 1f, 360f) < 2f;
+    }
+
+    [Fact]
+    public void PuzzlePieceSnapsOnlyUprightAndNearItsPlaceThenStaysLocked()
+    {
+        MinigameScenes.Play("MiniGame_02");
+        GameObject piece = GameObject.Find("minigame_obj_1");
+        Host.DragObject(piece, new Vector3(-10.3f, 1.5f, 0f), 5);
+        Assert.Equal(-10.3f, piece.transform.position.x, 2);
+        while (!Upright(piece))
+        {
+            float before = piece.transform.eulerAngles.z;
+            Host.ClickObject(piece);
+            Host.Frames(12);
+            Assert.Equal(90f, Mathf.Repeat(piece.transform.eulerAngles.z - before + 1f, 360f) - 1f, 1);
+        }
+        Assert.Equal(new Vector3(-10.5f, 1.5f, 0f), piece.transform.position);
+        Host.DragObject(piece, Vector3.zero, 5);
+        Host.ClickObject(piece);
+        Host.Frames(12);
+        Assert.Equal(new Vector3(-10.5f, 1.5f, 0f), piece.transform.position);
+        Assert.True(Upright(piece));
+
+        GameObject other = GameObject.Find("minigame_obj_2");
+        while (!Upright(other))
+        {
+            Host.ClickObject(other);
+            Host.Frames(12);
+        }
+        Host.DragObject(other, new Vector3(-7f, 1.5f, 0f), 5);
+        Assert.Equal(-7f, other.transform.position.x, 2);
+        Assert.False(GameObject.Find("Director").GetComponent<PuzzleManager>().isFinished);
         NoErrors();
     }
 
@@ -119,8 +157,15 @@ public class MinigameTests
         MinigameScenes.Play("MiniGame_05");
         SliderManager gauges = GameObject.Find("Director").GetComponent<SliderManager>();
         Transform first = GameObject.Find("Indicator_left_1").transform, second = GameObject.Find("Indicator_right_2").transform;
+        Material engine = GameObject.Find("engine").renderer.material;
+        Vector2 still = engine.mainTextureOffset;
         Host.ClickObject(GameObject.Find("button_1"));
         Assert.Equal(0, gauges.currentSliderIndex);
+        Assert.Equal(still, engine.mainTextureOffset);
+        Host.ClickObject(GameObject.Find("manivela_1"));
+        Vector2[] sheet = Enumerable.Range(0, 40).Select(_ => { Host.Frame(); return engine.mainTextureOffset; }).Distinct().ToArray();
+        Assert.Equal(10, sheet.Length);
+        Assert.Contains(new Vector2(0.8f, 0f), sheet);
 
         StopNeedle(1, z => z > 5f && z < 40f);
         Assert.Equal(0, gauges.currentSliderIndex);
