@@ -238,7 +238,8 @@ public class MinigameTests
 
         MinigameScenes.Accept();
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MiniGame_17", 600));
-        Assert.Equal("MiniGame_17", OpenWorldGameManager.projectUserDetail_CurrentUser.CurrentLocation);
+        Assert.Contains("UserName=\"Tester\" LastLoaded=\"true\" CurrentLocation=\"MiniGame_17\"",
+            System.IO.File.ReadAllText(System.IO.Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml")));
         NoErrors();
     }
 
