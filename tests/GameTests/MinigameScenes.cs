@@ -101,8 +101,8 @@ public static class MinigameScenes
         Make("Soba_flame_big", null, typeof(ParticleSystem)).GetComponent<ParticleSystem>().enableEmission = false;
     }
 
-    // A fresh game with a profile whose saved place is the minigame, started as the start transition does (issue
-    // 3's job); returns once the minigame's "Begin" dialogue was accepted.
+    // A fresh game with a profile whose saved place is the minigame, started as the end of the "Tranzitie Frontala"
+    // transition after Play does; returns once the minigame's "Begin" dialogue was accepted and clicks go through.
     public static void Play(string level)
     {
         Game.Boot();
