@@ -103,6 +103,9 @@ public static class BootScenes
         foreach (string part in new[] { "nextPageScrollButton", "prevPageScrollButton", "closeScrollButton", "TransparentBgScroll" })
             Box(part, scroll, 0f, 0f, 20f, 1f, 1f).collider.enabled = false;
         camera.AddComponent<RemoveObjectsBasedOnDifficulty>();
+        camera.AddComponent<DelayForMinigameInExtras>();
+        Box("zzzBubble", panel, 2.5f, 1.9f, 4.5f, 0.4f, 0.4f);
+        Host.AddClip(Make("SkipSign", panel, typeof(MeshRenderer), typeof(SkipTextAnimationController)), "Hint_Skip_Rotate", 1f, WrapMode.Once);
     }
 
     // The main menu, seen by MainMenuCameraUtil from z = -30: its buttons on the left at z = 1; the profile menu
