@@ -61,6 +61,55 @@ public static class BootScenes
         Make("MenuSquares", panel);
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
+        BuildLevelGlobals(camera, panel);
+    }
+
+    // What the hidden-object level scripts find on and under Main Camera. The level scripts start disabled:
+    // OpenWorldGameManager switches them on when a level loads and off when it leaves.
+    private static void BuildLevelGlobals(GameObject camera, GameObject panel)
+    {
+        Type[] levelScripts = { typeof(MoveSlideCamera03), typeof(ZoomInOut03), typeof(CameraCollisionAdjust),
+            typeof(HorizontalGUIObjectTextList), typeof(HiddenObjectLevelUserInteraction),
+            typeof(NewLocationReadHiddenObjectRoom), typeof(LoadedLocationReadHiddenObjectRoom),
+            typeof(LoadedLocationReadHiddenLevelObjectPropreties) };
+        foreach (Type t in levelScripts)
+            ((Behaviour)camera.AddComponent(t)).enabled = false;
+        foreach (Type t in new[] { typeof(AudioSource), typeof(RemoveObjectsBasedOnDifficulty), typeof(SkipMinigame),
+            typeof(HintAnimation), typeof(ArrowOffStageHintObj), typeof(Minimap) })
+            camera.AddComponent(t);
+        GuiObjectsCounterAnimation counter = camera.AddComponent<GuiObjectsCounterAnimation>();
+        counter.animationPrefabLeft = Make("_progres particle1", panel, typeof(ParticleRenderer));
+        counter.animationPrefabRight = Make("_progres particle2", panel, typeof(ParticleRenderer));
+
+        // the object list: 12 text lines (TextContainer) or 7 shapes (MenuSquares), its page arrows, the menu button
+        GameObject texts = GameObject.Find("TextContainer"), shapes = GameObject.Find("MenuSquares");
+        shapes.AddComponent<MeshRenderer>();
+        for (int i = 0; i < 12; i++)
+            Text("objectText" + i, texts).transform.localPosition = new Vector3(-1.5f + i % 6 * 0.6f, -2f - i / 6 * 0.2f, 12f);
+        for (int i = 0; i < 7; i++)
+            Make("shapeObj" + i, shapes, typeof(MeshRenderer)).transform.localPosition = new Vector3(-1.5f + i * 0.5f, -2f, 12f);
+        Box("textArrowLeft", panel, -1.75f, -1.97f, 12.08f, 0.3f, 0.3f);
+        Box("textArrowRight", panel, 1.77f, -1.97f, 12.08f, 0.3f, 0.3f);
+        Box("MenuButton", panel, 2.2f, -2.3f, 12f, 0.4f, 0.3f);
+
+        // the dialogue panel, in front of the ClickBlocker; its buttons take clicks only while a dialogue is shown
+        Box("DialogueAccept", camera, 1.5f, -1f, 4f, 0.5f, 0.3f).collider.enabled = false;
+        Box("DialogueCancel", camera, 2.2f, -1f, 4f, 0.5f, 0.3f).collider.enabled = false;
+        Text("DialogueTextHolder", camera).transform.localPosition = new Vector3(0f, -0.6f, 4f);
+        Make("DialogueCharacther_Left", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(-5.43f, 0f, 4f);
+        Make("DialogueCharacther_Right", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(5.43f, 0f, 4f);
+        Box("AllAssetsBlocker", camera, 0f, 0f, 4.5f, 40f, 30f).collider.enabled = false;
+
+        // the camera's view edges and collider (MoveSlideCamera03, ZoomInOut03, CameraCollisionAdjust), the minimap
+        Make("ColiderMainCamera", camera);
+        Make("BackGroundBorderLeft", camera).transform.localPosition = new Vector3(-7.21f, 0f, 30f);
+        Make("BackGroundBorderRight", camera).transform.localPosition = new Vector3(7.21f, 0f, 30f);
+        Make("BackGroundBorderUp", camera).transform.localPosition = new Vector3(0f, 5.4f, 30f);
+        Make("BackGroundBorderDown", camera).transform.localPosition = new Vector3(0f, -5.4f, 30f);
+        GameObject minimap = Make("Minimap", camera);
+        foreach (string part in new[] { "MinimapScreen4x3", "MinimapScreen16x9", "MinimapBgNormal", "MinimapBgWide",
+            "MinimapBlurNormal", "MinimapBlurWide" })
+            Make(part, minimap, typeof(MeshRenderer));
     }
 
     // The main menu, seen by MainMenuCameraUtil from z = -30: its buttons on the left at z = 1; the profile menu

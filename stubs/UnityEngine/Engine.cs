@@ -442,7 +442,8 @@ namespace UnityEngine
                     Invoke(mb, "Start", null);
                 }
             }
-            foreach (MonoBehaviour mb in live)
+            // as Unity's update list: a behaviour enabled during this loop gets its first Update next frame
+            foreach (MonoBehaviour mb in live.FindAll(Runs))
                 if (Runs(mb) && mb.started)
                     Invoke(mb, "Update", null);
             StepCoroutines();

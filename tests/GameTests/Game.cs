@@ -15,10 +15,11 @@ public static class Game
 {
     private static Dictionary<FieldInfo, object> initialStatics;
 
-    public static string Fresh()
+    // A fresh data folder unless one is given (the game started again on the same folder).
+    public static string Fresh(string data = null)
     {
         ResetStatics();
-        string data = Path.Combine(Path.GetTempPath(), "HiddenObjectGameTests", Guid.NewGuid().ToString("N"));
+        data = data ?? Path.Combine(Path.GetTempPath(), "HiddenObjectGameTests", Guid.NewGuid().ToString("N"));
         Host.Echo = false;
         Host.Reset(data);
         BootScenes.Register();

@@ -1,0 +1,114 @@
+// The hidden-object level scenes and the prefabs and fonts the levels load, as the host holds them (engine assets):
+// only the objects the level scripts look up. Play boots a fresh game, creates a profile and plays into a level.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+public static class LevelScenes
+{
+    // Random objects to fill a level up to the number its NewLocationReadHiddenObjectRoom needs.
+    private static readonly string[] Fill = { "Apple", "Bell", "Bowl", "Brush", "Clock", "Comb", "Cup", "Dice", "Fork",
+        "Hammer", "Key", "Ladle", "Mug", "Pipe", "Rope", "Scissors", "Spoon", "Vase", "Whistle", "Yarn" };
+
+    public static void Register()
+    {
+        Host.RegisterScene("CP00L00", () => Level("CP00L00", 22, 1, "Axe", "Candle Kettle Lantern"));
+        Host.RegisterScene("C00L00", () => Level("C00L00", 21, 2, "Logbook Amulet", "Compass Telescope Lamp"));
+        Host.RegisterScene("C00L00A", () => Level("C00L00A", 17, 1, "Gear", "Wrench Chain Bucket"));
+        Host.RegisterPrefab("Tranzitie Frontala", () => Transition("Tranzitie Frontala"));
+        Host.RegisterPrefab("Tranzitie Laterala", () => Transition("Tranzitie Laterala"));
+        Host.RegisterPrefab("torlenor/CubPtBifa", () => new GameObject("CubPtBifa"));
+        Host.RegisterPrefab("torlenor/CubPentruXInGUI", () => new GameObject("CubPentruXInGUI"));
+        foreach (string font in new[] { "BRITANIC_Obj_Found", "BRITANIC_Obj_Not_Found", "BRITANIC_Quest_Obj_Not_Found" })
+            Host.RegisterAsset(font, () => new Font { name = font });
+    }
+
+    // A level seen from z = -30: its room, the holder with container 00 (closed in front of opened), the quest
+    // objects and random objects of its XML (quests first), more random objects up to 'randoms' and pair groups.
+    private static void Level(string level, int randoms, int pairGroups, string quests, string xmlRandoms)
+    {
+        string[] names = xmlRandoms.Split(' ');
+        BootScenes.Make("RoomBackground", null).transform.localScale = new Vector3(19.2f, 10.8f, 1f);
+        BootScenes.Make("LevelHolder_" + level, null, typeof(ClickOnOpenCloseObject_00));
+        int slot = 0;
+        Func<string, GameObject> place = name => BootScenes.Box(name, null, -12f + slot % 9 * 3f, 1f + slot++ / 9 * 3f, 0f, 1f, 1f);
+        place("clickMe_Object_Closed_00");
+        place("clickMe_Object_Opened_00").transform.position += new Vector3(-3f, 0f, 0.05f);
+        foreach (string quest in quests.Split(' '))
+            place("clickMe_questObj_" + quest);
+        for (int i = 0; i < randoms; i++)
+            place("clickMe_randomObj_" + (i < names.Length ? names[i] : Fill[i - names.Length]));
+        for (int i = 0; i < pairGroups; i++)
+        {
+            place("clickMe_randomPairObj_" + "Glove,Sock".Split(',')[i] + "_1");
+            place("clickMe_randomPairObj_" + "Glove,Sock".Split(',')[i] + "_2");
+        }
+        foreach (string name in new[] { "Animation_Soba_Usa_Deschisa", "Animation_Lemne", "Triggered_Smoke", "Triggered_Smoke2" })
+            BootScenes.Make(name, null, typeof(MeshRenderer), typeof(ParticleSystem));
+    }
+
+    // "Tranzitie Frontala" / "Tranzitie Laterala": the cover that TransitionAnimationHandler fades.
+    private static GameObject Transition(string name)
+    {
+        GameObject root = new GameObject(name);
+        BootScenes.Make("_background for bats", root, typeof(MeshRenderer), typeof(TransitionAnimationHandler));
+        return root;
+    }
+
+    // A fresh game: profile "Ann" created, the game started again, Easy chosen, and Play goes on at the level as if
+    // the story had led there.
+    public static void Play(string level)
+    {
+        Game.Boot();
+        BootScenes.CreateFirstProfile("Ann");
+        Restart();
+        Continue(level);
+    }
+
+    // Quits and starts the game again on the same data folder, back to the main menu.
+    public static void Restart()
+    {
+        Game.Fresh(Application.persistentDataPath);
+        Register();
+        BootScenes.BootToMainMenu();
+    }
+
+    // From the main menu: Play, with the current profile at the level; runs until the level is shown.
+    public static void Continue(string level)
+    {
+        OpenWorldGameManager.projectUserDetail_CurrentUser.DificultySetting = (int)Difficulty.Easy;
+        OpenWorldGameManager.projectUserDetail_CurrentUser.CurrentLocation = level;
+        Host.ClickObject(GameObject.Find("Button_MM_Play"));
+        Host.RunUntil(() => Application.loadedLevelName == level && GameObject.Find("Tranzitie Frontala(Clone)") == null, 900);
+    }
+
+    // Waits for a dialogue, accepts its lines one by one and runs until it has gone; returns the lines shown.
+    public static List<string> Dialogue()
+    {
+        List<string> lines = new List<string>();
+        GameObject accept = GameObject.Find("DialogueAccept");
+        Host.RunUntil(() => accept.collider.enabled, 600);
+        while (DialogueManager.thisEnabled)
+        {
+            lines.Add(GameObject.Find("DialogueTextHolder").GetComponent<TextMesh>().text);
+            Host.ClickObject(accept);
+        }
+        Host.RunUntil(() => DialogueManager.dialogueManagerActionCompleted, 600);
+        Host.Frame();
+        return lines;
+    }
+
+    // Clicks the object; if it tells its story, goes through the dialogue.
+    public static void Click(string objectName)
+    {
+        Host.ClickObject(GameObject.Find(objectName));
+        if (DialogueManager.thisEnabled)
+            Dialogue();
+    }
+
+    public static ProjectHiddenObjectLevel_Loader Save(string level)
+    {
+        return ProjectHiddenObjectLevel_Loader.Load(Path.Combine(Application.persistentDataPath, "Ann_" + level + ".xml"));
+    }
+}

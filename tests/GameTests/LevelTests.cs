@@ -1,0 +1,184 @@
+// Jobs 11-16: the hidden-object levels, played by clicks from a level loaded for the profile "Ann" (LevelScenes).
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+    private static List<ProjectHiddenObjectLevel_Template> Saved(string level)
+    {
+        return LevelScenes.Save(level).ProjectHiddenObjectLevel_TemplateList;
+    }
+
+    private static List<string> List()
+    {
+        return Enumerable.Range(0, 12).Select(i => GameObject.Find("objectText" + i).GetComponent<TextMesh>().text).ToList();
+    }
+
+    private static string Font(string line)
+    {
+        return GameObject.Find("objectText" + List().IndexOf(line)).GetComponent<TextMesh>().font.name;
+    }
+
+    private static string Profiles()
+    {
+        return File.ReadAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"));
+    }
+
+    private static float Alpha(string name)
+    {
+        return GameObject.Find(name).renderer.material.color.a;
+    }
+
+    [Fact]
+    public void FirstVisitPicksObjectsByDifficultySavesThemAndListsThem()
+    {
+        LevelScenes.Play("CP00L00");
+
+        // Easy: 16 of the 22 random objects, the pair group, the quest object and the door, none found yet
+        List<ProjectHiddenObjectLevel_Template> saved = Saved("CP00L00");
+        Assert.Equal(16, saved.Count(o => o.ObjectName.StartsWith("clickMe_randomObj_")));
+        Assert.Equal(new[] { "clickMe_Object_Closed_00", "clickMe_Object_Opened_00", "clickMe_questObj_Axe",
+            "clickMe_randomPairObj_Glove_1", "clickMe_randomPairObj_Glove_2" },
+            saved.Select(o => o.ObjectName).Where(n => !n.Contains("_randomObj_")).OrderBy(n => n));
+        Assert.DoesNotContain(saved, o => o.ObjectFound);
+        Assert.Contains("Ann_CP00L00", Profiles());
+        // the first page of the list: one line per name, the pair group counted
+        IEnumerable<string> names = saved.Where(o => !o.ObjectName.Contains("_Object_"))
+            .Select(o => o.ObjectName.Split('_')[2]).Distinct().Select(n => n == "Glove" ? "(2) Glove" : n);
+        Assert.Equal(names.Take(12), List());
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void AFoundObjectIsCrossedOutRemovedCountedSavedAndStaysFound()
+    {
+        LevelScenes.Play("CP00L00");
+        LevelScenes.Dialogue();
+        List<ProjectHiddenObjectLevel_Template> saved = Saved("CP00L00");
+        string found = saved.First(o => o.ObjectName.StartsWith("clickMe_randomObj_")).ObjectName;
+        string name = found.Split('_')[2];
+        GameObject unlisted = ((GameObject[])Object.FindObjectsOfType(typeof(GameObject)))
+            .First(go => go.name.StartsWith("clickMe_randomObj_") && !saved.Any(o => o.ObjectName == go.name));
+
+        Host.ClickObject(unlisted);
+        LevelScenes.Click(found);
+        LevelScenes.Click("clickMe_questObj_Axe");
+        Host.Seconds(4);
+
+        Assert.Null(GameObject.Find(found));
+        Assert.NotNull(GameObject.Find(unlisted.name));
+        Assert.Equal("BRITANIC_Obj_Found", Font(name));
+        // the counter: 2 of the 19 objects to find (the door is not one)
+        Assert.Equal(0.09f + 2 * 1.16f / 19, GameObject.Find("_progres particle1").transform.localScale.x, 4);
+        Assert.Equal(new[] { found, "clickMe_questObj_Axe" }, Saved("CP00L00").Where(o => o.ObjectFound).Select(o => o.ObjectName));
+
+        // back in the level later: still found; with the axe found the stove opens (wood in after 3 s, door out after 5 s)
+        LevelScenes.Restart();
+        LevelScenes.Continue("CP00L00");
+        Assert.Null(GameObject.Find(found));
+        Assert.Equal("BRITANIC_Obj_Found", Font(name));
+        Assert.Equal(new[] { 0f, 1f }, new[] { Alpha("Animation_Lemne"), Alpha("Animation_Soba_Usa_Deschisa") });
+        Host.Seconds(6);
+        Assert.Equal(new[] { 1f, 0f }, new[] { Alpha("Animation_Lemne"), Alpha("Animation_Soba_Usa_Deschisa") });
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void AContainerOpensWithItsSoundAndIsRestoredOpen()
+    {
+        LevelScenes.Play("CP00L00");
+        LevelScenes.Dialogue();
+        GameObject closed = GameObject.Find("clickMe_Object_Closed_00"), opened = GameObject.Find("clickMe_Object_Opened_00");
+        Vector3 place = closed.transform.position;
+        GameObject.Find("Main Camera").GetComponent<SoundManager>().P00L00_fx_door_open = new AudioClip { length = 1f };
+        Host.Seconds(2);
+
+        Host.ClickObject(closed);
+        Host.Frames(15);
+
+        Assert.Contains(GameObject.Find("Main Camera").GetComponents<AudioSource>(), a => a.isPlaying);
+        Assert.Equal(-1000f, closed.transform.position.x);
+        Assert.Equal(place.x, opened.transform.position.x);
+        Assert.Equal(new[] { "clickMe_Object_Closed_00" }, Saved("CP00L00").Where(o => o.ObjectOpened).Select(o => o.ObjectName));
+
+        LevelScenes.Restart();
+        LevelScenes.Continue("CP00L00");
+        Assert.Equal(-1000f, GameObject.Find("clickMe_Object_Closed_00").transform.position.x);
+        Assert.Equal(place.x, GameObject.Find("clickMe_Object_Opened_00").transform.position.x);
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void DialoguesAdvanceOnAcceptCloseOnCancelAndGoInTheDiary()
+    {
+        LevelScenes.Play("CP00L00");
+
+        Assert.Equal(new[] { "The storm cut the road. I need shelter for the night.",
+            "This old cabin will have to do. First, a fire." }, LevelScenes.Dialogue());
+        Host.ClickObject(GameObject.Find("clickMe_questObj_Axe"));
+        Host.RunUntil(() => GameObject.Find("DialogueAccept").collider.enabled, 300);
+        Assert.Equal("An axe! Just what I need to chop wood.", GameObject.Find("DialogueTextHolder").GetComponent<TextMesh>().text);
+        Host.ClickObject(GameObject.Find("DialogueCancel"));
+
+        Assert.True(Host.RunUntil(() => GameObject.Find("ClickBlocker") == null, 300));
+        Assert.False(GameObject.Find("DialogueAccept").collider.enabled);
+        Assert.Contains("ProjectCustomDialogues%CP00L00%Begin", Profiles());
+        Assert.Contains("CP00L00%Axe", Profiles());
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void ALevelTriggerLeadsToItsLevelAfterItsDialogue()
+    {
+        LevelScenes.Play("C00L00");
+        LevelScenes.Dialogue();
+
+        LevelScenes.Click("clickMe_questObj_Logbook");
+
+        Assert.True(Host.RunUntil(() => GameObject.Find("Tranzitie Laterala(Clone)") != null, 300));
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00A", 300));
+        Assert.Equal(new[] { "The storeroom. Full of spare parts." }, LevelScenes.Dialogue());
+        Assert.Contains(Saved("C00L00"), o => o.ObjectName == "clickMe_questObj_Logbook" && o.ObjectFound);
+        Assert.Contains("CurrentLocation=\"C00L00A\"", Profiles());
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void ACompletedLevelEndsWithItsDialogueAndGoesOnToTheNextLevel()
+    {
+        LevelScenes.Play("C00L00A");
+        LevelScenes.Dialogue();
+
+        foreach (ProjectHiddenObjectLevel_Template o in Saved("C00L00A").Where(o => !o.ObjectName.Contains("_Object_")))
+            LevelScenes.Click(o.ObjectName);
+
+        Assert.Equal(new[] { "Back to the deck." }, LevelScenes.Dialogue());
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00", 300));
+        Assert.Equal(new[] { "An old ship. How did I get here?" }, LevelScenes.Dialogue());
+        Assert.Contains("CurrentLocation=\"C00L00\"", Profiles());
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void ShapeObjectsAreSoughtAfterTheTextList()
+    {
+        LevelScenes.Play("C00L00");
+        LevelScenes.Dialogue();
+        foreach (ProjectHiddenObjectLevel_Template o in Saved("C00L00")
+            .Where(o => !o.ObjectName.Contains("_Object_") && !o.ObjectName.Contains("_shape_")).OrderBy(o => o.ObjectName.Contains("Logbook")))
+            LevelScenes.Click(o.ObjectName);
+        Host.RunUntil(() => Application.loadedLevelName == "C00L00A", 300);
+        LevelScenes.Restart();
+        LevelScenes.Continue("C00L00");
+
+        Assert.True(Host.RunUntil(() => GameObject.Find("MenuSquares") != null && GameObject.Find("TextContainer") == null, 300));
+        LevelScenes.Click("clickMe_questObj_Amulet");
+
+        Assert.Equal(new[] { "This ship keeps its secrets well." }, LevelScenes.Dialogue());
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MiniGame_01", 600));
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+}
