@@ -7,15 +7,12 @@ using UnityEngine;
 
 public static class LevelScenes
 {
-    // Random objects to fill a level up to the number its NewLocationReadHiddenObjectRoom needs.
-    private static readonly string[] Fill = { "Apple", "Bell", "Bowl", "Brush", "Clock", "Comb", "Cup", "Dice", "Fork",
-        "Hammer", "Key", "Ladle", "Mug", "Pipe", "Rope", "Scissors", "Spoon", "Vase", "Whistle", "Yarn" };
-
     public static void Register()
     {
         Host.RegisterScene("CP00L00", () => Level("CP00L00", 22, 1, "Axe", "Candle Kettle Lantern"));
         Host.RegisterScene("C00L00", () => Level("C00L00", 21, 2, "Logbook Amulet", "Compass Telescope Lamp"));
         Host.RegisterScene("C00L00A", () => Level("C00L00A", 17, 1, "Gear", "Wrench Chain Bucket"));
+        Host.RegisterScene("C01L00", () => Level("C01L00", 39, 4, "Cellar+door", "Pot Ladle Garlic"));
         Host.RegisterPrefab("Tranzitie Frontala", () => Transition("Tranzitie Frontala"));
         Host.RegisterPrefab("Tranzitie Laterala", () => Transition("Tranzitie Laterala"));
         Host.RegisterPrefab("torlenor/CubPtBifa", () => new GameObject("CubPtBifa"));
@@ -38,12 +35,9 @@ public static class LevelScenes
         foreach (string quest in quests.Split(' '))
             place("clickMe_questObj_" + quest);
         for (int i = 0; i < randoms; i++)
-            place("clickMe_randomObj_" + (i < names.Length ? names[i] : Fill[i - names.Length]));
-        for (int i = 0; i < pairGroups; i++)
-        {
-            place("clickMe_randomPairObj_" + "Glove,Sock".Split(',')[i] + "_1");
-            place("clickMe_randomPairObj_" + "Glove,Sock".Split(',')[i] + "_2");
-        }
+            place("clickMe_randomObj_" + (i < names.Length ? names[i] : "Thing" + (char)('A' + i / 10) + i % 10));
+        for (int i = 0; i < pairGroups * 2; i++)
+            place("clickMe_randomPairObj_" + "Glove Sock Boot Mitten".Split(' ')[i / 2] + "_" + i % 2);
         foreach (string name in new[] { "Animation_Soba_Usa_Deschisa", "Animation_Lemne", "Triggered_Smoke", "Triggered_Smoke2" })
             BootScenes.Make(name, null, typeof(MeshRenderer), typeof(ParticleSystem));
     }
@@ -75,9 +69,9 @@ public static class LevelScenes
     }
 
     // From the main menu: Play, with the current profile at the level; runs until the level is shown.
-    public static void Continue(string level)
+    public static void Continue(string level, Difficulty difficulty = Difficulty.Easy)
     {
-        OpenWorldGameManager.projectUserDetail_CurrentUser.DificultySetting = (int)Difficulty.Easy;
+        OpenWorldGameManager.projectUserDetail_CurrentUser.DificultySetting = (int)difficulty;
         OpenWorldGameManager.projectUserDetail_CurrentUser.CurrentLocation = level;
         Host.ClickObject(GameObject.Find("Button_MM_Play"));
         Host.RunUntil(() => Application.loadedLevelName == level && GameObject.Find("Tranzitie Frontala(Clone)") == null, 900);

@@ -41,7 +41,7 @@ public class LevelTests
         List<ProjectHiddenObjectLevel_Template> saved = Saved("CP00L00");
         Assert.Equal(16, saved.Count(o => o.ObjectName.StartsWith("clickMe_randomObj_")));
         Assert.Equal(new[] { "clickMe_Object_Closed_00", "clickMe_Object_Opened_00", "clickMe_questObj_Axe",
-            "clickMe_randomPairObj_Glove_1", "clickMe_randomPairObj_Glove_2" },
+            "clickMe_randomPairObj_Glove_0", "clickMe_randomPairObj_Glove_1" },
             saved.Select(o => o.ObjectName).Where(n => !n.Contains("_randomObj_")).OrderBy(n => n));
         Assert.DoesNotContain(saved, o => o.ObjectFound);
         Assert.Contains("Ann_CP00L00", Profiles());
@@ -179,6 +179,33 @@ public class LevelTests
 
         Assert.Equal(new[] { "This ship keeps its secrets well." }, LevelScenes.Dialogue());
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MiniGame_01", 600));
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void TheShapeListPagesOnToTheFifthPage()
+    {
+        Game.Boot();
+        BootScenes.CreateFirstProfile("Ann");
+        // C01L00 on Hard, its 30 random objects sought by their shapes, 7 a page
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "C01L00.xml"), "<HiddenObjectLevel_Loaders><HiddenObjectLevel_Templates>"
+            + "<HiddenObjectLevel_Template ENGGuiName=\"_random\" ShapeRepresentation=\"true\" LevelTrigger=\"N/A\" ENGGamePlayStoryDialog=\"N/A\" />"
+            + "</HiddenObjectLevel_Templates></HiddenObjectLevel_Loaders>");
+        LevelScenes.Restart();
+        LevelScenes.Continue("C01L00", Difficulty.Hard);
+        LevelScenes.Dialogue();
+        LevelScenes.Click("clickMe_questObj_Cellar+door");
+        Host.RunUntil(() => GameObject.Find("TextContainer") == null, 300);
+        List<ProjectHiddenObjectLevel_Template> shapes = HorizontalGUIObjectTextList.usedObjectListForShape;
+        string fifthPage = shapes[28].ObjectName + "_NotFound";
+        Host.RegisterAsset(fifthPage, () => new Texture2D(1, 1) { name = fifthPage });
+
+        foreach (ProjectHiddenObjectLevel_Template o in shapes.Take(28).ToList())
+            LevelScenes.Click(o.ObjectName);
+        Host.Seconds(4);
+
+        Assert.Equal(30, shapes.Count);
+        Assert.Equal(fifthPage, GameObject.Find("shapeObj0").renderer.material.mainTexture?.name);
         Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
     }
 }

@@ -266,7 +266,7 @@ public class HorizontalGUIObjectTextList:MonoBehaviour
                             }
                         }
 
-                        if (forthPageShapeFoundAll)
+                        if (fifthPageShapeFoundAll)
                         {
                             if (objShapeListIndex == 34)
                             {
@@ -388,7 +388,7 @@ public class HorizontalGUIObjectTextList:MonoBehaviour
                             }
                         }
 
-                        if (forthPageShapeFoundAll)
+                        if (fifthPageShapeFoundAll)
                         {
                             if (objShapeListIndex == 34)
                             {
@@ -645,7 +645,7 @@ public class HorizontalGUIObjectTextList:MonoBehaviour
             }
         }
 
-        if (forthPageShapeFoundAll)
+        if (fifthPageShapeFoundAll)
         {
             if (objShapeListIndex == 34)
             {
