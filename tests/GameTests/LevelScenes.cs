@@ -38,8 +38,10 @@ public static class LevelScenes
             place("clickMe_randomObj_" + (i < names.Length ? names[i] : "Thing" + (char)('A' + i / 10) + i % 10));
         for (int i = 0; i < pairGroups * 2; i++)
             place("clickMe_randomPairObj_" + "Glove Sock Boot Mitten".Split(' ')[i / 2] + "_" + i % 2);
+        // the cabin's stove: its door and wood fade and its smoke starts once the axe is found
         foreach (string name in new[] { "Animation_Soba_Usa_Deschisa", "Animation_Lemne", "Triggered_Smoke", "Triggered_Smoke2" })
-            BootScenes.Make(name, null, typeof(MeshRenderer), typeof(ParticleSystem));
+            if (level == "CP00L00")
+                BootScenes.Make(name, null, typeof(MeshRenderer), typeof(ParticleSystem));
     }
 
     // "Tranzitie Frontala" / "Tranzitie Laterala": the cover that TransitionAnimationHandler fades.

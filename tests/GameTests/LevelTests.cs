@@ -135,6 +135,13 @@ public class LevelTests
     {
         LevelScenes.Play("C00L00");
         LevelScenes.Dialogue();
+        // its dialogue cancelled, the logbook stays where it is
+        Host.ClickObject(GameObject.Find("clickMe_questObj_Logbook"));
+        Host.RunUntil(() => GameObject.Find("DialogueCancel").collider.enabled, 300);
+        Host.ClickObject(GameObject.Find("DialogueCancel"));
+        Host.Seconds(3);
+        Assert.DoesNotContain(Saved("C00L00"), o => o.ObjectFound);
+        Assert.NotNull(GameObject.Find("clickMe_questObj_Logbook"));
 
         LevelScenes.Click("clickMe_questObj_Logbook");
 
