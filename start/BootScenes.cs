@@ -68,10 +68,7 @@ public static class BootScenes
         foreach (FieldInfo f in typeof(SoundManager).GetFields())
             if (f.FieldType == typeof(AudioClip))
                 f.SetValue(camera.GetComponent<SoundManager>(), new AudioClip { name = f.Name, length = 3f });
-        // The level camera scripts, switched on in a level by OpenWorldGameManager.SwichMainCameraScripts.
-        foreach (Type t in new[] { typeof(MoveSlideCamera03), typeof(ZoomInOut03), typeof(CameraCollisionAdjust), typeof(HiddenObjectLevelUserInteraction) })
-            ((Behaviour)camera.AddComponent(t)).enabled = false;
-        foreach (Type t in new[] { typeof(ModifyCameraFar), typeof(Minimap), typeof(GlobalImageModifiers), typeof(ContrastEnhance) })
+        foreach (Type t in new[] { typeof(ModifyCameraFar), typeof(GlobalImageModifiers), typeof(ContrastEnhance) })
             camera.AddComponent(t);
         Make("Directional light", camera, typeof(Light), typeof(LightAdjustmentScript));
         Make("GUILight", camera, typeof(Light));
@@ -79,18 +76,8 @@ public static class BootScenes
         minimap.transform.localPosition = new Vector3(5.5f, -3.9f, 30f);
         foreach (string part in new[] { "MinimapScreen4x3", "MinimapScreen16x9", "MinimapBgNormal", "MinimapBlurNormal", "MinimapBgWide", "MinimapBlurWide" })
             Make(part, minimap, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
-        camera.AddComponent<SkipMinigame>();
         camera.AddComponent<PauseGame>();
-        Box("MenuButton", panel, 7f, 5f, 10f, 1.5f, 0.8f);
         Text("HelpMiniGamesTextHolder", panel);
-        Box("textArrowLeft", panel, -7f, -5f, 10f, 1f, 1f);
-        Box("textArrowRight", panel, 7f, -5f, 10f, 1f, 1f);
-        // The story dialogue in front of the click blocker; its buttons take clicks while a dialogue shows.
-        Text("DialogueTextHolder", camera);
-        Box("DialogueAccept", camera, 1f, -2f, 4.5f, 0.6f, 0.3f).collider.enabled = false;
-        Box("DialogueCancel", camera, -1f, -2f, 4.5f, 0.6f, 0.3f).collider.enabled = false;
-        Make("DialogueCharacther_Left", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(-5.4f, 0f, 4.6f);
-        Make("DialogueCharacther_Right", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(5.4f, 0f, 4.6f);
         // The diary book (its Journal turns the pages) and the help scroll, both closed.
         GameObject book = Make("Book", GameObject.Find("Book_Holder"), typeof(TestDiaryClickMeScript));
         Host.AddClip(book, "Book_open_v2", 1f, WrapMode.Once);
@@ -102,10 +89,48 @@ public static class BootScenes
         GameObject scroll = Make("Scroll", camera, typeof(TestHelpClickMeScript), typeof(Animation));
         foreach (string part in new[] { "nextPageScrollButton", "prevPageScrollButton", "closeScrollButton", "TransparentBgScroll" })
             Box(part, scroll, 0f, 0f, 20f, 1f, 1f).collider.enabled = false;
-        camera.AddComponent<RemoveObjectsBasedOnDifficulty>();
         camera.AddComponent<DelayForMinigameInExtras>();
         Box("zzzBubble", panel, 2.5f, 1.9f, 4.5f, 0.4f, 0.4f);
         Host.AddClip(Make("SkipSign", panel, typeof(MeshRenderer), typeof(SkipTextAnimationController)), "Hint_Skip_Rotate", 1f, WrapMode.Once);
+        BuildLevelGlobals(camera, panel);
+    }
+
+    // What the hidden-object level scripts find on and under Main Camera. The level scripts start disabled:
+    // OpenWorldGameManager switches them on when a level loads and off when it leaves.
+    private static void BuildLevelGlobals(GameObject camera, GameObject panel)
+    {
+        Type[] levelScripts = { typeof(MoveSlideCamera03), typeof(ZoomInOut03), typeof(CameraCollisionAdjust),
+            typeof(HorizontalGUIObjectTextList), typeof(HiddenObjectLevelUserInteraction),
+            typeof(NewLocationReadHiddenObjectRoom), typeof(LoadedLocationReadHiddenObjectRoom),
+            typeof(LoadedLocationReadHiddenLevelObjectPropreties) };
+        foreach (Type t in levelScripts)
+            ((Behaviour)camera.AddComponent(t)).enabled = false;
+        foreach (Type t in new[] { typeof(AudioSource), typeof(RemoveObjectsBasedOnDifficulty), typeof(SkipMinigame),
+            typeof(HintAnimation), typeof(ArrowOffStageHintObj), typeof(Minimap) })
+            camera.AddComponent(t);
+        GuiObjectsCounterAnimation counter = camera.AddComponent<GuiObjectsCounterAnimation>();
+        counter.animationPrefabLeft = Make("_progres particle1", panel, typeof(ParticleRenderer));
+        counter.animationPrefabRight = Make("_progres particle2", panel, typeof(ParticleRenderer));
+
+        // the object list: 12 text lines (TextContainer) or 7 shapes (MenuSquares), its page arrows, the menu button
+        GameObject texts = GameObject.Find("TextContainer"), shapes = GameObject.Find("MenuSquares");
+        shapes.AddComponent<MeshRenderer>();
+        for (int i = 0; i < 12; i++)
+            Text("objectText" + i, texts).transform.localPosition = new Vector3(-1.5f + i % 6 * 0.6f, -2f - i / 6 * 0.2f, 12f);
+        for (int i = 0; i < 7; i++)
+            Make("shapeObj" + i, shapes, typeof(MeshRenderer)).transform.localPosition = new Vector3(-1.5f + i * 0.5f, -2f, 12f);
+        Box("textArrowLeft", panel, -1.75f, -1.97f, 12.08f, 0.3f, 0.3f);
+        Box("textArrowRight", panel, 1.77f, -1.97f, 12.08f, 0.3f, 0.3f);
+        Box("MenuButton", panel, 2.2f, -2.3f, 12f, 0.4f, 0.3f);
+
+        // the dialogue panel, in front of the ClickBlocker; its buttons take clicks only while a dialogue is shown
+        Box("DialogueAccept", camera, 1.5f, -1f, 4f, 0.5f, 0.3f).collider.enabled = false;
+        Box("DialogueCancel", camera, 2.2f, -1f, 4f, 0.5f, 0.3f).collider.enabled = false;
+        Text("DialogueTextHolder", camera).transform.localPosition = new Vector3(0f, -0.6f, 4f);
+        Make("DialogueCharacther_Left", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(-5.43f, 0f, 4f);
+        Make("DialogueCharacther_Right", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(5.43f, 0f, 4f);
+        Box("AllAssetsBlocker", camera, 0f, 0f, 4.5f, 40f, 30f).collider.enabled = false;
+
     }
 
     // The main menu, seen by MainMenuCameraUtil from z = -30: its buttons on the left at z = 1; the profile menu

@@ -54,13 +54,7 @@ public static class SceneBehaviourScenes
     {
         GameObject level = BootScenes.Make("LevelHolder_" + Level, null, typeof(ClickOnOpenCloseObject_00));
         BootScenes.Box("RoomBackground", level, 0f, 0f, 1f, 19.2f, 10.7f);
-        // The camera's view frame at z = -30, kept on the camera by the camera scripts.
-        GameObject frame = BootScenes.Make("ColiderMainCamera", null);
-        frame.transform.position = new Vector3(0f, 0f, -30f);
-        BootScenes.Make("BackGroundBorderLeft", frame).transform.localPosition = new Vector3(-7.21f, 0f, 0f);
-        BootScenes.Make("BackGroundBorderRight", frame).transform.localPosition = new Vector3(7.21f, 0f, 0f);
-        BootScenes.Make("BackGroundBorderUp", frame).transform.localPosition = new Vector3(0f, 5.3475f, 0f);
-        BootScenes.Make("BackGroundBorderDown", frame).transform.localPosition = new Vector3(0f, -5.3475f, 0f);
+        LevelScenes.CameraFrame();
 
         BootScenes.Box("clickMe_Object_Closed_00", level, -5f, 0f, 0f, 2f, 2f);
         BootScenes.Box("clickMe_Object_Opened_00", level, -5f, 0f, 0.5f, 2f, 2f).renderer.material.color = new Color(1f, 1f, 1f, 0f);
