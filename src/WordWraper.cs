@@ -31,6 +31,14 @@ public class WordWraper : MonoBehaviour
             text = text.Replace("_", " ");
         }
 
+        // The line break the text ends with (each entry ends its lines with one) is kept after the last line, not
+        // wrapped into an empty line, so that the next entry added to the page starts on a line of its own.
+        bool newLineAtEnd = text.EndsWith("\n");
+        if (newLineAtEnd)
+        {
+            text = text.Substring(0, text.Length - 1);
+        }
+
         List<string> lines = new List<string>();
         foreach (string paragraph in text.Split('\n'))
         {
@@ -47,7 +55,7 @@ public class WordWraper : MonoBehaviour
             wrappedText += lines[i];
         }
 
-        textObject.text = wrappedText;
+        textObject.text = newLineAtEnd ? wrappedText + "\n" : wrappedText;
     }
 
     private void WrapParagraph(string arg0_paragraph, List<string> arg1_lines)

@@ -12,6 +12,7 @@ public static class BootScenes
         Host.RegisterScene(First, BuildFirstScene);
         Host.RegisterScene("OpenWorldGameManagerScene", BuildManagerScene);
         Host.RegisterScene("MainMenu", BuildMainMenu);
+        Host.RegisterPrefab("PageTexture", BuildPageTexture);
     }
 
     // An object under a parent at a local position; a scale gives it a box collider to click.
@@ -61,6 +62,62 @@ public static class BootScenes
         Make("MenuSquares", panel);
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
+        BuildDiary(GameObject.Find("Book_Holder"));
+        camera.AddComponent<SkipMinigame>();
+        camera.AddComponent<HiddenObjectLevelUserInteraction>().enabled = false;
+        camera.AddComponent<RemoveObjectsBasedOnDifficulty>();
+    }
+
+    // The diary on Book_Holder, laid out for a camera at its origin looking down +z (the HUD of a level; in the main
+    // menu the holder sits at y -3 below MainMenuCameraUtil): the book's button, the journal with its three page
+    // meshes, page turns, chapter tabs, the two cutscene links and the close button. The clips are the engine's.
+    private static void BuildDiary(GameObject holder)
+    {
+        Host.AddClip(Make("Book", holder, typeof(TestDiaryClickMeScript)), "Book_open_v2", 1f, WrapMode.ClampForever);
+        Box("DiaryButton", holder, 6.5f, -4.5f, 10f, 1.5f, 1.5f);
+        GameObject journal = Make("Journal", holder, typeof(PageTurn), typeof(DiaryXMLDataManager), typeof(StartCutsceneFromDiary));
+        Host.AddClip(journal, "JournalFloatAnimation", 2f, WrapMode.Loop);
+        GameObject open = Make("jurnal_open", holder);
+        GameObject middle = Make("jurnal_open_middlePage", holder);
+        foreach (string clip in new[] { "open", "close" })
+            Host.AddClip(open, clip, 0.5f, WrapMode.Once);
+        foreach (string clip in new[] { "onOpen", "onClose", "left", "right" })
+            Host.AddClip(middle, clip, 0.5f, WrapMode.Once);
+        Make("Bone041", holder, typeof(MoveBoneForDiary));
+        foreach (string page in new[] { "Page2Jurnal", "RotatingPageJurnal", "Page4Jurnal" })
+            Make(page, holder, typeof(MeshRenderer)).renderer.sharedMaterials = new[] { new Material(Shader.Find("Diffuse")), new Material(Shader.Find("Diffuse")) };
+        for (int i = 1; i <= 4; i++)
+            Box("Cap" + i, holder, -4.5f + 1.5f * i, 4f, 9f, 1.2f, 0.8f, typeof(ChangeButtonStates));
+        Box("TurnPageLeft", holder, -6f, 0f, 9f, 1f, 1f);
+        Box("TurnPageRight", holder, 6f, 0f, 9f, 1f, 1f);
+        // GameObject.Find("Open/Close") is a path: the close sign "Close" under "Open", over the button "Open/Close".
+        Box("Open/Close", holder, 6f, 4f, 9f, 1f, 1f);
+        GameObject sign = Make("Open", holder);
+        sign.transform.localPosition = new Vector3(6f, 4f, 9f);
+        Make("Close", sign, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
+        Box("StartCutScene1", holder, -3f, -2f, 9f, 2f, 1f, typeof(StoreLink));
+        Box("StartCutScene2", holder, 3f, -2f, 9f, 2f, 1f, typeof(StoreLink));
+        Make("JurnalTransparentBg", holder, typeof(MeshRenderer)).transform.localPosition = new Vector3(0.068f, 0.079f, 11f);
+        Box("AllAssetsBlocker", holder, 0f, 0f, 11.5f, 40f, 30f).collider.enabled = false;
+    }
+
+    // The prefab a diary page is drawn from (DynamicallyMakeTexture): page number, text, picture, the page's top and
+    // bottom (sus, jos) and the camera that renders it.
+    private static GameObject BuildPageTexture()
+    {
+        GameObject page = Make("PageTexture", null, typeof(DynamicallyMakeTexture));
+        Make("Link", page);
+        Text("PageNumber", page);
+        GameObject text = Text("TextToDisplay", page);
+        text.AddComponent<BoxCollider>();
+        text.transform.localPosition = new Vector3(0f, 2f, 0f);
+        Make("MiddlePosition", text).transform.localPosition = new Vector3(0f, -1f, 0f);
+        Make("BottomMargin", text).transform.localPosition = new Vector3(0f, -5f, 0f);
+        Make("ImageToDisplay", page, typeof(MeshRenderer)).transform.localScale = new Vector3(3f, 2f, 1f);
+        Make("sus", page).transform.localPosition = new Vector3(0f, 3f, 0f);
+        Make("jos", page).transform.localPosition = new Vector3(0f, -3f, 0f);
+        Make("CameraObject", page, typeof(Camera));
+        return page;
     }
 
     // The main menu, seen by MainMenuCameraUtil from z = -30: its buttons on the left at z = 1; the profile menu
@@ -113,6 +170,11 @@ public static class BootScenes
         Box("Profile_Already_Exists_Transparent_Background", exists, 0f, 0f, -0.07f, 60f, 40f);
         Text("Profile_Already_Exists_Text_Message", exists);
         Box("Profile_Already_Exists_Yes", exists, 0f, -2f, -0.1f, 2f, 1f);
+
+        // The storm over the menu: its script starts the menu music.
+        GameObject storm = Make("MainMenuStorm", null, typeof(DelaySpriteSheetAnimation_Lighting_1));
+        foreach (string flash in new[] { "Lighting_1", "Lighting_2", "Nori" })
+            Make(flash, storm, typeof(MeshRenderer));
     }
 
     // Runs the boot from the first scene to the main menu and returns its greeting.

@@ -132,6 +132,7 @@ namespace UnityEngine
 
         internal static GameObject Find(string name)
         {
+            // A path: from a root object when it starts with '/', else from any object.
             if (name.Contains("/"))
             {
                 string path = name.TrimStart('/');
@@ -139,7 +140,7 @@ namespace UnityEngine
                 string rootName = slash < 0 ? path : path.Substring(0, slash);
                 foreach (GameObject go in scene)
                 {
-                    if (go.destroyed || go.transform.parent != null || go.name != rootName)
+                    if (go.destroyed || (name[0] == '/' && go.transform.parent != null) || go.name != rootName)
                         continue;
                     Transform t = slash < 0 ? go.transform : go.transform.Find(path.Substring(slash + 1));
                     if (t != null && t.gameObject.activeInHierarchy)

@@ -126,7 +126,10 @@ namespace UnityEngine
                     if (type.IsInstanceOfType(c) && !c.destroyed)
                         found.Add(c);
             }
-            return found.ToArray();
+            // As in Unity, an array of the type asked for ("FindObjectsOfType(typeof(T)) as T[]").
+            Object[] typed = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(typed);
+            return typed;
         }
 
         public static Object FindObjectOfType(Type type)

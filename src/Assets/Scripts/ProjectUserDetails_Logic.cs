@@ -61,12 +61,18 @@ public class ProjectUserDetails_Loader : ScriptableObject
             // Unity's Mono kept a list field's empty initial value when its attribute is absent; .NET's XmlSerializer sets null.
             foreach (ProjectUserDetails_Template user in loaded.ProjectUserDetails_TemplateList)
             {
-                user.SavedGameLocations = user.SavedGameLocations ?? new string[0];
-                user.Profile_Diary_Story = user.Profile_Diary_Story ?? new string[0];
-                user.Extra_Item_Unlocked = user.Extra_Item_Unlocked ?? new string[0];
+                user.SavedGameLocations = MonoList(user.SavedGameLocations);
+                user.Profile_Diary_Story = MonoList(user.Profile_Diary_Story);
+                user.Extra_Item_Unlocked = MonoList(user.Extra_Item_Unlocked);
             }
             return loaded;
         }
+    }
+
+    // Mono also read an empty list attribute ("", as an empty list is written) as no items; .NET reads one empty item.
+    static string[] MonoList(string[] items)
+    {
+        return items == null || (items.Length == 1 && items[0] == string.Empty) ? new string[0] : items;
     }
 
     void createXmlXMLWriteLevelOrder()

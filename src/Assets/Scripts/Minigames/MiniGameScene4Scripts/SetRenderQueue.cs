@@ -1,14 +1,14 @@
 using UnityEngine;
 
-// Draws this object's material in the render queue 'queue' while the script is enabled
-// (e.g. the dialogue pannels in front of the cooking minigame objects).
+// Puts this object's material in the render queue 'queue' when the script starts: its callers enable it
+// (the dialogue pannels in front of the cooking minigame) or add it again with its queue (AnimatedObjectHandler).
 public class SetRenderQueue : MonoBehaviour
 {
     public int queue = 3000;
 
-    private void Update()
+    private void Start()
     {
-        if (renderer != null && renderer.material.renderQueue != queue)
+        if (renderer != null)
         {
             renderer.material.renderQueue = queue;
         }
