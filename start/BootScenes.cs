@@ -63,14 +63,16 @@ public static class BootScenes
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
         BuildDiary(GameObject.Find("Book_Holder"));
+        // Play (MainMenuButtonsActionsManager.StartGame) and every change of level (RequestChangeLevel) use these.
         camera.AddComponent<SkipMinigame>();
         camera.AddComponent<HiddenObjectLevelUserInteraction>().enabled = false;
         camera.AddComponent<RemoveObjectsBasedOnDifficulty>();
     }
 
-    // The diary on Book_Holder, laid out for a camera at its origin looking down +z (the HUD of a level; in the main
-    // menu the holder sits at y -3 below MainMenuCameraUtil): the book's button, the journal with its three page
-    // meshes, page turns, chapter tabs, the two cutscene links and the close button. The clips are the engine's.
+    // The diary on Book_Holder, in front of the camera wherever TestDiaryClickMeScript puts the holder (at the GUI
+    // panel in a level, at y -3 in the main menu, at MainMenuCameraUtil from Extras): the book's button, the journal
+    // with its three page meshes, page turns, chapter tabs, the two cutscene links, the close button and the blocker
+    // behind them. The clips are the engine's; the end of the book's clip fires TestFunction.
     private static void BuildDiary(GameObject holder)
     {
         Host.AddClip(Make("Book", holder, typeof(TestDiaryClickMeScript)), "Book_open_v2", 1f, WrapMode.ClampForever);

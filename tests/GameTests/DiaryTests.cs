@@ -65,7 +65,7 @@ public class DiaryTests
 
         Host.ClickObject(GameObject.Find("Button_MM_Play"));
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C02L00_cutscene_06", 300));
-        Host.Seconds(7f);
+        Host.Seconds(7f); // the menu music has faded out; the clip (started by DelayCutscene) fires its events
         GameObject actor = GameObject.Find("AnimatedObject");
         Assert.True(actor.animation.isPlaying);
         Host.SendMessage(actor, "OnStartBackGroundMusic", null);
