@@ -13,6 +13,7 @@ public static class BootScenes
         Host.RegisterScene(First, BuildFirstScene);
         Host.RegisterScene("OpenWorldGameManagerScene", BuildManagerScene);
         Host.RegisterScene("MainMenu", BuildMainMenu);
+        Host.RegisterPrefab("PageTexture", BuildPageTexture);
     }
 
     // An object under a parent at a local position; a scale gives it a box collider to click.
@@ -78,14 +79,8 @@ public static class BootScenes
             Make(part, minimap, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
         camera.AddComponent<PauseGame>();
         Text("HelpMiniGamesTextHolder", panel);
-        // The diary book (its Journal turns the pages) and the help scroll, both closed.
-        GameObject book = Make("Book", GameObject.Find("Book_Holder"), typeof(TestDiaryClickMeScript));
-        Host.AddClip(book, "Book_open_v2", 1f, WrapMode.Once);
-        Host.AddClip(Make("Journal", book, typeof(PageTurn)), "JournalFloatAnimation", 1f, WrapMode.Loop);
-        Make("jurnal_open_middlePage", book, typeof(MeshRenderer), typeof(Animation));
-        foreach (string part in new[] { "jurnal_open", "TurnPageLeft", "TurnPageRight", "JurnalTransparentBg" })
-            Make(part, book, typeof(MeshRenderer));
-        Make("Close", Make("Open", book), typeof(MeshRenderer));
+        BuildDiary(GameObject.Find("Book_Holder"));
+        // The help scroll, closed.
         GameObject scroll = Make("Scroll", camera, typeof(TestHelpClickMeScript), typeof(Animation));
         foreach (string part in new[] { "nextPageScrollButton", "prevPageScrollButton", "closeScrollButton", "TransparentBgScroll" })
             Box(part, scroll, 0f, 0f, 20f, 1f, 1f).collider.enabled = false;
@@ -129,8 +124,59 @@ public static class BootScenes
         Text("DialogueTextHolder", camera).transform.localPosition = new Vector3(0f, -0.6f, 4f);
         Make("DialogueCharacther_Left", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(-5.43f, 0f, 4f);
         Make("DialogueCharacther_Right", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(5.43f, 0f, 4f);
-        Box("AllAssetsBlocker", camera, 0f, 0f, 4.5f, 40f, 30f).collider.enabled = false;
+    }
 
+    // The diary on Book_Holder, in front of the camera wherever TestDiaryClickMeScript puts the holder (at the GUI
+    // panel in a level, at y -3 in the main menu, at MainMenuCameraUtil from Extras): the book's button, the journal
+    // with its three page meshes, page turns, chapter tabs, the two cutscene links (off until a page shows them), the close button and the blocker
+    // behind them. The clips are the engine's; the end of the book's clip fires TestFunction.
+    private static void BuildDiary(GameObject holder)
+    {
+        Host.AddClip(Make("Book", holder, typeof(TestDiaryClickMeScript)), "Book_open_v2", 1f, WrapMode.ClampForever);
+        Box("DiaryButton", holder, 6.5f, -4.5f, 10f, 1.5f, 1.5f);
+        GameObject journal = Make("Journal", holder, typeof(PageTurn), typeof(DiaryXMLDataManager), typeof(StartCutsceneFromDiary));
+        Host.AddClip(journal, "JournalFloatAnimation", 2f, WrapMode.Loop);
+        GameObject open = Make("jurnal_open", holder);
+        GameObject middle = Make("jurnal_open_middlePage", holder);
+        foreach (string clip in new[] { "open", "close" })
+            Host.AddClip(open, clip, 0.5f, WrapMode.Once);
+        foreach (string clip in new[] { "onOpen", "onClose", "left", "right" })
+            Host.AddClip(middle, clip, 0.5f, WrapMode.Once);
+        Make("Bone041", holder, typeof(MoveBoneForDiary));
+        foreach (string page in new[] { "Page2Jurnal", "RotatingPageJurnal", "Page4Jurnal" })
+            Make(page, holder, typeof(MeshRenderer)).renderer.sharedMaterials = new[] { new Material(Shader.Find("Diffuse")), new Material(Shader.Find("Diffuse")) };
+        for (int i = 1; i <= 4; i++)
+            Box("Cap" + i, holder, -4.5f + 1.5f * i, 4f, 9f, 1.2f, 0.8f, typeof(ChangeButtonStates));
+        Box("TurnPageLeft", holder, -6f, 0f, 9f, 1f, 1f);
+        Box("TurnPageRight", holder, 6f, 0f, 9f, 1f, 1f);
+        // GameObject.Find("Open/Close") is a path: the close sign "Close" under "Open", over the button "Open/Close".
+        Box("Open/Close", holder, 6f, 4f, 9f, 1f, 1f);
+        GameObject sign = Make("Open", holder);
+        sign.transform.localPosition = new Vector3(6f, 4f, 9f);
+        Make("Close", sign, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
+        Box("StartCutScene1", holder, -3f, -2f, 9f, 2f, 1f, typeof(StoreLink)).collider.enabled = false;
+        Box("StartCutScene2", holder, 3f, -2f, 9f, 2f, 1f, typeof(StoreLink)).collider.enabled = false;
+        Make("JurnalTransparentBg", holder, typeof(MeshRenderer)).transform.localPosition = new Vector3(0.068f, 0.079f, 11f);
+        Box("AllAssetsBlocker", holder, 0f, 0f, 11.5f, 40f, 30f).collider.enabled = false;
+    }
+
+    // The prefab a diary page is drawn from (DynamicallyMakeTexture): page number, text, picture, the page's top and
+    // bottom (sus, jos) and the camera that renders it.
+    private static GameObject BuildPageTexture()
+    {
+        GameObject page = Make("PageTexture", null, typeof(DynamicallyMakeTexture));
+        Make("Link", page);
+        Text("PageNumber", page);
+        GameObject text = Text("TextToDisplay", page);
+        text.AddComponent<BoxCollider>();
+        text.transform.localPosition = new Vector3(0f, 2f, 0f);
+        Make("MiddlePosition", text).transform.localPosition = new Vector3(0f, -1f, 0f);
+        Make("BottomMargin", text).transform.localPosition = new Vector3(0f, -5f, 0f);
+        Make("ImageToDisplay", page, typeof(MeshRenderer)).transform.localScale = new Vector3(3f, 2f, 1f);
+        Make("sus", page).transform.localPosition = new Vector3(0f, 3f, 0f);
+        Make("jos", page).transform.localPosition = new Vector3(0f, -3f, 0f);
+        Make("CameraObject", page, typeof(Camera));
+        return page;
     }
 
     // The main menu, seen by MainMenuCameraUtil from z = -30: its buttons on the left at z = 1; the profile menu

@@ -132,6 +132,7 @@ namespace UnityEngine
 
         internal static GameObject Find(string name)
         {
+            // A path: from a root object when it starts with '/', else from any object.
             if (name.Contains("/"))
             {
                 string path = name.TrimStart('/');
