@@ -61,6 +61,22 @@ public static class BootScenes
         Make("MenuSquares", panel);
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
+        // Minigames and Extras: the dialogue panel in front of the click blocker, the help text, the minimap.
+        camera.AddComponent<SkipMinigame>();
+        camera.AddComponent<Minimap>();
+        camera.AddComponent<DelayForMinigameInExtras>();
+        Make("Minimap", camera);
+        Box("DialogueAccept", camera, 1.2f, -1.5f, 3f, 0.3f, 0.15f).collider.enabled = false;
+        Box("DialogueCancel", camera, 1.6f, -1.5f, 3f, 0.3f, 0.15f).collider.enabled = false;
+        Text("DialogueTextHolder", camera).transform.localPosition = new Vector3(0f, -1.2f, 3f);
+        Make("DialogueCharacther_Left", camera, typeof(MeshRenderer), typeof(SetRenderQueue)).transform.localPosition = new Vector3(-5.43f, -2f, 10f);
+        Make("DialogueCharacther_Right", camera, typeof(MeshRenderer), typeof(SetRenderQueue)).transform.localPosition = new Vector3(5.43f, -2f, 10f);
+        Make("MenuBackGround", camera, typeof(MeshRenderer), typeof(SetRenderQueue));
+        Box("textArrowLeft", panel, -2.1f, -1.6f, 3f, 0.15f, 0.15f);
+        Box("textArrowRight", panel, 2.1f, -1.6f, 3f, 0.15f, 0.15f);
+        Text("HelpMiniGamesTextHolder", panel);
+        foreach (string name in new[] { "hintContainer", "HelpButton", "Book Particle System" })
+            Make(name, panel);
     }
 
     // The main menu, seen by MainMenuCameraUtil from z = -30: its buttons on the left at z = 1; the profile menu

@@ -126,7 +126,10 @@ namespace UnityEngine
                     if (type.IsInstanceOfType(c) && !c.destroyed)
                         found.Add(c);
             }
-            return found.ToArray();
+            // As in Unity, an array of the type asked for: "FindObjectsOfType(typeof(GameObject)) as GameObject[]" works.
+            Object[] result = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(result);
+            return result;
         }
 
         public static Object FindObjectOfType(Type type)

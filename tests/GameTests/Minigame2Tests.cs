@@ -1,0 +1,134 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Minigame2Tests
+{
+    private static GameObject Find(string name)
+    {
+        return GameObject.Find(name);
+    }
+
+    private static void DragTo(string name, Vector3 target)
+    {
+        Host.DragObject(Find(name), target, 5);
+        Host.Frames(40);
+    }
+
+    private static void AssertNoErrors()
+    {
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+    }
+
+    [Fact]
+    public void ShoesOnTheirPrintsEndInTheDoneDialogue()
+    {
+        MinigameScenes2.Enter("MiniGame_18");
+        foreach (string shoe in new[] { "1_L", "1_R", "2_L", "2_R" })
+            DragTo("Shoe_" + shoe, Find("Hitzone_" + shoe).transform.position);
+
+        Assert.Equal("All tidy now.", MinigameScenes2.DialogueText());
+        AssertNoErrors();
+    }
+
+    [Fact]
+    public void MirrorPiecesSnappedInPlaceEndInTheDoneDialogue()
+    {
+        MinigameScenes2.Enter("MiniGame_20");
+        for (int i = 1; i <= 4; i++)
+        {
+            GameObject piece = Find("Piece0" + i);
+            DragTo("Piece0" + i + "_Mesh", piece.GetComponent<MirrorPieceVariables>().finalPosition + new Vector3(0.2f, 0.1f, 0f));
+        }
+
+        Assert.Equal("The mirror is whole again.", MinigameScenes2.DialogueText());
+        AssertNoErrors();
+    }
+
+    // Each stack from the top onto shelves that still have room: A books 1.1 wide, B 1.5, C 0.9, shelves 4.8.
+    [Fact]
+    public void BooksAllShelvedEndInTheDoneDialogue()
+    {
+        MinigameScenes2.Enter("MiniGame_19");
+        int[] shelves = { 1, 1, 1, 1, 2, 2, 2, 3, 3, 3, 4, 4, 8, 8, 8, 8, 8, 5 };
+        int i = 0;
+        foreach (string type in new[] { "A", "B", "C" })
+            for (int k = 1; Find("Type_" + type + "_Book_" + k) != null; k++)
+                DragTo("Type_" + type + "_Book_" + k, Find("HitZone_Book_" + shelves[i++]).transform.position);
+
+        Assert.Equal("Every book is in its place.", MinigameScenes2.DialogueText());
+        Assert.True(Find("Mech_Roata 03a").animation.isPlaying);
+        AssertNoErrors();
+    }
+
+    // A tool is picked with a click, follows the mouse (the cursor hidden) and is used with a click when it is over
+    // each stop in turn.
+    private static void Carry(string tool, params Vector3[] stops)
+    {
+        Host.ClickObject(Find(tool));
+        foreach (Vector3 stop in stops)
+        {
+            Vector3 at = Find(tool).transform.position;
+            Vector2 p = Input.mousePosition + Camera.main.WorldToScreenPoint(new Vector3(stop.x, stop.y, at.z)) - Camera.main.WorldToScreenPoint(at);
+            Host.MoveMouse(p);
+            Host.Frame();
+            Host.Click(p);
+        }
+        Host.Frames(40);
+    }
+
+    // The event the object's playing animation fires (animation events are the engine's).
+    private static void AnimationEvent(string name, string method)
+    {
+        Assert.True(Find(name).animation.isPlaying, name);
+        Host.SendMessage(Find(name), method, null);
+    }
+
+    private static Vector3 At(string name, float dx)
+    {
+        return Find(name).transform.position + new Vector3(dx, 0f, 0f);
+    }
+
+    [Fact]
+    public void CookingTheRecipeEndsInTheDoneDialogue()
+    {
+        MinigameScenes2.Enter("MiniGame_08");
+        Host.ClickObject(Find("RecipeHitzone"));
+        Host.Frames(20);
+        Assert.Equal(-9f, Find("Container").transform.position.z);
+        Host.ClickObject(Find("Recipe_Big"));
+        Host.Frames(20);
+        Assert.Equal(10f, Find("Container").transform.position.z);
+
+        Vector3 board = At("spot_level", 0f), pot = At("pot_hitzone", 0f);
+        string[] tools = { "1", "2", "3", "1", "1", "1" };
+        for (int i = 1; i <= 6; i++)
+        {
+            if (i != 3)
+                DragTo("minigame_obj_primary_" + i, board);
+            else
+                AnimationEvent("minigame_obj_secondary_2", "EnableGrinder");
+            Carry("minigame_obj_tool_" + tools[i - 1], board);
+        }
+        AnimationEvent("minigame_obj_secondary_6", "OnEndSectionA");
+
+        DragTo("minigame_obj_container_7_olive_oil", pot);
+        AnimationEvent("minigame_obj_container_7_olive_oil", "OilAnimationCompleted");
+        Carry("minigame_obj_tool_7", At("cab_hitzone", 1.2f), pot);
+        DragTo("minigame_obj_container_8_water", pot);
+        Find("minigame_obj_container_8_water").transform.position = new Vector3(5.884174f, 1f, -0.6f); // the pour clip ends on the shelf
+        AnimationEvent("minigame_obj_container_8_water", "WaterAnimationOver");
+        Carry("minigame_obj_tool_7", At("carr_hitzone", 1.2f), pot);
+        foreach (string food in new[] { "tomat_hitzone", "tomat_hitzone", "meat_hitzone", "meat_hitzone" })
+            Carry("minigame_obj_tool_8", At(food, 1.2f), pot);
+        Carry("minigame_obj_tool_8", At("spot_level_sausage", 0f), pot);
+        DragTo("minigame_obj_container_9_basil", pot);
+        AnimationEvent("minigame_obj_container_9_basil", "OnPlayBasilDropSound");
+        DragTo("minigame_obj_container_10_pepper", pot);
+        AnimationEvent("minigame_obj_container_10_pepper", "OnSaltIsPickable");
+        DragTo("minigame_obj_container_11_salt", pot);
+
+        Assert.Equal("Dinner is ready.", MinigameScenes2.DialogueText());
+        AssertNoErrors();
+    }
+}
