@@ -131,4 +131,80 @@ public class Minigame2Tests
         Assert.Equal("Dinner is ready.", MinigameScenes2.DialogueText());
         AssertNoErrors();
     }
+
+    private static void AssertAt(Vector3 expected, string name)
+    {
+        Assert.True(Vector3.Distance(expected, Find(name).transform.position) < 0.01f, name + " at " + Find(name).transform.position);
+    }
+
+    // A book dropped off the shelves or on a shelf without room for it flies back on top of its own stack; the
+    // reset button puts every book back.
+    [Fact]
+    public void BooksGoBackWhenTheyMissOrHaveNoRoomAndResetPutsThemBack()
+    {
+        MinigameScenes2.Enter("MiniGame_19");
+        Vector3 a1 = Find("Type_A_Book_1").transform.position, b1 = Find("Type_B_Book_1").transform.position;
+        Vector3 b4 = Find("Type_B_Book_4").transform.position, shelf = Find("HitZone_Book_1").transform.position;
+        DragTo("Type_A_Book_1", new Vector3(0f, 3.5f, 0f));
+        AssertAt(a1, "Type_A_Book_1");
+        for (int k = 1; k <= 4; k++)
+            DragTo("Type_B_Book_" + k, shelf);
+        Assert.Equal(3, Find("HitZone_Book_1").GetComponent<BooksHitZonesComponent>().BoxSlotsList.Count);
+        AssertAt(b4, "Type_B_Book_4");
+
+        Host.ClickObject(Find("Reset_Button"));
+        Host.Frames(20);
+        Assert.Empty(Find("HitZone_Book_1").GetComponent<BooksHitZonesComponent>().BoxSlotsList);
+        AssertAt(b1, "Type_B_Book_1");
+        Assert.False(Find("Reset_Button").collider.enabled);
+        AssertNoErrors();
+    }
+
+    // Section A takes the ingredients in order: one out of turn goes back; the tools too: the peeler does not cut
+    // the first ingredient, the knife does.
+    [Fact]
+    public void CookingTakesTheIngredientsAndToolsInOrder()
+    {
+        MinigameScenes2.Enter("MiniGame_08");
+        Vector3 board = At("spot_level", 0f), second = At("minigame_obj_primary_2", 0f);
+        DragTo("minigame_obj_primary_2", board);
+        AssertAt(second, "minigame_obj_primary_2");
+        DragTo("minigame_obj_primary_1", board);
+        AssertAt(new Vector3(4f, -2f, -1f), "minigame_obj_primary_1");
+        Carry("minigame_obj_tool_2", board);
+        Assert.NotNull(Find("minigame_obj_primary_1"));
+        Carry("minigame_obj_tool_1", board);
+        Assert.Null(Find("minigame_obj_primary_1"));
+        Assert.True(Find("minigame_obj_secondary_1").animation.isPlaying);
+        AssertNoErrors();
+    }
+
+    // A piece dropped on the mirror snaps into place within 0.3 of it and stays where dropped farther; dropped off
+    // the table and the mirror it goes back where it was picked up.
+    [Fact]
+    public void MirrorPiecesSnapWithinAThirdAndGoBackOffTheTableAndMirror()
+    {
+        MinigameScenes2.Enter("MiniGame_20");
+        Vector3 final = Find("Piece01").GetComponent<MirrorPieceVariables>().finalPosition;
+        DragTo("Piece01_Mesh", final + new Vector3(0.35f, 0f, 0f));
+        AssertAt(final + new Vector3(0.35f, 0f, 0f), "Piece01");
+        DragTo("Piece01_Mesh", new Vector3(0f, 12f, 0f));
+        AssertAt(final + new Vector3(0.35f, 0f, 0f), "Piece01");
+        DragTo("Piece01_Mesh", final + new Vector3(0f, 0.25f, 0f));
+        AssertAt(final, "Piece01");
+        Assert.True(Find("Piece01").GetComponent<MirrorPieceVariables>().isInPosition);
+        AssertNoErrors();
+    }
+
+    [Fact]
+    public void AShoeOnAnotherPrintGoesBack()
+    {
+        MinigameScenes2.Enter("MiniGame_18");
+        Vector3 shoe = Find("Shoe_1_L").transform.position, print = Find("Hitzone_1_R").transform.position;
+        DragTo("Shoe_1_L", print);
+        AssertAt(shoe, "Shoe_1_L");
+        AssertAt(print, "Hitzone_1_R");
+        Assert.True(Find("Shoe_1_L").collider.enabled);
+        AssertNoErrors();
+    }
 }
