@@ -129,6 +129,41 @@ public static class BootScenes
         Box("Profile_Already_Exists_Transparent_Background", exists, 0f, 0f, -0.07f, 60f, 40f);
         Text("Profile_Already_Exists_Text_Message", exists);
         Box("Profile_Already_Exists_Yes", exists, 0f, -2f, -0.1f, 2f, 1f);
+
+        // Extras (ExtrasPannelManager): the first menu, the minigames and concepts submenus and the big concept
+        // picture, each kept behind the profile menu at z = 21 until the script brings it forward.
+        util.AddComponent<ExtrasPannelManager>();
+        Make("MainMenuLights", null, typeof(DelaySpriteSheetAnimation_Lighting_1)); // starts the menu music
+        foreach (string name in new[] { "Lighting_1", "Lighting_2", "Nori" })
+            Make(name, null, typeof(MeshRenderer));
+        GameObject extras = Make("FirstExtrasMenu", null), games = Make("Submenu_Extras_Minigames", null);
+        GameObject concepts = Make("Submenu_Extras_Concepts", null), big = Make("Submenu_Big", null);
+        foreach (GameObject menu in new[] { extras, games, concepts, big })
+            menu.transform.position = new Vector3(0f, 0f, 21f);
+        Box("Extras_Menu_Holder", extras, 0f, 0f, 0.1f, 12f, 10f);
+        string[] items = { "Minigames", "Diary", "Concepts" }, texts = { "Minigame", "Diary", "Concept" };
+        for (int i = 0; i < 3; i++)
+        {
+            Box("Extras_Menu_" + items[i], extras, 0f, 3f - 2f * i, 0f, 4f, 1.5f);
+            Text(texts[i] + "_Text_Message", extras);
+        }
+        Box("Extras_Menu_Close", extras, 5f, 4f, 0f, 1f, 1f);
+        Box("Minigames_Holder", games, 0f, 0f, 0.1f, 14f, 10f);
+        Box("Minigames_Paper", games, 0f, 1f, 0f, 8f, 6f);
+        Box("Minigames_Play", games, 0f, -4f, 0f, 3f, 1.2f);
+        Text("TextMessagePalyMinigame", games);
+        Box("Concepts_Paper", concepts, 0f, 1f, 0f, 8f, 6f).collider.enabled = false;
+        foreach (GameObject menu in new[] { games, concepts })
+        {
+            string prefix = menu == games ? "Minigames_" : "Concepts_";
+            Box(prefix + "Prev_Button", menu, -6f, 1f, 0f, 1.5f, 1.5f);
+            Box(prefix + "Next_Button", menu, 6f, 1f, 0f, 1.5f, 1.5f);
+            Box(prefix + "Close_Button", menu, 6f, 4f, 0f, 1f, 1f).collider.enabled = false;
+        }
+        Box("Big_Paper", big, 0f, 0f, 0f, 12f, 9f);
+        Box("Big_Prev", big, -7f, 0f, -0.1f, 1.5f, 1.5f);
+        Box("Big_Next", big, 7f, 0f, -0.1f, 1.5f, 1.5f);
+        Box("Big_Close", big, 7f, 5f, -0.1f, 1f, 1f);
     }
 
     // Runs the boot from the first scene to the main menu and returns its greeting.

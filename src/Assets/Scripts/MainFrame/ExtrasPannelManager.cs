@@ -69,6 +69,7 @@ public class ExtrasPannelManager : MonoBehaviour {
 		"MiniGame_04",	
 		"C00L00_cutscene_01",	
 		"C00L02",	
+		"MiniGame_05",
 		"MiniGame_06",	
 		"C00L00_cutscene_02",	
 		"C01L00",
@@ -83,6 +84,7 @@ public class ExtrasPannelManager : MonoBehaviour {
 		"C01L02_cutscene_05",	
 		"C02L01",	
 		"MiniGame_13",	
+		"MiniGame_15",
 		"C02L00_cutscene_06",
 		"C02L01_cutscene_07",	
 		"C02L02"};
@@ -568,7 +570,7 @@ public class ExtrasPannelManager : MonoBehaviour {
 							extrasAlphaModifier.a = 0;
 							print("PLAY MINIGAME ->"+minigamesNamesList[currentMinigame].Split('_')[0]+"_"+minigamesNamesList[currentMinigame].Split('_')[1]);
 							GameObject.Find("Main Camera").GetComponent<SoundManager>().DestroyAllSounds();
-							Application.LoadLevel(minigamesNamesList[currentMinigame].Split('_')[0]+"_"+minigamesNamesList[currentMinigame].Split('_')[1]);
+							Application.LoadLevel("MiniGame_"+minigamesNamesList[currentMinigame].Split('_')[1]);
 
 							OpenWorldGameManager.extrasLevelLoaded = true;
 							GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().minigameStartedFromExtras = true;
