@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -20,45 +19,14 @@ public class Minigame2Tests
         Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
     }
 
-    [Fact]
-    public void ShoesOnTheirPrintsEndInTheDoneDialogue()
+    private static Vector3 At(string name, float dx)
     {
-        MinigameScenes2.Enter("MiniGame_18");
-        foreach (string shoe in new[] { "1_L", "1_R", "2_L", "2_R" })
-            DragTo("Shoe_" + shoe, Find("Hitzone_" + shoe).transform.position);
-
-        Assert.Equal("All tidy now.", MinigameScenes2.DialogueText());
-        AssertNoErrors();
+        return Find(name).transform.position + new Vector3(dx, 0f, 0f);
     }
 
-    [Fact]
-    public void MirrorPiecesSnappedInPlaceEndInTheDoneDialogue()
+    private static void AssertAt(Vector3 expected, string name)
     {
-        MinigameScenes2.Enter("MiniGame_20");
-        for (int i = 1; i <= 4; i++)
-        {
-            GameObject piece = Find("Piece0" + i);
-            DragTo("Piece0" + i + "_Mesh", piece.GetComponent<MirrorPieceVariables>().finalPosition + new Vector3(0.2f, 0.1f, 0f));
-        }
-
-        Assert.Equal("The mirror is whole again.", MinigameScenes2.DialogueText());
-        AssertNoErrors();
-    }
-
-    // Each stack from the top onto shelves that still have room: A books 1.1 wide, B 1.5, C 0.9, shelves 4.8.
-    [Fact]
-    public void BooksAllShelvedEndInTheDoneDialogue()
-    {
-        MinigameScenes2.Enter("MiniGame_19");
-        int[] shelves = { 1, 1, 1, 1, 2, 2, 2, 3, 3, 3, 4, 4, 8, 8, 8, 8, 8, 5 };
-        int i = 0;
-        foreach (string type in new[] { "A", "B", "C" })
-            for (int k = 1; Find("Type_" + type + "_Book_" + k) != null; k++)
-                DragTo("Type_" + type + "_Book_" + k, Find("HitZone_Book_" + shelves[i++]).transform.position);
-
-        Assert.Equal("Every book is in its place.", MinigameScenes2.DialogueText());
-        Assert.True(Find("Mech_Roata 03a").animation.isPlaying);
-        AssertNoErrors();
+        Assert.True(Vector3.Distance(expected, Find(name).transform.position) < 0.01f, name + " at " + Find(name).transform.position);
     }
 
     // A tool is picked with a click, follows the mouse (the cursor hidden) and is used with a click when it is over
@@ -84,9 +52,42 @@ public class Minigame2Tests
         Host.SendMessage(Find(name), method, null);
     }
 
-    private static Vector3 At(string name, float dx)
+    [Fact]
+    public void ShoesOnTheirPrintsEndInTheDoneDialogue()
     {
-        return Find(name).transform.position + new Vector3(dx, 0f, 0f);
+        MinigameScenes2.Enter("MiniGame_18");
+        foreach (string shoe in new[] { "1_L", "1_R", "2_L", "2_R" })
+            DragTo("Shoe_" + shoe, Find("Hitzone_" + shoe).transform.position);
+
+        Assert.Equal("All tidy now.", MinigameScenes2.DialogueText());
+        AssertNoErrors();
+    }
+
+    [Fact]
+    public void MirrorPiecesSnappedInPlaceEndInTheDoneDialogue()
+    {
+        MinigameScenes2.Enter("MiniGame_20");
+        for (int i = 1; i <= 4; i++)
+            DragTo("Piece0" + i + "_Mesh", Find("Piece0" + i).GetComponent<MirrorPieceVariables>().finalPosition + new Vector3(0.2f, 0.1f, 0f));
+
+        Assert.Equal("The mirror is whole again.", MinigameScenes2.DialogueText());
+        AssertNoErrors();
+    }
+
+    // Each stack from the top onto shelves that still have room: A books 1.1 wide, B 1.5, C 0.9, shelves 4.8.
+    [Fact]
+    public void BooksAllShelvedEndInTheDoneDialogue()
+    {
+        MinigameScenes2.Enter("MiniGame_19");
+        int[] shelves = { 1, 1, 1, 1, 2, 2, 2, 3, 3, 3, 4, 4, 8, 8, 8, 8, 8, 5 };
+        int i = 0;
+        foreach (string type in new[] { "A", "B", "C" })
+            for (int k = 1; Find("Type_" + type + "_Book_" + k) != null; k++)
+                DragTo("Type_" + type + "_Book_" + k, Find("HitZone_Book_" + shelves[i++]).transform.position);
+
+        Assert.Equal("Every book is in its place.", MinigameScenes2.DialogueText());
+        Assert.True(Find("Mech_Roata 03a").animation.isPlaying);
+        AssertNoErrors();
     }
 
     [Fact]
@@ -130,11 +131,6 @@ public class Minigame2Tests
 
         Assert.Equal("Dinner is ready.", MinigameScenes2.DialogueText());
         AssertNoErrors();
-    }
-
-    private static void AssertAt(Vector3 expected, string name)
-    {
-        Assert.True(Vector3.Distance(expected, Find(name).transform.position) < 0.01f, name + " at " + Find(name).transform.position);
     }
 
     // A book dropped off the shelves or on a shelf without room for it flies back on top of its own stack; the

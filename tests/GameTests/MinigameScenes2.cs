@@ -1,6 +1,5 @@
 // The minigame scenes of the books, cooking, mirror and shoes games as the host holds them (engine assets): only the
 // objects their scripts look up, laid out in front of the Main Camera (z = -30, looking +z) around z = 0.
-using System;
 using UnityEngine;
 using static BootScenes;
 
@@ -32,6 +31,7 @@ public static class MinigameScenes2
         return GameObject.Find("DialogueTextHolder").GetComponent<TextMesh>().text;
     }
 
+    // The strip over the bottom GUI bar: a shoe, book or mirror piece dragged onto it goes back.
     private static GameObject Blocker()
     {
         return Box("GUIBlocker", null, 0f, -15f, 0f, 46f, 4f);
@@ -75,7 +75,7 @@ public static class MinigameScenes2
 
     // Books: stacks of 7 A, 5 B and 6 C books on one floor (Type_X_Book_1 on top), each covered but its top book by
     // NoHit_Book_X; eight shelves HitZone_Book_N; Reset_Button; the six wheels of the secret door.
-    public const float BookHeight = 0.71f;
+    private const float BookHeight = 0.71f;
 
     private static void BuildBooks()
     {
