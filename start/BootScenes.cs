@@ -65,6 +65,8 @@ public static class BootScenes
         Make("MenuBackGround", panel, typeof(MeshRenderer));
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
+        foreach (string name in new[] { "hintContainer", "HelpButton", "Book Particle System" })
+            Make(name, panel);
         // The clips the inspector gives SoundManager: one sound asset per AudioClip field, named as the field.
         foreach (FieldInfo f in typeof(SoundManager).GetFields())
             if (f.FieldType == typeof(AudioClip))
@@ -124,6 +126,9 @@ public static class BootScenes
         Text("DialogueTextHolder", camera).transform.localPosition = new Vector3(0f, -0.6f, 4f);
         Make("DialogueCharacther_Left", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(-5.43f, 0f, 4f);
         Make("DialogueCharacther_Right", camera, typeof(MeshRenderer)).transform.localPosition = new Vector3(5.43f, 0f, 4f);
+        // the cooking minigame raises the dialogue over its scene at its end (SectionBCookingScript.CookingOver)
+        foreach (string name in new[] { "DialogueCharacther_Left", "DialogueCharacther_Right", "MenuBackGround" })
+            GameObject.Find(name).AddComponent<SetRenderQueue>().enabled = false;
     }
 
     // The diary on Book_Holder, in front of the camera wherever TestDiaryClickMeScript puts the holder (at the GUI
@@ -231,20 +236,45 @@ public static class BootScenes
         Text("Profile_Already_Exists_Text_Message", exists);
         Box("Profile_Already_Exists_Yes", exists, 0f, -2f, -0.32f, 2f, 1f);
 
-        // The extras menu's script (the profile menu's Close hands it the user's progress) and what it looks up from its
-        // start and at each hover over the menu.
+        // The extras menu's script (the profile menu's Close hands it the user's progress); its objects are below.
         util.AddComponent<ExtrasPannelManager>();
-        foreach (string name in "Minigame_Text_Message Diary_Text_Message Concept_Text_Message TextMessagePalyMinigame".Split(' '))
-            Text(name, null);
-        foreach (string name in ("Extras_Menu_Holder Minigames_Holder Big_Paper Minigames_Close_Button Minigames_Prev_Button " +
-            "Minigames_Next_Button Minigames_Play Concepts_Close_Button Concepts_Prev_Button Concepts_Next_Button Big_Prev Big_Next Big_Close").Split(' '))
-            Make(name, null, typeof(MeshRenderer));
         // The stormy backdrop: lightning flashes over the clouds with the menu music and its ambient sounds, a crow.
         Make("Lighting_1", null, typeof(MeshRenderer), typeof(DelaySpriteSheetAnimation_Lighting_1)).renderer.material.color = new Color(1f, 1f, 1f, 0f);
         Make("Lighting_2", null, typeof(MeshRenderer)).renderer.material.color = new Color(1f, 1f, 1f, 0f);
         Make("Nori", null, typeof(MeshRenderer));
         GameObject crow = Make("_Crow", null, typeof(MeshRenderer), typeof(cat_eyes), typeof(DelaySpriteSheetAnimation_Crow));
         crow.GetComponent<cat_eyes>().uvAnimationTileX = 5;
+
+        // Extras (ExtrasPannelManager): the first menu, the minigames and concepts submenus and the big concept
+        // picture, each kept behind the profile menu at z = 21 until the script brings it forward.
+        GameObject extras = Make("FirstExtrasMenu", null), games = Make("Submenu_Extras_Minigames", null);
+        GameObject concepts = Make("Submenu_Extras_Concepts", null), big = Make("Submenu_Big", null);
+        foreach (GameObject menu in new[] { extras, games, concepts, big })
+            menu.transform.position = new Vector3(0f, 0f, 21f);
+        Box("Extras_Menu_Holder", extras, 0f, 0f, 0.1f, 12f, 10f);
+        string[] items = { "Minigames", "Diary", "Concepts" }, texts = { "Minigame", "Diary", "Concept" };
+        for (int i = 0; i < 3; i++)
+        {
+            Box("Extras_Menu_" + items[i], extras, 0f, 3f - 2f * i, 0f, 4f, 1.5f);
+            Text(texts[i] + "_Text_Message", extras);
+        }
+        Box("Extras_Menu_Close", extras, 5f, 4f, 0f, 1f, 1f);
+        Box("Minigames_Holder", games, 0f, 0f, 0.1f, 14f, 10f);
+        Box("Minigames_Paper", games, 0f, 1f, 0f, 8f, 6f);
+        Box("Minigames_Play", games, 0f, -4f, 0f, 3f, 1.2f);
+        Text("TextMessagePalyMinigame", games);
+        Box("Concepts_Paper", concepts, 0f, 1f, 0f, 8f, 6f).collider.enabled = false;
+        foreach (GameObject menu in new[] { games, concepts })
+        {
+            string prefix = menu == games ? "Minigames_" : "Concepts_";
+            Box(prefix + "Prev_Button", menu, -6f, 1f, 0f, 1.5f, 1.5f);
+            Box(prefix + "Next_Button", menu, 6f, 1f, 0f, 1.5f, 1.5f);
+            Box(prefix + "Close_Button", menu, 6f, 4f, 0f, 1f, 1f).collider.enabled = false;
+        }
+        Box("Big_Paper", big, 0f, 0f, 0f, 12f, 9f);
+        Box("Big_Prev", big, -7f, 0f, -0.1f, 1.5f, 1.5f);
+        Box("Big_Next", big, 7f, 0f, -0.1f, 1.5f, 1.5f);
+        Box("Big_Close", big, 7f, 5f, -0.1f, 1f, 1f);
     }
 
     // Runs the boot from the first scene to the main menu and returns its greeting.
