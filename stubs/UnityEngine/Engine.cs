@@ -63,6 +63,8 @@ namespace UnityEngine
         private static void Awaken(Component c)
         {
             MonoBehaviour mb = c as MonoBehaviour;
+            if (mb == null && c.gameObject.activeInHierarchy)
+                Invoke(c, "Awake", null); // a built-in component's own start: playOnAwake, playAutomatically
             if (mb == null || mb.awoken || mb.destroyed || !mb.gameObject.activeInHierarchy)
                 return;
             mb.awoken = true;
