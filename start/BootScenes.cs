@@ -65,8 +65,9 @@ public static class BootScenes
         Make("MenuBackGround", panel, typeof(MeshRenderer));
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
-        foreach (string name in new[] { "hintContainer", "HelpButton", "Book Particle System" })
+        foreach (string name in new[] { "hintContainer", "Book Particle System" })
             Make(name, panel);
+        Box("HelpButton", panel, -2.2f, -2.3f, 12f, 0.4f, 0.3f);
         // The clips the inspector gives SoundManager: one sound asset per AudioClip field, named as the field.
         foreach (FieldInfo f in typeof(SoundManager).GetFields())
             if (f.FieldType == typeof(AudioClip))
@@ -82,12 +83,21 @@ public static class BootScenes
         camera.AddComponent<PauseGame>();
         Text("HelpMiniGamesTextHolder", panel);
         BuildDiary(GameObject.Find("Book_Holder"));
-        // The help scroll, closed.
-        GameObject scroll = Make("Scroll", camera, typeof(TestHelpClickMeScript), typeof(Animation));
-        foreach (string part in new[] { "nextPageScrollButton", "prevPageScrollButton", "closeScrollButton", "TransparentBgScroll" })
-            Box(part, scroll, 0f, 0f, 20f, 1f, 1f).collider.enabled = false;
+        // The help scroll, closed: its page, page number and buttons low in the view, the scroll's body and the
+        // background that take clicks while it is open, its clips (the end of opening and of closing fires TestFunction).
+        GameObject scroll = Make("Scroll", camera, typeof(TestHelpClickMeScript));
+        Host.AddClip(scroll, "Scroll_open_v2", 1.2f, WrapMode.Once);
+        Host.AddClip(Make("help_scroll", scroll, typeof(MaxAnim)), "Take 001", 3f, WrapMode.Once);
+        Make("ScrollMiddlePage", scroll, typeof(MeshRenderer));
+        Text("PageNumberScroll", scroll);
+        string[] buttons = { "prevPageScrollButton", "closeScrollButton", "nextPageScrollButton" };
+        for (int i = 0; i < 3; i++)
+            Box(buttons[i], scroll, -1f + i, -2.5f, 19f, 0.3f, 0.3f);
+        Box("ScrollColider", scroll, 0f, 0f, 20f, 6f, 5f).collider.enabled = false;
+        Box("TransparentBgScroll", scroll, 0f, 0f, 20.5f, 40f, 30f).collider.enabled = false;
         camera.AddComponent<DelayForMinigameInExtras>();
         Box("zzzBubble", panel, 2.5f, 1.9f, 4.5f, 0.4f, 0.4f);
+        Make("zzParticleSystemLoop", GameObject.Find("hintContainer"), typeof(ParticleSystem));
         Host.AddClip(Make("SkipSign", panel, typeof(MeshRenderer), typeof(SkipTextAnimationController)), "Hint_Skip_Rotate", 1f, WrapMode.Once);
         BuildLevelGlobals(camera, panel);
     }

@@ -1,12 +1,10 @@
 using UnityEngine;
 
 // On "SkipSign", the skip side of the hint bubble in the minigames. Play turns the sign (clip "Hint_Skip_Rotate")
-// while the skip question is asked; GotoStart turns it back and holds it there.
-// SkipMinigame reads the clip's speed: 0 means the sign is at rest and the bubble may be clicked.
+// while the skip question is asked; GotoStart turns it back and holds it there (speed 0: SkipMinigame takes a click
+// on the bubble only then).
 public class SkipTextAnimationController : MonoBehaviour
 {
-    private const string RotateClipName = "Hint_Skip_Rotate";
-
     private void Start()
     {
         GotoStart();
@@ -14,20 +12,13 @@ public class SkipTextAnimationController : MonoBehaviour
 
     public void Play()
     {
-        if (animation != null && animation[RotateClipName] != null)
-        {
-            animation[RotateClipName].speed = 1.0f;
-            animation.Play(RotateClipName);
-        }
+        animation["Hint_Skip_Rotate"].speed = 1.0f;
+        animation.Play("Hint_Skip_Rotate");
     }
 
     public void GotoStart()
     {
-        if (animation != null && animation[RotateClipName] != null)
-        {
-            animation[RotateClipName].speed = 0.0f;
-            animation.Play(RotateClipName);
-            animation.Rewind(RotateClipName);
-        }
+        animation.Stop("Hint_Skip_Rotate");
+        animation["Hint_Skip_Rotate"].speed = 0.0f;
     }
 }

@@ -1,9 +1,9 @@
 using UnityEngine;
 
-// On the Main Camera: the meter of the hint bubble. While a hidden-object level or a minigame is played it
-// recharges: a hint is ready after HintLoadingTime seconds, a skip (minigames) after SkipLoadingTime.
-// Showing a hint (HintAnimation) or skipping a minigame (SkipClicked) empties it.
-// timePassedHint is saved on the profile (UserHintTimer) and read back after the profiles were (re)loaded.
+// On the Main Camera: the meter of the hint bubble. It recharges while a hidden-object level or a minigame is shown
+// (not under a transition): a hint is ready after hintLoadingTime seconds, a skip (minigames) after skipLoadingTime.
+// A hint (HintAnimation) or a skip (SkipClicked) empties it. timePassedHint is kept on the profile (UserHintTimer) and
+// read back after the profiles were (re)loaded.
 public class LoadHint : MonoBehaviour
 {
     public static float timePassedHint = 0.0f;
@@ -13,8 +13,8 @@ public class LoadHint : MonoBehaviour
     public bool isLoadedHint = false;
     public bool isLoadedSkip = false;
 
-    private const float DefaultHintLoadingTime = 15.0f;
-    private const float DefaultSkipLoadingTime = 20.0f;
+    public float hintLoadingTime = 15.0f;
+    public float skipLoadingTime = 20.0f;
 
     private void Update()
     {
@@ -24,25 +24,17 @@ public class LoadHint : MonoBehaviour
             timePassedHintLoadedFromXML = true;
         }
 
-        if (!hintIsRuning && LevelIsPlayed())
+        string level = Application.loadedLevelName;
+        if ((level.Contains("MiniGame") || (level.StartsWith("C") && !level.Contains("cutscene")))
+            && GameObject.Find("Tranzitie Frontala(Clone)") == null && GameObject.Find("Tranzitie Laterala(Clone)") == null)
         {
             hintIsRuning = true;
         }
 
-        float hintLoadingTime = DefaultHintLoadingTime;
-        float skipLoadingTime = DefaultSkipLoadingTime;
-        BalancingDificultyTemplate balancing = CurrentBalancing();
-        if (balancing != null)
+        if (hintIsRuning)
         {
-            hintLoadingTime = balancing.HintLoadingTime;
-            skipLoadingTime = balancing.SkipLoadingTime;
+            timePassedHint = Mathf.Min(timePassedHint + Time.deltaTime, skipLoadingTime);
         }
-
-        if (hintIsRuning && timePassedHint < Mathf.Max(hintLoadingTime, skipLoadingTime))
-        {
-            timePassedHint += Time.deltaTime;
-        }
-
         isLoadedHint = timePassedHint >= hintLoadingTime;
         isLoadedSkip = timePassedHint >= skipLoadingTime;
     }
@@ -50,42 +42,11 @@ public class LoadHint : MonoBehaviour
     public void HintClicked()
     {
         timePassedHint = 0.0f;
-        isLoadedHint = false;
-        isLoadedSkip = false;
     }
 
     public void SkipClicked()
     {
-        HintClicked();
-        try
-        {
-            GameObject.Find("SkipSign").GetComponent<SkipTextAnimationController>().GotoStart();
-        }
-        catch
-        {
-        }
-    }
-
-    private bool LevelIsPlayed()
-    {
-        string levelName = Application.loadedLevelName;
-        bool playableLevel = levelName.Contains("MiniGame") || (levelName.StartsWith("C") && !levelName.Contains("cutscene"));
-
-        return playableLevel && GameObject.Find("Tranzitie Frontala(Clone)") == null && GameObject.Find("Tranzitie Laterala(Clone)") == null;
-    }
-
-    private BalancingDificultyTemplate CurrentBalancing()
-    {
-        if (OpenWorldGameManager.projectUserDetail_CurrentUser != null)
-        {
-            foreach (BalancingDificultyTemplate template in OpenWorldGameManager.balancingData)
-            {
-                if (template.Difficulty == OpenWorldGameManager.projectUserDetail_CurrentUser.DificultySetting)
-                {
-                    return template;
-                }
-            }
-        }
-        return null;
+        timePassedHint = 0.0f;
+        GameObject.Find("SkipSign").GetComponent<SkipTextAnimationController>().GotoStart();
     }
 }
