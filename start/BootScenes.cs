@@ -59,7 +59,9 @@ public static class BootScenes
             typeof(UserPenaltyScript), typeof(QuestObjectsCustomCursor), typeof(LoadHint), typeof(DialogueManager));
         camera.tag = "MainCamera";
         camera.transform.position = new Vector3(0f, 0f, -30f);
+        // the GUI panel at the camera, in front of the level (parented where it was made, it would sit 30 units ahead)
         GameObject panel = Make("GUIPannelHolder", camera);
+        panel.transform.localPosition = Vector3.zero;
         Make("TextContainer", panel);
         Make("MenuSquares", panel);
         Make("MenuBackGround", panel, typeof(MeshRenderer));
@@ -67,7 +69,7 @@ public static class BootScenes
         Make("Book_Holder", camera);
         foreach (string name in new[] { "hintContainer", "Book Particle System" })
             Make(name, panel);
-        Box("HelpButton", panel, -2.2f, -2.3f, 12f, 0.4f, 0.3f);
+        Box("HelpButton", panel, 1.7f, -2.3f, 12f, 0.4f, 0.3f);
         // The clips the inspector gives SoundManager: one sound asset per AudioClip field, named as the field.
         foreach (FieldInfo f in typeof(SoundManager).GetFields())
             if (f.FieldType == typeof(AudioClip))
@@ -83,9 +85,11 @@ public static class BootScenes
         camera.AddComponent<PauseGame>();
         Text("HelpMiniGamesTextHolder", panel);
         BuildDiary(GameObject.Find("Book_Holder"));
-        // The help scroll, closed: its page, page number and buttons low in the view, the scroll's body and the
-        // background that take clicks while it is open, its clips (the end of opening and of closing fires TestFunction).
-        GameObject scroll = Make("Scroll", camera, typeof(TestHelpClickMeScript));
+        // The help scroll on the GUI panel, closed: its page, page number and buttons low in the view, the scroll's body
+        // and the background that take clicks while it is open, its clips (the end of opening and of closing fires
+        // TestFunction).
+        GameObject scroll = Make("Scroll", panel, typeof(TestHelpClickMeScript));
+        scroll.transform.localPosition = Vector3.zero;
         Host.AddClip(scroll, "Scroll_open_v2", 1.2f, WrapMode.Once);
         Host.AddClip(Make("help_scroll", scroll, typeof(MaxAnim)), "Take 001", 3f, WrapMode.Once);
         Make("ScrollMiddlePage", scroll, typeof(MeshRenderer));
@@ -160,8 +164,9 @@ public static class BootScenes
         Make("Bone041", holder, typeof(MoveBoneForDiary));
         foreach (string page in new[] { "Page2Jurnal", "RotatingPageJurnal", "Page4Jurnal" })
             Make(page, holder, typeof(MeshRenderer)).renderer.sharedMaterials = new[] { new Material(Shader.Find("Diffuse")), new Material(Shader.Find("Diffuse")) };
+        // the chapter tabs low, below a level's objects (in a level the holder is at the camera, with the GUI panel)
         for (int i = 1; i <= 4; i++)
-            Box("Cap" + i, holder, -4.5f + 1.5f * i, 4f, 9f, 1.2f, 0.8f, typeof(ChangeButtonStates));
+            Box("Cap" + i, holder, -4.5f + 1.5f * i, -4f, 9f, 1.2f, 0.8f, typeof(ChangeButtonStates));
         Box("TurnPageLeft", holder, -6f, 0f, 9f, 1f, 1f);
         Box("TurnPageRight", holder, 6f, 0f, 9f, 1f, 1f);
         // GameObject.Find("Open/Close") is a path: the close sign "Close" under "Open", over the button "Open/Close".

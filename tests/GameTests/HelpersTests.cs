@@ -49,4 +49,44 @@ public class HelpersTests
         Assert.Null(GameObject.Find("ArrowForObjectHint"));
         NoErrors();
     }
+
+    [Fact]
+    public void ClickSpamPutsThePlayerInPenitenceForAWhile()
+    {
+        LevelScenes.Play("C00L00A");
+        LevelScenes.Dialogue();
+        GameObject camera = GameObject.Find("Main Camera");
+        UserPenaltyScript penalty = camera.GetComponent<UserPenaltyScript>();
+        string[] listed = LevelScenes.Save("C00L00A").ProjectHiddenObjectLevel_TemplateList.Select(o => o.ObjectName)
+            .Where(n => n.Contains("_randomObj_")).ToArray();
+        for (int i = 0; i < 4; i++)
+            Host.Scroll(1f);
+        System.Action spam = () => { for (int i = 0; i < 4; i++) Host.Click(new Vector2(100f, 500f)); };
+        // clicks older than 3 s no longer count; a click that finds an object starts the count again
+        spam();
+        Host.Seconds(3.1f);
+        spam();
+        Host.ClickObject(GameObject.Find(listed[0]));
+        spam();
+        Assert.False(penalty.playerIsInPenitence);
+
+        Host.Click(new Vector2(100f, 500f));
+        Assert.True(penalty.playerIsInPenitence);
+        Assert.Contains("grey", HardwareCursor.Cursor.Active.ImageFile);
+        Host.ClickObject(GameObject.Find(listed[1]));
+        Host.KeyDown(KeyCode.RightArrow);
+        Host.Seconds(1.5f);
+        Host.KeyUp(KeyCode.RightArrow);
+        Assert.Contains("_50", HardwareCursor.Cursor.Active.ImageFile);
+        Assert.Equal(0f, camera.transform.position.x);
+        Assert.DoesNotContain(LevelScenes.Save("C00L00A").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == listed[1] && o.ObjectFound);
+
+        Host.Seconds(1.5f);
+        Assert.False(penalty.playerIsInPenitence);
+        Assert.EndsWith("/Cursor/cursor_resised.cur", HardwareCursor.Cursor.Active.ImageFile);
+        Host.ClickObject(GameObject.Find(listed[1]));
+        Host.Seconds(1f);
+        Assert.Contains(LevelScenes.Save("C00L00A").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == listed[1] && o.ObjectFound);
+        NoErrors();
+    }
 }
