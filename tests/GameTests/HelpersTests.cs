@@ -89,4 +89,102 @@ public class HelpersTests
         Assert.Contains(LevelScenes.Save("C00L00A").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == listed[1] && o.ObjectFound);
         NoErrors();
     }
+
+    private static string Page { get { return GameObject.Find("PageNumberScroll").GetComponent<TextMesh>().text; } }
+
+    private static bool ScrollOpen { get { return GameObject.Find("ScrollColider").collider.enabled; } }
+
+    // Opens (HelpButton) or closes the scroll; the end of its clip fires TestFunction.
+    private static void Scroll(string button)
+    {
+        Host.ClickObject(GameObject.Find(button));
+        Host.Seconds(1.5f);
+        Host.SendMessage(GameObject.Find("Scroll"), "TestFunction", null);
+    }
+
+    [Fact]
+    public void TheFirstLevelOpensTheHelpScrollAndShowsTheTutorialPanels()
+    {
+        Game.Boot();
+        BootScenes.CreateFirstProfile("Ann");
+        LevelScenes.Restart();
+        MainMenuScenes.Register();
+        HelpersScenes.Register();
+        OpenWorldGameManager.projectUserDetail_CurrentUser.CurrentLocation = "CP00L00";
+        foreach (string button in new[] { "Button_MM_Play", "DifficultyEasy", "DifficultyApply" })
+        {
+            Host.ClickObject(GameObject.Find(button));
+            Host.Frames(30);
+        }
+        LevelScenes.Dialogue();
+        // the first run opens the scroll at its first page a few seconds after the level's dialogue
+        Assert.False(ScrollOpen);
+        Assert.True(Host.RunUntil(() => ScrollOpen, 300));
+        Assert.Equal("1", Page);
+        Assert.True(GameObject.Find("TransparentBgScroll").collider.enabled);
+        Host.Seconds(1.5f);
+        Host.SendMessage(GameObject.Find("Scroll"), "TestFunction", null);
+        Scroll("closeScrollButton");
+        Assert.False(ScrollOpen || GameObject.Find("TransparentBgScroll").collider.enabled);
+
+        Scroll("HelpButton");
+        Assert.True(ScrollOpen);
+        Host.ClickObject(GameObject.Find("nextPageScrollButton"));
+        Host.ClickObject(GameObject.Find("nextPageScrollButton"));
+        Assert.Equal("3", Page);
+        Host.ClickObject(GameObject.Find("prevPageScrollButton"));
+        Assert.Equal("2", Page);
+        Scroll("closeScrollButton");
+        Assert.False(ScrollOpen);
+
+        // the second random object found brings the zoom tutorial: the level waits until its button is clicked and
+        // the camera has shown the zoom
+        string[] randoms = LevelScenes.Save("CP00L00").ProjectHiddenObjectLevel_TemplateList.Select(o => o.ObjectName)
+            .Where(n => n.Contains("_randomObj_")).ToArray();
+        LevelScenes.Click(randoms[0]);
+        LevelScenes.Click(randoms[1]);
+        Host.Seconds(1f);
+        Assert.Equal("Zoom in - zoom out tutorial", GameObject.Find("TitleText").GetComponent<TextMesh>().text);
+        Host.ClickObject(GameObject.Find(randoms[2]));
+        Host.ClickObject(GameObject.Find("ApplyButton"));
+        Assert.Null(GameObject.Find("HelpPanel(Clone)"));
+        GameObject camera = GameObject.Find("Main Camera");
+        Assert.True(Host.RunUntil(() => camera.transform.position.z > -23f, 300));
+        Assert.True(Host.RunUntil(() => !GameObject.Find("AllAssetsBlocker").collider.enabled, 300));
+        Assert.Equal(-30f, camera.transform.position.z, 3);
+        Assert.DoesNotContain(LevelScenes.Save("CP00L00").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == randoms[2] && o.ObjectFound);
+        LevelScenes.Click(randoms[2]);
+        Host.Seconds(1f);
+        Assert.Contains(LevelScenes.Save("CP00L00").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == randoms[2] && o.ObjectFound);
+        NoErrors();
+    }
+
+    [Fact]
+    public void AFullSkipMeterSkipsTheMinigameAfterYesNotAfterNo()
+    {
+        MinigameScenes.Play("MiniGame_03");
+        GameObject bubble = GameObject.Find("zzzBubble");
+        AnimationState sign = GameObject.Find("SkipSign").animation["Hint_Skip_Rotate"];
+        Host.ClickObject(bubble);
+        Assert.Null(GameObject.Find("ConfirmDialog(Clone)"));
+
+        Assert.True(Host.RunUntil(() => Meter.isLoadedSkip, 900));
+        Host.ClickObject(bubble);
+        Assert.Equal("Are you sure you want to\n skip this puzzle?", GameObject.Find("SkipText").GetComponent<TextMesh>().text);
+        Assert.Equal(1f, sign.speed);
+        Host.ClickObject(GameObject.Find("SkipNo"));
+        Assert.True(Host.RunUntil(() => GameObject.Find("ConfirmDialog(Clone)") == null, 60));
+        Assert.Equal(0f, sign.speed);
+        Assert.True(Meter.isLoadedSkip);
+        Assert.False(DialogueManager.thisEnabled);
+
+        Host.ClickObject(bubble);
+        Host.ClickObject(GameObject.Find("SkipYes"));
+        Assert.Null(GameObject.Find("ConfirmDialog(Clone)"));
+        Assert.Equal(0f, sign.speed);
+        Assert.False(Meter.isLoadedSkip);
+        Assert.True(Host.RunUntil(() => DialogueManager.thisEnabled, 300));
+        Assert.Equal("Found every difference.", MinigameScenes.Dialogue());
+        NoErrors();
+    }
 }
