@@ -2,10 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 
 // On the Main Camera, enabled by ProjectScriptsManager in the hidden-object levels: the click-spam penalty.
-// penaltyClicks clicks on the scene within penaltyClicksTime seconds that find no object (HiddenObjectLevelUserInteraction
-// sets resetUserPenalty when a click finds one, in the same frame, so a click is judged in the next frame) put the
-// player in penitence for mousePenaltyLength seconds: the AllAssetsBlocker takes the clicks, the camera does not pan
-// (MoveSlideCamera03) and the cursor fills up again (grey, 25, 50, 75, 100 %).
+// penaltyClicks clicks on the scene within penaltyClicksTime seconds that find no object (a click that finds one sets
+// HiddenObjectLevelUserInteraction.resetUserPenalty later in the same frame, so a click is judged in the next frame)
+// put the player in penitence for mousePenaltyLength seconds: the AllAssetsBlocker takes the clicks, the camera does
+// not pan (MoveSlideCamera03) and the cursor fills up again (grey, 25, 50, 75, 100 %).
 public class UserPenaltyScript : MonoBehaviour
 {
     public bool playerIsInPenitence = false;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// On the Main Camera: shows a hint. A copy of the hint particles plays on the hidden object (it removes itself after
+// On the Main Camera: shows a hint. A copy of the hint particles loops on the hidden object (it removes itself after
 // a while, DestroyHintPerticleSystem) and the hint meter is spent; HiddenObjectIsOnStage tells whether that object is
 // inside the camera view above the GUI panel (if not, HiddenObjectLevelUserInteraction shows the arrow).
 public class HintAnimation : MonoBehaviour
@@ -13,7 +13,6 @@ public class HintAnimation : MonoBehaviour
         Vector3 target = arg1_hiddenObject.transform.position;
         GameObject particles = (GameObject)Instantiate(arg0_particles, new Vector3(target.x, target.y, target.z - 0.5f), Quaternion.identity);
         particles.AddComponent<DestroyHintPerticleSystem>();
-        particles.GetComponent<ParticleSystem>().Play();
 
         GetComponent<LoadHint>().HintClicked();
     }
