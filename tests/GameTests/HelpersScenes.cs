@@ -1,5 +1,6 @@
 // The prefabs the helpers around play load (engine assets): the arrow that points at a hinted object off screen and
-// the tutorial panel of the first level (title, text, picture and its button).
+// the tutorial panel of the first level (title, text, picture; its button nearer, in front of the AllAssetsBlocker
+// that the panel switches on).
 using UnityEngine;
 using static BootScenes;
 
