@@ -292,11 +292,12 @@ public static class BootScenes
         Box("Big_Close", big, 7f, 5f, -0.1f, 1f, 1f);
     }
 
-    // Runs the boot from the first scene to the main menu and returns its greeting.
+    // Runs the boot from the first scene to the main menu and returns its greeting; the logos are clicked half a second
+    // in, once the splash has detected the screen.
     public static string BootToMainMenu()
     {
         Host.LoadScene(First);
-        Host.Frames(5);
+        Host.Frames(15);
         Host.Click(new Vector2(Screen.width / 2f, Screen.height / 2f));
         Host.RunUntil(() => Greeting() != "", 300);
         return Greeting();

@@ -13,6 +13,6 @@ public class BootTests
         Assert.Equal("Please create  \n a profile...", greeting);
         foreach (string data in new[] { "AplicationStoredValues", "ProjectUserDetails", "ProjectCustomDialogues", "ProjectLocationAndDestinationSetup", "CP00L00" })
             Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, data + ".xml")), data);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 }

@@ -1,7 +1,7 @@
 // The cutscene scenes and the assets a story run loads (engine assets, built as the host holds them): each cutscene
 // has its camera with the subtitles (TextMessageParser), the cinematics manager (music, SKIP) and the animated object
 // whose clip fires the animation events (a test fires them with Host.SendMessage); its music; its picture in the
-// diary; the two transitions.
+// diary.
 using UnityEngine;
 
 public static class CutsceneScenes
@@ -19,8 +19,6 @@ public static class CutsceneScenes
             Host.RegisterAsset("DiaryAssets/" + name, () => new Texture2D(4, 4) { name = picture });
             Host.RegisterAsset("scena_" + name.Substring(name.Length - 2), () => new AudioClip());
         }
-        Host.RegisterPrefab("Tranzitie Laterala", () => Transition("Tranzitie Laterala"));
-        Host.RegisterPrefab("Tranzitie Frontala", () => Transition("Tranzitie Frontala"));
     }
 
     private static void Build()
@@ -33,12 +31,5 @@ public static class CutsceneScenes
         Host.AddClip(actor, "cutscene", 30f, WrapMode.Once);
         actor.GetComponent<DelayCutscene>().delayTime = 1f;
         actor.GetComponent<SetRenderQueue>().queue = 3100;
-    }
-
-    private static GameObject Transition(string name)
-    {
-        GameObject holder = BootScenes.Make(name, null);
-        BootScenes.Make("_background for bats", holder, typeof(MeshRenderer), typeof(TransitionAnimationHandler));
-        return holder;
     }
 }

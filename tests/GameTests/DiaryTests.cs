@@ -1,6 +1,6 @@
-// Jobs 21-23: the diary, a cutscene replayed from it, the cutscenes. A returning player's profile (the difficulty chosen
-// in an earlier session) is written before the boot, with the diary entries the game saved so far; the clips of a
-// cutscene fire their animation events through Host.SendMessage, as the engine would.
+// Jobs 21-23: the diary, a cutscene replayed from it, the cutscenes, for a returning player with the diary entries the
+// game saved so far (Game.BootPlayer); the clips of a cutscene fire their animation events through Host.SendMessage,
+// as the engine would.
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -22,17 +22,6 @@ public class DiaryTests
     }
 
     private static string ProfileFile { get { return Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"); } }
-
-    private static void BootPlayer(string location, string diary)
-    {
-        Game.Fresh();
-        File.WriteAllText(ProfileFile, "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList><ProjectUserDetails_Template"
-            + " UserName=\"Ann\" LastLoaded=\"true\" CurrentLocation=\"" + location + "\" Profile_Diary_Story=\"" + diary
-            + "\" DificultySetting=\"1\" /></ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
-        CutsceneScenes.Register();
-        BootScenes.BootToMainMenu();
-        Host.Frames(5);
-    }
 
     // The book's button opens the diary; the engine fires the end of the book's opening clip.
     private static PageTurn OpenDiary()
@@ -58,13 +47,12 @@ public class DiaryTests
     [Fact]
     public void CutscenePlaysWithSubtitlesVoiceAndMusicAndSkipGoesOnToTheNextLevel()
     {
-        BootPlayer("C02L00_cutscene_06", "");
+        Game.BootPlayer("C02L00_cutscene_06");
         SoundManager sound = GameObject.Find("Main Camera").GetComponent<SoundManager>();
         sound.CutScene_06 = new AudioClip { length = 60f };
         sound.C02L00_cutscene_06_0 = new AudioClip { length = 3f };
 
-        Host.ClickObject(GameObject.Find("Button_MM_Play"));
-        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C02L00_cutscene_06", 300));
+        Game.Play();
         Host.Seconds(7f); // the menu music has faded out; the clip (started by DelayCutscene) fires its events
         GameObject actor = GameObject.Find("AnimatedObject");
         Assert.True(actor.animation.isPlaying);
@@ -91,13 +79,13 @@ public class DiaryTests
         string saved = File.ReadAllText(ProfileFile);
         Assert.Contains("CurrentLocation=\"C02L01_cutscene_07\"", saved);
         Assert.Contains("Profile_Diary_Story=\"" + Entries("Chapter4", "C02L00_cutscene_06 C02L01_cutscene_07") + "\"", saved);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void DiaryOpensAtTheLatestChapterTurnsPagesAndCloses()
     {
-        BootPlayer("MiniGame_03", Diary);
+        Game.BootPlayer("MiniGame_03", diary: Diary);
 
         PageTurn journal = OpenDiary();
         Assert.True(journal.isOpen);
@@ -119,13 +107,13 @@ public class DiaryTests
 
         Click("Open/Close");
         Assert.False(journal.isOpen);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void CutsceneReplayedFromTheDiaryReturnsToWhereThePlayerWas()
     {
-        BootPlayer("MiniGame_03", Diary);
+        Game.BootPlayer("MiniGame_03", diary: Diary);
         OpenDiary();
         Click("TurnPageLeft");
 
@@ -145,6 +133,6 @@ public class DiaryTests
         string saved = File.ReadAllText(ProfileFile);
         Assert.Contains("CurrentLocation=\"MiniGame_03\"", saved);
         Assert.Contains("Profile_Diary_Story=\"" + Diary + "\"", saved);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 }

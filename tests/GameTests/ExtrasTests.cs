@@ -1,20 +1,8 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class ExtrasTests
 {
-    // A game booted to the main menu with one saved profile, Ann, whose story has reached the location.
-    private static void BootWithProfile(string location, bool finished)
-    {
-        string data = Game.Fresh();
-        File.WriteAllText(Path.Combine(data, "ProjectUserDetails.xml"), "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList>"
-            + "<ProjectUserDetails_Template UserName=\"Ann\" LastLoaded=\"true\" CurrentLocation=\"" + location + "\" UserHintTimer=\"0\" GameFinished=\""
-            + (finished ? "true" : "false") + "\" DificultySetting=\"1\" /></ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
-        BootScenes.BootToMainMenu();
-        MinigameScenes2.Register();
-    }
-
     private static void Click(string name, int times = 1)
     {
         for (int i = 0; i < times; i++)
@@ -29,7 +17,7 @@ public class ExtrasTests
     [Fact]
     public void ExtrasPlaysTheMinigamesTheStoryHasReached()
     {
-        BootWithProfile("MiniGame_08", false);
+        Game.BootPlayer("MiniGame_08");
         Click("Button_MM_Extras");
         Click("Extras_Menu_Concepts");
         Click("Concepts_Paper");
@@ -44,14 +32,14 @@ public class ExtrasTests
         Click("Minigames_Play");
         Assert.Equal("MiniGame_08", Application.loadedLevelName);
         Assert.True(GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().minigameStartedFromExtras);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     // After the end of the game every minigame can be replayed: won, it returns to the main menu; the concept art opens.
     [Fact]
     public void AMinigameReplayedFromExtrasReturnsToTheMainMenu()
     {
-        BootWithProfile("C02L02_cutscene_08", true);
+        Game.BootPlayer("C02L02_cutscene_08", finished: true);
         Click("Button_MM_Extras");
         Click("Extras_Menu_Minigames");
         Click("Minigames_Next_Button", 2);
@@ -69,6 +57,6 @@ public class ExtrasTests
         Click("Extras_Menu_Concepts");
         Click("Concepts_Paper");
         Assert.Equal(-1f, GameObject.Find("Submenu_Big").transform.position.z);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 }

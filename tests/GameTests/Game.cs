@@ -23,6 +23,15 @@ public static class Game
         Host.Echo = false;
         Host.Reset(data);
         BootScenes.Register();
+        // the scenes and prefabs the tests' jobs load, held as the host holds every asset
+        MainMenuScenes.Register();
+        LevelScenes.Register();
+        CutsceneScenes.Register();
+        MinigameScenes.Register();
+        MinigameScenes2.Register();
+        OptionsScenes.Register();
+        SceneBehaviourScenes.Register();
+        HelpersScenes.Register();
         return data;
     }
 
@@ -63,5 +72,78 @@ public static class Game
     {
         Fresh();
         return BootScenes.BootToMainMenu();
+    }
+
+    // A fresh game of a returning player, Ann, whose profile an earlier run saved at the location with the difficulty
+    // chosen (null: not yet), the diary entries so far and, if given, the options; booted to the main menu. Returns
+    // its greeting.
+    public static string BootPlayer(string location, Difficulty? difficulty = Difficulty.Easy, string diary = "", bool finished = false, string settings = null)
+    {
+        string data = Fresh();
+        File.WriteAllText(Path.Combine(data, "ProjectUserDetails.xml"), "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList><ProjectUserDetails_Template"
+            + " UserName=\"Ann\" LastLoaded=\"true\" CurrentLocation=\"" + location + "\" Profile_Diary_Story=\"" + diary + "\" GameFinished=\""
+            + finished.ToString().ToLower() + "\" DificultySetting=\"" + (difficulty == null ? -1 : (int)difficulty) + "\" />"
+            + "</ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
+        if (settings != null)
+            File.WriteAllText(Path.Combine(data, "AplicationStoredValues.xml"), settings);
+        return ToMainMenu();
+    }
+
+    // The game quit and started again on the same data folder, back at the main menu; returns its greeting.
+    public static string Restart()
+    {
+        Fresh(Application.persistentDataPath);
+        return ToMainMenu();
+    }
+
+    // The boot to the main menu and a second there for its music and objects to settle.
+    private static string ToMainMenu()
+    {
+        string greeting = BootScenes.BootToMainMenu();
+        Host.Frames(30);
+        return greeting;
+    }
+
+    // Play on the main menu: StartGame -> "Tranzitie Frontala" -> OpenWorldGameManager.LoadFirstSavedGameLevel loads
+    // the profile's saved place; runs until it is shown and the transition has gone.
+    public static void Play()
+    {
+        string location = OpenWorldGameManager.projectUserDetail_CurrentUser.CurrentLocation;
+        Host.ClickObject(GameObject.Find("Button_MM_Play"));
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == location && GameObject.Find("Tranzitie Frontala(Clone)") == null, 900), "not at " + location);
+    }
+
+    // A returning player saved at the location plays on there.
+    public static void Play(string location, Difficulty difficulty = Difficulty.Easy)
+    {
+        BootPlayer(location, difficulty);
+        Play();
+    }
+
+    public static string DialogueLine()
+    {
+        return GameObject.Find("DialogueTextHolder").GetComponent<TextMesh>().text;
+    }
+
+    // Waits for a dialogue, answers its lines one by one with the button (DialogueAccept; DialogueCancel closes it) and
+    // runs until it has gone; returns the lines shown.
+    public static List<string> Dialogue(string button = "DialogueAccept")
+    {
+        List<string> lines = new List<string>();
+        GameObject answer = GameObject.Find(button);
+        Assert.True(Host.RunUntil(() => answer.collider.enabled, 600), "no dialogue");
+        while (DialogueManager.thisEnabled)
+        {
+            lines.Add(DialogueLine());
+            Host.ClickObject(answer);
+        }
+        Assert.True(Host.RunUntil(() => DialogueManager.dialogueManagerActionCompleted, 600), "dialogue still open");
+        Host.Frame();
+        return lines;
+    }
+
+    public static void AssertNoErrors()
+    {
+        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
     }
 }

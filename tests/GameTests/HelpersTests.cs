@@ -7,17 +7,11 @@ public class HelpersTests
 {
     private static LoadHint Meter { get { return GameObject.Find("Main Camera").GetComponent<LoadHint>(); } }
 
-    private static void NoErrors()
-    {
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
-    }
-
     [Fact]
     public void AFullHintMeterPointsAtAnObjectStillToFindWithAnArrowThatPansThere()
     {
-        LevelScenes.Play("C00L00A");
-        HelpersScenes.Register();
-        LevelScenes.Dialogue();
+        Game.Play("C00L00A");
+        Game.Dialogue();
         // empty: no hint
         Host.ClickObject(GameObject.Find("zzzBubble"));
         Assert.Null(GameObject.Find("zzParticleSystemLoop(Clone)"));
@@ -28,9 +22,8 @@ public class HelpersTests
             LevelScenes.Click(name);
         Assert.True(Host.RunUntil(() => Meter.isLoadedHint, 600));
         LevelScenes.Click(others[0]);
-        LevelScenes.Restart();
-        HelpersScenes.Register();
-        LevelScenes.Continue("C00L00A");
+        Game.Restart();
+        Game.Play();
         Assert.True(Meter.isLoadedHint);
 
         // the level camera's view: the room's 19.2 x 10.8 at z = 0, zoomed in; the gloves are above it
@@ -47,14 +40,14 @@ public class HelpersTests
         Host.Seconds(2);
         Assert.True(camera.transform.position.x < -1f && camera.transform.position.y > 1f, camera.transform.position.ToString());
         Assert.Null(GameObject.Find("ArrowForObjectHint"));
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void ClickSpamPutsThePlayerInPenitenceForAWhile()
     {
-        LevelScenes.Play("C00L00A");
-        LevelScenes.Dialogue();
+        Game.Play("C00L00A");
+        Game.Dialogue();
         GameObject camera = GameObject.Find("Main Camera");
         UserPenaltyScript penalty = camera.GetComponent<UserPenaltyScript>();
         string[] listed = LevelScenes.Save("C00L00A").ProjectHiddenObjectLevel_TemplateList.Select(o => o.ObjectName)
@@ -87,7 +80,7 @@ public class HelpersTests
         Host.ClickObject(GameObject.Find(listed[1]));
         Host.Seconds(1f);
         Assert.Contains(LevelScenes.Save("C00L00A").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == listed[1] && o.ObjectFound);
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     private static string Page { get { return GameObject.Find("PageNumberScroll").GetComponent<TextMesh>().text; } }
@@ -105,18 +98,13 @@ public class HelpersTests
     [Fact]
     public void TheFirstLevelOpensTheHelpScrollAndShowsTheTutorialPanels()
     {
-        Game.Boot();
-        BootScenes.CreateFirstProfile("Ann");
-        LevelScenes.Restart();
-        MainMenuScenes.Register();
-        HelpersScenes.Register();
-        OpenWorldGameManager.projectUserDetail_CurrentUser.CurrentLocation = "CP00L00";
+        Game.BootPlayer("CP00L00", null); // the first run: Play asks for the difficulty
         foreach (string button in new[] { "Button_MM_Play", "DifficultyEasy", "DifficultyApply" })
         {
             Host.ClickObject(GameObject.Find(button));
             Host.Frames(30);
         }
-        LevelScenes.Dialogue();
+        Game.Dialogue();
         // the first run opens the scroll at its first page a few seconds after the level's dialogue
         Assert.False(ScrollOpen);
         Assert.True(Host.RunUntil(() => ScrollOpen, 300));
@@ -156,7 +144,7 @@ public class HelpersTests
         LevelScenes.Click(randoms[2]);
         Host.Seconds(1f);
         Assert.Contains(LevelScenes.Save("CP00L00").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == randoms[2] && o.ObjectFound);
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -184,7 +172,7 @@ public class HelpersTests
         Assert.Equal(0f, sign.speed);
         Assert.False(Meter.isLoadedSkip);
         Assert.True(Host.RunUntil(() => DialogueManager.thisEnabled, 300));
-        Assert.Equal("Found every difference.", MinigameScenes.Dialogue());
-        NoErrors();
+        Assert.Equal("Found every difference.", Game.DialogueLine());
+        Game.AssertNoErrors();
     }
 }

@@ -1,7 +1,6 @@
 // The hidden-object level scenes and the prefabs and fonts the levels load, as the host holds them (engine assets):
-// only the objects the level scripts look up. Play boots a fresh game, creates a profile and plays into a level.
+// only the objects the level scripts look up.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -13,8 +12,6 @@ public static class LevelScenes
         Host.RegisterScene("C00L00", () => Level("C00L00", 21, 2, "Logbook Amulet", "Compass Telescope Lamp"));
         Host.RegisterScene("C00L00A", () => Level("C00L00A", 17, 1, "Gear", "Wrench Chain Bucket"));
         Host.RegisterScene("C01L00", () => Level("C01L00", 39, 4, "Cellar+door", "Pot Ladle Garlic"));
-        Host.RegisterPrefab("Tranzitie Frontala", () => Transition("Tranzitie Frontala"));
-        Host.RegisterPrefab("Tranzitie Laterala", () => Transition("Tranzitie Laterala"));
         Host.RegisterPrefab("torlenor/CubPtBifa", () => new GameObject("CubPtBifa"));
         Host.RegisterPrefab("torlenor/CubPentruXInGUI", () => new GameObject("CubPentruXInGUI"));
         foreach (string font in new[] { "BRITANIC_Obj_Found", "BRITANIC_Obj_Not_Found", "BRITANIC_Quest_Obj_Not_Found" })
@@ -56,63 +53,12 @@ public static class LevelScenes
         BootScenes.Make("BackGroundBorderDown", frame).transform.localPosition = new Vector3(0f, -5.3475f, 0f);
     }
 
-    // "Tranzitie Frontala" / "Tranzitie Laterala": the cover that TransitionAnimationHandler fades.
-    private static GameObject Transition(string name)
-    {
-        GameObject root = new GameObject(name);
-        BootScenes.Make("_background for bats", root, typeof(MeshRenderer), typeof(TransitionAnimationHandler));
-        return root;
-    }
-
-    // A fresh game: profile "Ann" created, the game started again, Easy chosen, and Play goes on at the level as if
-    // the story had led there.
-    public static void Play(string level)
-    {
-        Game.Boot();
-        BootScenes.CreateFirstProfile("Ann");
-        Restart();
-        Continue(level);
-    }
-
-    // Quits and starts the game again on the same data folder, back to the main menu.
-    public static void Restart()
-    {
-        Game.Fresh(Application.persistentDataPath);
-        Register();
-        BootScenes.BootToMainMenu();
-    }
-
-    // From the main menu: Play, with the current profile at the level; runs until the level is shown.
-    public static void Continue(string level, Difficulty difficulty = Difficulty.Easy)
-    {
-        OpenWorldGameManager.projectUserDetail_CurrentUser.DificultySetting = (int)difficulty;
-        OpenWorldGameManager.projectUserDetail_CurrentUser.CurrentLocation = level;
-        Host.ClickObject(GameObject.Find("Button_MM_Play"));
-        Host.RunUntil(() => Application.loadedLevelName == level && GameObject.Find("Tranzitie Frontala(Clone)") == null, 900);
-    }
-
-    // Waits for a dialogue, accepts its lines one by one and runs until it has gone; returns the lines shown.
-    public static List<string> Dialogue()
-    {
-        List<string> lines = new List<string>();
-        GameObject accept = GameObject.Find("DialogueAccept");
-        Host.RunUntil(() => accept.collider.enabled, 600);
-        while (DialogueManager.thisEnabled)
-        {
-            lines.Add(GameObject.Find("DialogueTextHolder").GetComponent<TextMesh>().text);
-            Host.ClickObject(accept);
-        }
-        Host.RunUntil(() => DialogueManager.dialogueManagerActionCompleted, 600);
-        Host.Frame();
-        return lines;
-    }
-
     // Clicks the object; if it tells its story, goes through the dialogue.
     public static void Click(string objectName)
     {
         Host.ClickObject(GameObject.Find(objectName));
         if (DialogueManager.thisEnabled)
-            Dialogue();
+            Game.Dialogue();
     }
 
     public static ProjectHiddenObjectLevel_Loader Save(string level)

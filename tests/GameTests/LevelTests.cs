@@ -1,4 +1,4 @@
-// Jobs 11-16: the hidden-object levels, played by clicks from a level loaded for the profile "Ann" (LevelScenes).
+// Jobs 11-16: the hidden-object levels, played by clicks from a level the profile "Ann" was saved at (Game.Play).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -35,7 +35,7 @@ public class LevelTests
     [Fact]
     public void FirstVisitPicksObjectsByDifficultySavesThemAndListsThem()
     {
-        LevelScenes.Play("CP00L00");
+        Game.Play("CP00L00");
 
         // Easy: 16 of the 22 random objects, the pair group, the quest object and the door, none found yet
         List<ProjectHiddenObjectLevel_Template> saved = Saved("CP00L00");
@@ -49,14 +49,14 @@ public class LevelTests
         IEnumerable<string> names = saved.Where(o => !o.ObjectName.Contains("_Object_"))
             .Select(o => o.ObjectName.Split('_')[2]).Distinct().Select(n => n == "Glove" ? "(2) Glove" : n);
         Assert.Equal(names.Take(12), List());
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void AFoundObjectIsCrossedOutRemovedCountedSavedAndStaysFound()
     {
-        LevelScenes.Play("CP00L00");
-        LevelScenes.Dialogue();
+        Game.Play("CP00L00");
+        Game.Dialogue();
         List<ProjectHiddenObjectLevel_Template> saved = Saved("CP00L00");
         string found = saved.First(o => o.ObjectName.StartsWith("clickMe_randomObj_")).ObjectName;
         string name = found.Split('_')[2];
@@ -73,24 +73,24 @@ public class LevelTests
         Assert.Equal("BRITANIC_Obj_Found", Font(name));
         // the counter: 2 of the 19 objects to find (the door is not one)
         Assert.Equal(0.09f + 2 * 1.16f / 19, GameObject.Find("_progres particle1").transform.localScale.x, 4);
-        Assert.Equal(new[] { found, "clickMe_questObj_Axe" }, Saved("CP00L00").Where(o => o.ObjectFound).Select(o => o.ObjectName));
+        Assert.Equal(new[] { found, "clickMe_questObj_Axe" }.OrderBy(n => n), Saved("CP00L00").Where(o => o.ObjectFound).Select(o => o.ObjectName).OrderBy(n => n));
 
         // back in the level later: still found; with the axe found the stove opens (wood in after 3 s, door out after 5 s)
-        LevelScenes.Restart();
-        LevelScenes.Continue("CP00L00");
+        Game.Restart();
+        Game.Play();
         Assert.Null(GameObject.Find(found));
         Assert.Equal("BRITANIC_Obj_Found", Font(name));
         Assert.Equal(new[] { 0f, 1f }, new[] { Alpha("Animation_Lemne"), Alpha("Animation_Soba_Usa_Deschisa") });
         Host.Seconds(6);
         Assert.Equal(new[] { 1f, 0f }, new[] { Alpha("Animation_Lemne"), Alpha("Animation_Soba_Usa_Deschisa") });
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void AContainerOpensWithItsSoundAndIsRestoredOpen()
     {
-        LevelScenes.Play("CP00L00");
-        LevelScenes.Dialogue();
+        Game.Play("CP00L00");
+        Game.Dialogue();
         GameObject closed = GameObject.Find("clickMe_Object_Closed_00"), opened = GameObject.Find("clickMe_Object_Opened_00");
         Vector3 place = closed.transform.position;
         GameObject.Find("Main Camera").GetComponent<SoundManager>().P00L00_fx_door_open = new AudioClip { length = 1f };
@@ -104,41 +104,38 @@ public class LevelTests
         Assert.Equal(place.x, opened.transform.position.x);
         Assert.Equal(new[] { "clickMe_Object_Closed_00" }, Saved("CP00L00").Where(o => o.ObjectOpened).Select(o => o.ObjectName));
 
-        LevelScenes.Restart();
-        LevelScenes.Continue("CP00L00");
+        Game.Restart();
+        Game.Play();
         Assert.Equal(-1000f, GameObject.Find("clickMe_Object_Closed_00").transform.position.x);
         Assert.Equal(place.x, GameObject.Find("clickMe_Object_Opened_00").transform.position.x);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void DialoguesAdvanceOnAcceptCloseOnCancelAndGoInTheDiary()
     {
-        LevelScenes.Play("CP00L00");
+        Game.Play("CP00L00");
 
         Assert.Equal(new[] { "The storm cut the road. I need shelter for the night.",
-            "This old cabin will have to do. First, a fire." }, LevelScenes.Dialogue());
+            "This old cabin will have to do. First, a fire." }, Game.Dialogue());
         Host.ClickObject(GameObject.Find("clickMe_questObj_Axe"));
-        Host.RunUntil(() => GameObject.Find("DialogueAccept").collider.enabled, 300);
-        Assert.Equal("An axe! Just what I need to chop wood.", GameObject.Find("DialogueTextHolder").GetComponent<TextMesh>().text);
-        Host.ClickObject(GameObject.Find("DialogueCancel"));
+        Assert.Equal(new[] { "An axe! Just what I need to chop wood." }, Game.Dialogue("DialogueCancel"));
 
         Assert.True(Host.RunUntil(() => GameObject.Find("ClickBlocker") == null, 300));
         Assert.False(GameObject.Find("DialogueAccept").collider.enabled);
         Assert.Contains("ProjectCustomDialogues%CP00L00%Begin", Profiles());
         Assert.Contains("CP00L00%Axe", Profiles());
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void ALevelTriggerLeadsToItsLevelAfterItsDialogue()
     {
-        LevelScenes.Play("C00L00");
-        LevelScenes.Dialogue();
+        Game.Play("C00L00");
+        Game.Dialogue();
         // its dialogue cancelled, the logbook stays where it is
         Host.ClickObject(GameObject.Find("clickMe_questObj_Logbook"));
-        Host.RunUntil(() => GameObject.Find("DialogueCancel").collider.enabled, 300);
-        Host.ClickObject(GameObject.Find("DialogueCancel"));
+        Game.Dialogue("DialogueCancel");
         Host.Seconds(3);
         Assert.DoesNotContain(Saved("C00L00"), o => o.ObjectFound);
         Assert.NotNull(GameObject.Find("clickMe_questObj_Logbook"));
@@ -147,60 +144,60 @@ public class LevelTests
 
         Assert.True(Host.RunUntil(() => GameObject.Find("Tranzitie Laterala(Clone)") != null, 300));
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00A", 300));
-        Assert.Equal(new[] { "The storeroom. Full of spare parts." }, LevelScenes.Dialogue());
+        Assert.Equal(new[] { "The storeroom. Full of spare parts." }, Game.Dialogue());
         Assert.Contains(Saved("C00L00"), o => o.ObjectName == "clickMe_questObj_Logbook" && o.ObjectFound);
         Assert.Contains("CurrentLocation=\"C00L00A\"", Profiles());
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void ACompletedLevelEndsWithItsDialogueAndGoesOnToTheNextLevel()
     {
-        LevelScenes.Play("C00L00A");
-        LevelScenes.Dialogue();
+        Game.Play("C00L00A");
+        Game.Dialogue();
 
         foreach (ProjectHiddenObjectLevel_Template o in Saved("C00L00A").Where(o => !o.ObjectName.Contains("_Object_")))
             LevelScenes.Click(o.ObjectName);
 
-        Assert.Equal(new[] { "Back to the deck." }, LevelScenes.Dialogue());
+        Assert.Equal(new[] { "Back to the deck." }, Game.Dialogue());
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00", 300));
-        Assert.Equal(new[] { "An old ship. How did I get here?" }, LevelScenes.Dialogue());
+        Assert.Equal(new[] { "An old ship. How did I get here?" }, Game.Dialogue());
         Assert.Contains("CurrentLocation=\"C00L00\"", Profiles());
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void ShapeObjectsAreSoughtAfterTheTextList()
     {
-        LevelScenes.Play("C00L00");
-        LevelScenes.Dialogue();
+        Game.Play("C00L00");
+        Game.Dialogue();
         foreach (ProjectHiddenObjectLevel_Template o in Saved("C00L00")
             .Where(o => !o.ObjectName.Contains("_Object_") && !o.ObjectName.Contains("_shape_")).OrderBy(o => o.ObjectName.Contains("Logbook")))
             LevelScenes.Click(o.ObjectName);
         Host.RunUntil(() => Application.loadedLevelName == "C00L00A", 300);
-        LevelScenes.Restart();
-        LevelScenes.Continue("C00L00");
+        // back at C00L00 later in the story: the saved place is C00L00A now, so Play is pointed back there
+        Game.Restart();
+        OpenWorldGameManager.projectUserDetail_CurrentUser.CurrentLocation = "C00L00";
+        Game.Play();
 
         Assert.True(Host.RunUntil(() => GameObject.Find("MenuSquares") != null && GameObject.Find("TextContainer") == null, 300));
         LevelScenes.Click("clickMe_questObj_Amulet");
 
-        Assert.Equal(new[] { "This ship keeps its secrets well." }, LevelScenes.Dialogue());
+        Assert.Equal(new[] { "This ship keeps its secrets well." }, Game.Dialogue());
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MiniGame_01", 600));
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void TheShapeListPagesOnToTheFifthPage()
     {
-        Game.Boot();
-        BootScenes.CreateFirstProfile("Ann");
         // C01L00 on Hard, its 30 random objects sought by their shapes, 7 a page
+        Game.BootPlayer("C01L00", Difficulty.Hard);
         File.WriteAllText(Path.Combine(Application.persistentDataPath, "C01L00.xml"), "<HiddenObjectLevel_Loaders><HiddenObjectLevel_Templates>"
             + "<HiddenObjectLevel_Template ENGGuiName=\"_random\" ShapeRepresentation=\"true\" LevelTrigger=\"N/A\" ENGGamePlayStoryDialog=\"N/A\" />"
             + "</HiddenObjectLevel_Templates></HiddenObjectLevel_Loaders>");
-        LevelScenes.Restart();
-        LevelScenes.Continue("C01L00", Difficulty.Hard);
-        LevelScenes.Dialogue();
+        Game.Play();
+        Game.Dialogue();
         LevelScenes.Click("clickMe_questObj_Cellar+door");
         Host.RunUntil(() => GameObject.Find("TextContainer") == null, 300);
         List<ProjectHiddenObjectLevel_Template> shapes = HorizontalGUIObjectTextList.usedObjectListForShape;
@@ -213,6 +210,6 @@ public class LevelTests
 
         Assert.Equal(30, shapes.Count);
         Assert.Equal(fifthPage, GameObject.Find("shapeObj0").renderer.material.mainTexture?.name);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 }

@@ -1,5 +1,5 @@
 // The prefabs and scenes the main menu's jobs load (engine assets): the exit/options notice, the difficulty panel with
-// its button textures, the "Tranzitie Frontala" transition, the first cutscene (its start ends the transition) and the
+// its button textures, the two transitions (Frontala from the menu into the game, Laterala between levels) and the
 // credits scene.
 using UnityEngine;
 using static BootScenes;
@@ -32,13 +32,14 @@ public static class MainMenuScenes
             }
             return panel;
         });
-        Host.RegisterPrefab("Tranzitie Frontala", () =>
-        {
-            GameObject transition = Make("Tranzitie Frontala", null);
-            Box("_background for bats", transition, 0f, 0f, -10f, 40f, 30f, typeof(TransitionAnimationHandler));
-            return transition;
-        });
-        Host.RegisterScene("CP00L00_cutscene_10", () => Make("Cutscene", null, typeof(CinematicsManager)));
+        // the cover that TransitionAnimationHandler fades
+        foreach (string name in new[] { "Tranzitie Frontala", "Tranzitie Laterala" })
+            Host.RegisterPrefab(name, () =>
+            {
+                GameObject transition = Make(name, null);
+                Box("_background for bats", transition, 0f, 0f, -10f, 40f, 30f, typeof(TransitionAnimationHandler));
+                return transition;
+            });
         Host.RegisterScene("MenuCredits", () =>
         {
             GameObject camera = Make("MainMenuCameraUtil", null, typeof(Camera), typeof(DisplayCredits));

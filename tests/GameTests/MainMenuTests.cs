@@ -24,15 +24,9 @@ public class MainMenuTests
         Click("Imput_Yes");
     }
 
-    private static void Boot()
-    {
-        Game.Boot();
-        MainMenuScenes.Register();
-    }
-
     private static void PlayAsAlice()
     {
-        Boot();
+        Game.Boot();
         Alice();
     }
 
@@ -45,11 +39,6 @@ public class MainMenuTests
         Assert.StartsWith("Welcome to the universe", GameObject.Find("Exit_Game_Notification_Text_Message").GetComponent<TextMesh>().text);
         Click("Exit_Game_No");
         Assert.Null(GameObject.Find("Exit_Game_Notification_Menu(Clone)"));
-    }
-
-    private static void NoErrors()
-    {
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
     }
 
     [Fact]
@@ -78,7 +67,7 @@ public class MainMenuTests
         Host.Frames(30);
         Assert.Empty(Host.Labels);
         Assert.Equal("Alice,Bob,Crl,Dan*", Users());
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -92,7 +81,7 @@ public class MainMenuTests
         Click("CloseMenu_Profile_Button");
         Assert.Equal("Alice*,Bob", Users());
         Assert.Equal("Welcome  \nAlice", BootScenes.Greeting());
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -118,13 +107,13 @@ public class MainMenuTests
         Assert.Equal("N/A*", Users());
         Assert.Equal("Please create  \n a profile...", BootScenes.Greeting());
         Assert.Equal("Welcome  \nEve", BootScenes.CreateFirstProfile("Eve"));
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void PlayChoosesTheDifficultyAndLoadsTheUsersLevel()
     {
-        Boot();
+        Game.Boot();
         Click("Button_MM_Play");
         Assert.Null(GameObject.Find("DifficultyPanel(Clone)"));
         Alice();
@@ -141,24 +130,20 @@ public class MainMenuTests
         string users = File.ReadAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"));
         Assert.Contains("UserName=\"Alice\" LastLoaded=\"true\" CurrentLocation=\"CP00L00_cutscene_10\"", users);
         Assert.Contains("DificultySetting=\"2\"", users);
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void PlayAfterTheStoryIsFinishedShowsANotice()
     {
-        Game.Fresh();
-        File.WriteAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"), "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList>" +
-            "<ProjectUserDetails_Template UserName=\"Max\" LastLoaded=\"true\" CurrentLocation=\"C02L02\" GameFinished=\"true\" DificultySetting=\"1\" />" +
-            "</ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
-        Assert.Equal("Welcome  \nMax", BootScenes.BootToMainMenu());
+        Assert.Equal("Welcome  \nAnn", Game.BootPlayer("C02L02", finished: true));
         Click("Button_MM_Play");
         Assert.Contains("The story has already been completed.\n To start a new game create a new \n player using the “Profile” menu.", Host.Labels);
         Host.Click(new Vector2(10f, 10f));
         Host.Frames(30);
         Assert.Empty(Host.Labels);
         Assert.Equal("MainMenu", Application.loadedLevelName);
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -173,7 +158,7 @@ public class MainMenuTests
         Assert.False(Host.QuitCalled);
         Click("Exit_Game_Yes");
         Assert.True(Host.QuitCalled);
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -188,6 +173,6 @@ public class MainMenuTests
         Click("CreditsBackground");
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.Equal("Welcome  \nAlice", BootScenes.Greeting());
-        NoErrors();
+        Game.AssertNoErrors();
     }
 }

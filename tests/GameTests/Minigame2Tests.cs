@@ -14,11 +14,6 @@ public class Minigame2Tests
         Host.Frames(40);
     }
 
-    private static void AssertNoErrors()
-    {
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
-    }
-
     private static Vector3 At(string name, float dx)
     {
         return Find(name).transform.position + new Vector3(dx, 0f, 0f);
@@ -55,45 +50,45 @@ public class Minigame2Tests
     [Fact]
     public void ShoesOnTheirPrintsEndInTheDoneDialogue()
     {
-        MinigameScenes2.Enter("MiniGame_18");
+        MinigameScenes.Play("MiniGame_18");
         foreach (string shoe in new[] { "1_L", "1_R", "2_L", "2_R" })
             DragTo("Shoe_" + shoe, Find("Hitzone_" + shoe).transform.position);
 
-        Assert.Equal("All tidy now.", MinigameScenes2.DialogueText());
-        AssertNoErrors();
+        Assert.Equal("All tidy now.", Game.DialogueLine());
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void MirrorPiecesSnappedInPlaceEndInTheDoneDialogue()
     {
-        MinigameScenes2.Enter("MiniGame_20");
+        MinigameScenes.Play("MiniGame_20");
         for (int i = 1; i <= 4; i++)
             DragTo("Piece0" + i + "_Mesh", Find("Piece0" + i).GetComponent<MirrorPieceVariables>().finalPosition + new Vector3(0.2f, 0.1f, 0f));
 
-        Assert.Equal("The mirror is whole again.", MinigameScenes2.DialogueText());
-        AssertNoErrors();
+        Assert.Equal("The mirror is whole again.", Game.DialogueLine());
+        Game.AssertNoErrors();
     }
 
     // Each stack from the top onto shelves that still have room: A books 1.1 wide, B 1.5, C 0.9, shelves 4.8.
     [Fact]
     public void BooksAllShelvedEndInTheDoneDialogue()
     {
-        MinigameScenes2.Enter("MiniGame_19");
+        MinigameScenes.Play("MiniGame_19");
         int[] shelves = { 1, 1, 1, 1, 2, 2, 2, 3, 3, 3, 4, 4, 8, 8, 8, 8, 8, 5 };
         int i = 0;
         foreach (string type in new[] { "A", "B", "C" })
             for (int k = 1; Find("Type_" + type + "_Book_" + k) != null; k++)
                 DragTo("Type_" + type + "_Book_" + k, Find("HitZone_Book_" + shelves[i++]).transform.position);
 
-        Assert.Equal("Every book is in its place.", MinigameScenes2.DialogueText());
+        Assert.Equal("Every book is in its place.", Game.DialogueLine());
         Assert.True(Find("Mech_Roata 03a").animation.isPlaying);
-        AssertNoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void CookingTheRecipeEndsInTheDoneDialogue()
     {
-        MinigameScenes2.Enter("MiniGame_08");
+        MinigameScenes.Play("MiniGame_08");
         Host.ClickObject(Find("RecipeHitzone"));
         Host.Frames(20);
         Assert.Equal(-9f, Find("Container").transform.position.z);
@@ -129,8 +124,8 @@ public class Minigame2Tests
         AnimationEvent("minigame_obj_container_10_pepper", "OnSaltIsPickable");
         DragTo("minigame_obj_container_11_salt", pot);
 
-        Assert.Equal("Dinner is ready.", MinigameScenes2.DialogueText());
-        AssertNoErrors();
+        Assert.Equal("Dinner is ready.", Game.DialogueLine());
+        Game.AssertNoErrors();
     }
 
     // A book dropped off the shelves or on a shelf without room for it flies back on top of its own stack; the
@@ -138,7 +133,7 @@ public class Minigame2Tests
     [Fact]
     public void BooksGoBackWhenTheyMissOrHaveNoRoomAndResetPutsThemBack()
     {
-        MinigameScenes2.Enter("MiniGame_19");
+        MinigameScenes.Play("MiniGame_19");
         Vector3 a1 = Find("Type_A_Book_1").transform.position, b1 = Find("Type_B_Book_1").transform.position;
         Vector3 b4 = Find("Type_B_Book_4").transform.position, shelf = Find("HitZone_Book_1").transform.position;
         DragTo("Type_A_Book_1", new Vector3(0f, 3.5f, 0f));
@@ -153,7 +148,7 @@ public class Minigame2Tests
         Assert.Empty(Find("HitZone_Book_1").GetComponent<BooksHitZonesComponent>().BoxSlotsList);
         AssertAt(b1, "Type_B_Book_1");
         Assert.False(Find("Reset_Button").collider.enabled);
-        AssertNoErrors();
+        Game.AssertNoErrors();
     }
 
     // Section A takes the ingredients in order: one out of turn goes back; the tools too: the peeler does not cut
@@ -161,7 +156,7 @@ public class Minigame2Tests
     [Fact]
     public void CookingTakesTheIngredientsAndToolsInOrder()
     {
-        MinigameScenes2.Enter("MiniGame_08");
+        MinigameScenes.Play("MiniGame_08");
         Vector3 board = At("spot_level", 0f), second = At("minigame_obj_primary_2", 0f);
         DragTo("minigame_obj_primary_2", board);
         AssertAt(second, "minigame_obj_primary_2");
@@ -172,7 +167,7 @@ public class Minigame2Tests
         Carry("minigame_obj_tool_1", board);
         Assert.Null(Find("minigame_obj_primary_1"));
         Assert.True(Find("minigame_obj_secondary_1").animation.isPlaying);
-        AssertNoErrors();
+        Game.AssertNoErrors();
     }
 
     // A piece dropped on the mirror snaps into place within 0.3 of it and stays where dropped farther; dropped off
@@ -180,7 +175,7 @@ public class Minigame2Tests
     [Fact]
     public void MirrorPiecesSnapWithinAThirdAndGoBackOffTheTableAndMirror()
     {
-        MinigameScenes2.Enter("MiniGame_20");
+        MinigameScenes.Play("MiniGame_20");
         Vector3 final = Find("Piece01").GetComponent<MirrorPieceVariables>().finalPosition;
         DragTo("Piece01_Mesh", final + new Vector3(0.35f, 0f, 0f));
         AssertAt(final + new Vector3(0.35f, 0f, 0f), "Piece01");
@@ -189,18 +184,18 @@ public class Minigame2Tests
         DragTo("Piece01_Mesh", final + new Vector3(0f, 0.25f, 0f));
         AssertAt(final, "Piece01");
         Assert.True(Find("Piece01").GetComponent<MirrorPieceVariables>().isInPosition);
-        AssertNoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void AShoeOnAnotherPrintGoesBack()
     {
-        MinigameScenes2.Enter("MiniGame_18");
+        MinigameScenes.Play("MiniGame_18");
         Vector3 shoe = Find("Shoe_1_L").transform.position, print = Find("Hitzone_1_R").transform.position;
         DragTo("Shoe_1_L", print);
         AssertAt(shoe, "Shoe_1_L");
         AssertAt(print, "Hitzone_1_R");
         Assert.True(Find("Shoe_1_L").collider.enabled);
-        AssertNoErrors();
+        Game.AssertNoErrors();
     }
 }

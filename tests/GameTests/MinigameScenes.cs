@@ -1,6 +1,5 @@
 // The minigame scenes and prefabs as the host holds them (engine assets): only the objects their scripts look up,
 // seen by the Main Camera from z = -30 (about 46 x 34 units at z = 0).
-using System;
 using UnityEngine;
 using Xunit;
 using static BootScenes;
@@ -25,12 +24,6 @@ public static class MinigameScenes
             Box("SkipYes", dialog, -0.5f, -0.5f, 0f, 0.4f, 0.3f);
             Box("SkipNo", dialog, 0.5f, -0.5f, 0f, 0.4f, 0.3f);
             return dialog;
-        });
-        Host.RegisterPrefab("Tranzitie Laterala", () =>
-        {
-            GameObject transition = Make("Tranzitie Laterala", null);
-            Make("_background for bats", transition, typeof(MeshRenderer), typeof(TransitionAnimationHandler));
-            return transition;
         });
     }
 
@@ -101,30 +94,11 @@ public static class MinigameScenes
         Make("Soba_flame_big", null, typeof(ParticleSystem)).GetComponent<ParticleSystem>().enableEmission = false;
     }
 
-    // A fresh game with a profile whose saved place is the minigame, started as the end of the "Tranzitie Frontala"
-    // transition after Play does; returns once the minigame's "Begin" dialogue was accepted and clicks go through.
+    // A returning player saved at the minigame plays on there; its "Begin" line accepted, clicks go through.
     public static void Play(string level)
     {
-        Game.Boot();
-        CreateFirstProfile("Tester");
-        Register();
-        OpenWorldGameManager.projectUserDetail_CurrentUser.CurrentLocation = level;
-        OpenWorldGameManager.mainMenuStartGameFlag = true;
-        Accept();
+        Game.Play(level);
+        Game.Dialogue();
         Assert.True(Host.RunUntil(() => GameObject.Find("ClickBlocker") == null, 300), "clicks still blocked");
-    }
-
-    public static string Dialogue()
-    {
-        return GameObject.Find("DialogueTextHolder").GetComponent<TextMesh>().text;
-    }
-
-    // Waits for the dialogue's Accept button, reads the line a moment, clicks it and waits for the dialogue to close.
-    public static void Accept()
-    {
-        Assert.True(Host.RunUntil(() => GameObject.Find("DialogueAccept").collider.enabled, 600), "no dialogue");
-        Host.Frames(40);
-        Host.ClickObject(GameObject.Find("DialogueAccept"));
-        Assert.True(Host.RunUntil(() => DialogueManager.dialogueManagerActionCompleted, 300), "dialogue still open");
     }
 }

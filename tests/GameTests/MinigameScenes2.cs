@@ -13,24 +13,6 @@ public static class MinigameScenes2
         Host.RegisterScene("MiniGame_20", BuildMirror);
     }
 
-    // A fresh game with a profile, taken to the minigame as the level before it does (RequestChangeLevel), its
-    // "Begin" dialogue read and closed.
-    public static void Enter(string level)
-    {
-        Game.Boot();
-        CreateFirstProfile("Ann");
-        Register();
-        GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().RequestChangeLevel(level);
-        Host.RunUntil(() => Application.loadedLevelName == level && GameObject.Find("DialogueAccept").collider.enabled, 300);
-        Host.ClickObject(GameObject.Find("DialogueAccept"));
-        Host.RunUntil(() => DialogueManager.dialogueManagerActionCompleted, 300);
-    }
-
-    public static string DialogueText()
-    {
-        return GameObject.Find("DialogueTextHolder").GetComponent<TextMesh>().text;
-    }
-
     // The strip over the bottom GUI bar: a shoe, book or mirror piece dragged onto it goes back.
     private static GameObject Blocker()
     {

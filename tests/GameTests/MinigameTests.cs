@@ -7,11 +7,6 @@ using Xunit;
 
 public class MinigameTests
 {
-    private static void NoErrors()
-    {
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
-    }
-
     // Drags the puzzle piece to its place and turns it there with clicks until it is upright.
     private static void PlacePiece(int i)
     {
@@ -31,9 +26,9 @@ public class MinigameTests
         for (int i = 1; i <= 4; i++)
             PlacePiece(i);
 
-        Assert.True(Host.RunUntil(() => MinigameScenes.Dialogue() == "That's the ship I'm on!", 300));
+        Assert.True(Host.RunUntil(() => Game.DialogueLine() == "That's the ship I'm on!", 300));
         Assert.NotNull(GameObject.Find("FinalEffect(Clone)"));
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     private static bool Upright(GameObject piece)
@@ -71,7 +66,7 @@ public class MinigameTests
         Host.DragObject(other, new Vector3(-7f, 1.5f, 0f), 5);
         Assert.Equal(-7f, other.transform.position.x, 2);
         Assert.False(GameObject.Find("Director").GetComponent<PuzzleManager>().isFinished);
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     private static string Counter()
@@ -95,8 +90,8 @@ public class MinigameTests
         Assert.Equal("1/3", Counter());
         Host.ClickObject(GameObject.Find("minigame_obj_right_3"));
 
-        Assert.True(Host.RunUntil(() => MinigameScenes.Dialogue() == "Found every difference.", 300));
-        NoErrors();
+        Assert.True(Host.RunUntil(() => Game.DialogueLine() == "Found every difference.", 300));
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -120,7 +115,7 @@ public class MinigameTests
         Assert.Null(GameObject.Find("DaylightWater(Clone)"));
         Host.ClickObject(GameObject.Find("minigame_obj_left_1"));
         Assert.Equal("2/3", Counter());
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     // Cranks the engine and presses needle i's button once its angle (the needles run on the wall clock) is one
@@ -147,8 +142,8 @@ public class MinigameTests
         for (int i = 1; i <= 8; i++)
             StopNeedle(i, z => gauges.mySlider[i - 1].isCorrect(z));
 
-        Assert.True(Host.RunUntil(() => MinigameScenes.Dialogue() == "The engine is running!", 300));
-        NoErrors();
+        Assert.True(Host.RunUntil(() => Game.DialogueLine() == "The engine is running!", 300));
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -179,7 +174,7 @@ public class MinigameTests
         Assert.Equal(0, gauges.currentSliderIndex);
         Assert.Equal(63f, first.eulerAngles.z, 2);
         Assert.Equal(297f, second.eulerAngles.z, 2);
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     // Waits for the fire slider's match to rise between the heights given, then presses its button.
@@ -202,9 +197,9 @@ public class MinigameTests
                 Assert.True(Host.RunUntil(() => GameObject.Find("Slider" + (i + 1)).GetComponent<MoveSliders>() != null, 600));
         }
 
-        Assert.True(Host.RunUntil(() => MinigameScenes.Dialogue() == "Warm at last.", 600));
+        Assert.True(Host.RunUntil(() => Game.DialogueLine() == "Warm at last.", 600));
         Assert.True(GameObject.Find("Soba_flame_big").GetComponent<ParticleSystem>().enableEmission);
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -222,7 +217,7 @@ public class MinigameTests
         Assert.Null(GameObject.Find("Slider2").GetComponent<MoveSliders>());
         Assert.Equal(0.7f, GameObject.Find("Slider1").transform.position.y, 1);
         Assert.False(GameObject.Find("Match_flame1").GetComponent<ParticleSystem>().enableEmission);
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -234,20 +229,19 @@ public class MinigameTests
         Assert.True(Host.RunUntil(() => GameObject.Find("Main Camera").GetComponent<LoadHint>().isLoadedSkip, 900));
         Host.ClickObject(GameObject.Find("zzzBubble"));
         Host.ClickObject(GameObject.Find("SkipYes"));
-        Assert.Equal("That should be enough wood.", MinigameScenes.Dialogue());
+        Assert.Equal("That should be enough wood.", Game.DialogueLine());
 
-        MinigameScenes.Accept();
+        Game.Dialogue();
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MiniGame_17", 600));
-        Assert.Contains("UserName=\"Tester\" LastLoaded=\"true\" CurrentLocation=\"MiniGame_17\"",
+        Assert.Contains("UserName=\"Ann\" LastLoaded=\"true\" CurrentLocation=\"MiniGame_17\"",
             System.IO.File.ReadAllText(System.IO.Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml")));
-        NoErrors();
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void LevelSelectButtonsLoadTheScenesTheyName()
     {
-        Game.Fresh();
-        MinigameScenes.Register();
+        Game.Fresh(); // the level select is a scene of its own, not a place in the story
         foreach (string[] button in new[] { new[] { " Difference - 6", "MiniGame_06" }, new[] { " Engine ", "MiniGame_07" } })
         {
             Host.LoadScene("MiniGame_all");
@@ -255,6 +249,6 @@ public class MinigameTests
             Assert.True(Host.ClickButton(button[0]));
             Assert.Equal(button[1], Application.loadedLevelName);
         }
-        NoErrors();
+        Game.AssertNoErrors();
     }
 }

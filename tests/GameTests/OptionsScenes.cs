@@ -1,6 +1,6 @@
 // The options panel and the in-game menu as the host holds them (prefabs are engine assets): their buttons, sliders
-// and checks, with the button-state textures their scripts swap ("<name>-Off", "-On", "-Hover"); and a minigame level
-// to open the in-game menu in (its own puzzle is not needed for the menu).
+// and checks, with the button-state textures their scripts swap ("<name>-Off", "-On", "-Hover"); the empty scene the
+// game passes through between levels.
 using UnityEngine;
 
 public static class OptionsScenes
@@ -17,7 +17,6 @@ public static class OptionsScenes
         Panel("OptionsPanel20", "OptionsPanel", typeof(OptionPannel), options);
         Panel("IngameMainMenu", "InGameMenuAssets", typeof(InGameMenuController), menu);
         Host.RegisterScene("EmptyGameScene", () => { });
-        Host.RegisterScene("MiniGame_07", () => { });
     }
 
     static void Panel(string prefab, string folder, System.Type script, object[] buttons)

@@ -6,21 +6,6 @@ using Xunit;
 
 public class OptionsTests
 {
-    // A returning player (a profile whose difficulty is chosen) starts the game and looks at the main menu.
-    static string Start(string settings)
-    {
-        string data = Game.Fresh();
-        File.WriteAllText(Path.Combine(data, "ProjectUserDetails.xml"), "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList>"
-            + "<ProjectUserDetails_Template UserName=\"Ann\" LastLoaded=\"true\" CurrentLocation=\"MiniGame_07\" DificultySetting=\"1\" />"
-            + "</ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
-        if (settings != null)
-            File.WriteAllText(Path.Combine(data, "AplicationStoredValues.xml"), settings);
-        OptionsScenes.Register();
-        BootScenes.BootToMainMenu();
-        Host.Frames(30);
-        return data;
-    }
-
     static void Click(string name)
     {
         Host.ClickObject(GameObject.Find(name));
@@ -54,13 +39,13 @@ public class OptionsTests
         Assert.Equal(music, sound.loopAudioSource.volume, 3);
         Assert.Equal(effects, sound.otherAudiosources[0].volume, 3);
         Assert.EndsWith("/Cursor/" + cursor, HardwareCursor.Cursor.Active.ImageFile);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void OptionsApplySavesAndSetsTheValuesCancelRestoresThemAndTheNextStartReadsThemBack()
     {
-        string data = Start(null);
+        Game.BootPlayer("MiniGame_03");
         Open("Button_MM_Options");
         Open("Button_MM_Options"); // an open panel is not opened twice
         Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(OptionPannel)));
@@ -89,7 +74,7 @@ public class OptionsTests
         AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
         Assert.Equal(0.2f, Saved().AppGammaCorrection, 3);
 
-        Start(File.ReadAllText(Path.Combine(data, "AplicationStoredValues.xml"))); // the next start, on the saved settings
+        Game.Restart(); // the next start, on the saved settings
         AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
         Assert.Equal(0f, OpenWorldGameManager.managerQualitySettings);
     }
@@ -97,7 +82,7 @@ public class OptionsTests
     [Fact]
     public void TheFullScreenCheckSwitchesTheScreenAndTheStartKeepsTheMonitorsWideScreenChoice()
     {
-        Start(null); // on a 16:9 desktop, full screen
+        Game.BootPlayer("MiniGame_03"); // on a 16:9 desktop, full screen
         Assert.True(Saved().AppWideScreen);
         Assert.Equal("1920x1080 True 1.77", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
 
@@ -111,30 +96,26 @@ public class OptionsTests
         Click("Check_FullScreen");
         Open("Apply");
         Assert.Equal("1920x1080 True 1.77", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void AShaderModel2CardGetsTheOptionsPanel20OneAtATime()
     {
-        Start(null);
+        Game.BootPlayer("MiniGame_03");
         Host.SetScreen(Screen.width, Screen.height, 20);
         Open("Button_MM_Options");
         Open("Button_MM_Options");
         Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(OptionPannel)));
         Assert.NotNull(GameObject.Find("OptionsPanel20(Clone)"));
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
     public void InGameMenuStopsTimeResumesOpensTheOptionsAndReturnsToTheMainMenu()
     {
-        Start(null); // then the game moves on to a minigame, as the story does, and shows its opening line
-        GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().RequestChangeLevel("MiniGame_07");
-        Assert.True(Host.RunUntil(() => GameObject.Find("DialogueAccept").collider.enabled, 300));
-        Host.Frames(40);
-        Click("DialogueAccept");
-        Host.Frames(60);
+        Game.Play("MiniGame_03");
+        Game.Dialogue();
 
         Open("MenuButton");
         Assert.True(Time.timeScale < 0.001f);
@@ -153,6 +134,6 @@ public class OptionsTests
         Open("ReturnTo_Main_Menu");
         Host.Frames(30);
         Assert.Equal("MainMenu", Application.loadedLevelName);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 }

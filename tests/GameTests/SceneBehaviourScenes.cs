@@ -1,29 +1,24 @@
 // Test scenes for the camera, sound and scene-behaviour jobs (scenes are engine assets): a hidden-object level with
-// only the objects those scripts look up, and the credits scene.
-using System.IO;
+// only the objects those scripts look up.
 using UnityEngine;
 
 public static class SceneBehaviourScenes
 {
     public const string Level = "CP00L01A";
 
-    // A fresh game of a returning player (Ann) with these options saved by an earlier run (windowed 4:3), booted to the main menu.
+    public static void Register()
+    {
+        Host.RegisterScene(Level, BuildLevel);
+    }
+
+    // A returning player (Ann, saved at the level) with these options saved by an earlier run (windowed 4:3), booted
+    // to the main menu.
     public static void Boot(float music, float effects, bool fullScreen = false)
     {
-        string data = Game.Fresh();
-        File.WriteAllText(Path.Combine(data, "AplicationStoredValues.xml"), "<AplicationStoredValuesTemplateWriteObjs><AplicationStoredValuesTemplates>"
+        Game.BootPlayer(Level, settings: "<AplicationStoredValuesTemplateWriteObjs><AplicationStoredValuesTemplates>"
             + "<AplicationStoredValuesTemplate AppFXVolume=\"" + effects + "\" AppSoundVolume=\"" + music + "\" AppGammaCorrection=\"0.5\" AppContrastCorrection=\"0.2\""
             + " AppQualitySettings=\"5\" AppLanguageSetting=\"ENG\" AppCursor=\"true\" AppWideScreen=\"false\" AppFullScreen=\"" + fullScreen.ToString().ToLower() + "\" />"
             + "</AplicationStoredValuesTemplates></AplicationStoredValuesTemplateWriteObjs>");
-        File.WriteAllText(Path.Combine(data, "ProjectUserDetails.xml"), "<ProjectUserDetails_Loaders><ProjectUserDetails_TemplateList><ProjectUserDetails_Template"
-            + " UserName=\"Ann\" LastLoaded=\"true\" CurrentLocation=\"" + Level + "\" UserHintTimer=\"0\" GameFinished=\"false\" DificultySetting=\"1\" />"
-            + "</ProjectUserDetails_TemplateList></ProjectUserDetails_Loaders>");
-        Host.RegisterScene(Level, BuildLevel);
-        Host.RegisterScene("MenuCredits", BuildCredits);
-        Host.LoadScene(BootScenes.First);
-        Host.Frames(15);
-        Host.Click(new Vector2(Screen.width / 2f, Screen.height / 2f));
-        Host.RunUntil(() => BootScenes.Greeting() != "", 300);
     }
 
     // Boots and enters the level as OpenWorldGameManager does when a level is ready (LoadNextGameLevel,
@@ -40,14 +35,6 @@ public static class SceneBehaviourScenes
         camera.GetComponent<MoveSlideCamera03>().enabled = camera.GetComponent<ZoomInOut03>().enabled = camera.GetComponent<CameraCollisionAdjust>().enabled = true;
         Host.Seconds(1.5f);
         return camera;
-    }
-
-    private static void BuildCredits()
-    {
-        GameObject camera = BootScenes.Make("MainMenuCameraUtil", null, typeof(Camera), typeof(DisplayCredits));
-        camera.tag = "MainCamera";
-        camera.transform.position = new Vector3(0f, 0f, -30f);
-        BootScenes.Box("CreditsBackground", null, 0f, 0f, 1f, 40f, 30f);
     }
 
     private static void BuildLevel()

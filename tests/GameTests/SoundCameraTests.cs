@@ -26,7 +26,7 @@ public class SoundCameraTests
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Host.Seconds(1);
         Assert.Equal(("MM_BG_Music", 0.4f), (music.clip.name, music.volume));
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -46,7 +46,7 @@ public class SoundCameraTests
         Host.Seconds(4);
         Assert.False(music.isPlaying || rain.isPlaying);
         Assert.Null(rain.clip);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -77,7 +77,7 @@ public class SoundCameraTests
         Host.Frames(4);
         Host.Drag(grab, grab + new Vector2(400f, 0f), 10);
         Assert.InRange(camera.transform.position.x, 7.21f - 9.6f, -1f);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -96,7 +96,7 @@ public class SoundCameraTests
         GameObject view = GameObject.Find("MinimapScreen16x9");
         Assert.True(view.renderer.enabled && !GameObject.Find("MinimapScreen4x3").renderer.enabled);
         Assert.Equal(x * 0.055f / 2.2f, view.transform.localPosition.x, 4);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -125,7 +125,7 @@ public class SoundCameraTests
         // gamma 0.5 times CP00L01A's 0.38 / 0.5; the saved contrast in a level
         Assert.Equal(0.38f, GameObject.Find("Directional light").light.intensity, 4);
         Assert.Equal(0.2f, GameObject.Find("Main Camera").GetComponent<ContrastEnhance>().intensity);
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 
     [Fact]
@@ -150,6 +150,6 @@ public class SoundCameraTests
         Host.Scroll(1f);
         Host.Frame();
         Assert.Equal(("SFX_Gramophone", true, -28f), (gramophone.clip.name, gramophone.isPlaying, gramophone.transform.position.z));
-        Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
+        Game.AssertNoErrors();
     }
 }
