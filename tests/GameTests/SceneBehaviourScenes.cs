@@ -22,7 +22,7 @@ public static class SceneBehaviourScenes
     }
 
     // Boots and enters the level as OpenWorldGameManager does when a level is ready (LoadNextGameLevel,
-    // ShowHideGlobalObjects, SwichMainCameraScripts); the way there through Play belongs to the level jobs.
+    // ShowHideGlobalObjects, SwichMainCameraScripts); not through Play, whose hidden-object play these jobs do not test.
     public static GameObject EnterLevel(bool fullScreen = false)
     {
         Boot(1f, 1f, fullScreen);
