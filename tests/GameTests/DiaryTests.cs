@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class DiaryTests
 {
@@ -30,12 +31,6 @@ public class DiaryTests
         Host.SendMessage(GameObject.Find("Book"), "TestFunction", null);
         Host.Frames(15);
         return GameObject.Find("Journal").GetComponent<PageTurn>();
-    }
-
-    private static void Click(string name)
-    {
-        Host.ClickObject(GameObject.Find(name));
-        Host.Frames(20);
     }
 
     private static string Link(string name)

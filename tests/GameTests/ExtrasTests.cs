@@ -1,17 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class ExtrasTests
 {
-    private static void Click(string name, int times = 1)
-    {
-        for (int i = 0; i < times; i++)
-        {
-            Host.ClickObject(GameObject.Find(name));
-            Host.Frames(45);
-        }
-    }
-
     // At MiniGame_08 the minigames up to it are unlocked (16, 17, 18, 19, 20, 01, 02, 04, 05, 06, 08) and the rest not;
     // the concept art waits for the end of the game.
     [Fact]

@@ -120,6 +120,16 @@ public static class Game
         Play();
     }
 
+    // Clicks the object, times over, each click followed by a second and a half of play.
+    public static void Click(string name, int times = 1)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            Host.ClickObject(GameObject.Find(name));
+            Host.Frames(45);
+        }
+    }
+
     public static string DialogueLine()
     {
         return GameObject.Find("DialogueTextHolder").GetComponent<TextMesh>().text;

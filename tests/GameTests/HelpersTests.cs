@@ -100,10 +100,7 @@ public class HelpersTests
     {
         Game.BootPlayer("CP00L00", null); // the first run: Play asks for the difficulty
         foreach (string button in new[] { "Button_MM_Play", "DifficultyEasy", "DifficultyApply" })
-        {
-            Host.ClickObject(GameObject.Find(button));
-            Host.Frames(30);
-        }
+            Game.Click(button);
         Game.Dialogue();
         // the first run opens the scroll at its first page a few seconds after the level's dialogue
         Assert.False(ScrollOpen);

@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class MainMenuTests
 {
@@ -9,12 +10,6 @@ public class MainMenuTests
     {
         string file = Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml");
         return string.Join(",", ProjectUserDetails_Loader.Load(file).ProjectUserDetails_TemplateList.ConvertAll(u => u.UserName + (u.LastLoaded ? "*" : "")));
-    }
-
-    private static void Click(string name)
-    {
-        Host.ClickObject(GameObject.Find(name));
-        Host.Frames(30);
     }
 
     private static void NewProfile(string name)

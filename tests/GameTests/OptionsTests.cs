@@ -3,20 +3,10 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class OptionsTests
 {
-    static void Click(string name)
-    {
-        Host.ClickObject(GameObject.Find(name));
-    }
-
-    static void Open(string button)
-    {
-        Click(button);
-        Host.Frames(30);
-    }
-
     // Drags a slider to the value it stands for (the panel puts the slider 0.1 right of the mouse).
     static void Slide(string slider, float value)
     {
@@ -46,8 +36,8 @@ public class OptionsTests
     public void OptionsApplySavesAndSetsTheValuesCancelRestoresThemAndTheNextStartReadsThemBack()
     {
         Game.BootPlayer("MiniGame_03");
-        Open("Button_MM_Options");
-        Open("Button_MM_Options"); // an open panel is not opened twice
+        Click("Button_MM_Options");
+        Click("Button_MM_Options"); // an open panel is not opened twice
         Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(OptionPannel)));
         Slide("Slider_Gama", 0.2f);
         Slide("Slider_Contrast", 0.8f);
@@ -56,7 +46,7 @@ public class OptionsTests
         Slide("Settings", 0f);
         Click("Check_Cursor");
         Click("Check_Aspect");
-        Open("Apply");
+        Click("Apply");
 
         AplicationStoredValuesTemplate saved = Saved();
         Assert.Equal(new[] { 0.2, 0.8, 0.3, 0.6, 0 }, new[] { saved.AppGammaCorrection, saved.AppContrastCorrection, saved.AppSoundVolume,
@@ -66,11 +56,11 @@ public class OptionsTests
         Assert.Equal(1.7f, Camera.main.aspect);
         AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
 
-        Open("Button_MM_Options");
+        Click("Button_MM_Options");
         Click("Check_Cursor");
         Slide("Slider_Gama", 0.9f);
         AssertInEffect(0.9f, 0.8f, 0.3f, 0.6f, "cursor_resised.cur");
-        Open("Cancel");
+        Click("Cancel");
         AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
         Assert.Equal(0.2f, Saved().AppGammaCorrection, 3);
 
@@ -86,15 +76,15 @@ public class OptionsTests
         Assert.True(Saved().AppWideScreen);
         Assert.Equal("1920x1080 True 1.77", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
 
-        Open("Button_MM_Options");
+        Click("Button_MM_Options");
         Click("Check_FullScreen");
-        Open("Apply");
+        Click("Apply");
         Assert.Equal("1024x768 False 1.3", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
         Assert.False(Saved().AppFullScreen);
 
-        Open("Button_MM_Options");
+        Click("Button_MM_Options");
         Click("Check_FullScreen");
-        Open("Apply");
+        Click("Apply");
         Assert.Equal("1920x1080 True 1.77", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
         Game.AssertNoErrors();
     }
@@ -104,8 +94,8 @@ public class OptionsTests
     {
         Game.BootPlayer("MiniGame_03");
         Host.SetScreen(Screen.width, Screen.height, 20);
-        Open("Button_MM_Options");
-        Open("Button_MM_Options");
+        Click("Button_MM_Options");
+        Click("Button_MM_Options");
         Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(OptionPannel)));
         Assert.NotNull(GameObject.Find("OptionsPanel20(Clone)"));
         Game.AssertNoErrors();
@@ -117,21 +107,21 @@ public class OptionsTests
         Game.Play("MiniGame_03");
         Game.Dialogue();
 
-        Open("MenuButton");
+        Click("MenuButton");
         Assert.True(Time.timeScale < 0.001f);
-        Open("Resume_Game_Menu");
+        Click("Resume_Game_Menu");
         Assert.Null(GameObject.Find("IngameMainMenu(Clone)"));
         Assert.Equal(1f, Time.timeScale);
 
-        Open("MenuButton");
-        Open("Settings_Main_Menu");
+        Click("MenuButton");
+        Click("Settings_Main_Menu");
         Assert.NotNull(GameObject.Find("OptionsPanel(Clone)"));
         Assert.True(Time.timeScale < 0.001f);
-        Open("Cancel");
+        Click("Cancel");
         Assert.Equal(1f, Time.timeScale);
 
-        Open("MenuButton");
-        Open("ReturnTo_Main_Menu");
+        Click("MenuButton");
+        Click("ReturnTo_Main_Menu");
         Host.Frames(30);
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Game.AssertNoErrors();
