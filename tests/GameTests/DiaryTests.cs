@@ -1,7 +1,6 @@
 // Jobs 21-23: the diary, a cutscene replayed from it, the cutscenes, for a returning player with the diary entries the
 // game saved so far (Game.BootPlayer); the clips of a cutscene fire their animation events through Host.SendMessage,
 // as the engine would.
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -21,8 +20,6 @@ public class DiaryTests
         return string.Join(" ", items.Split(' ').Select(i => chapter + "#" + (i.Contains("cutscene") ? "#" + i + "#" + i
             : (i.EndsWith("%Begin") || i.EndsWith("%Done") ? "ProjectCustomDialogues%" : "") + i + "##")));
     }
-
-    private static string ProfileFile { get { return Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"); } }
 
     // The book's button opens the diary; the engine fires the end of the book's opening clip.
     private static PageTurn OpenDiary()
@@ -71,7 +68,7 @@ public class DiaryTests
         Assert.True(Host.ClickButton("SKIP"));
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C02L01_cutscene_07", 300));
         Host.Frames(5);
-        string saved = File.ReadAllText(ProfileFile);
+        string saved = SavedProfiles();
         Assert.Contains("CurrentLocation=\"C02L01_cutscene_07\"", saved);
         Assert.Contains("Profile_Diary_Story=\"" + Entries("Chapter4", "C02L00_cutscene_06 C02L01_cutscene_07") + "\"", saved);
         Game.AssertNoErrors();
@@ -125,7 +122,7 @@ public class DiaryTests
 
         Assert.False(StartCutsceneFromDiary.startFromDiary);
         Assert.Equal("Welcome  \nAnn", BootScenes.Greeting());
-        string saved = File.ReadAllText(ProfileFile);
+        string saved = SavedProfiles();
         Assert.Contains("CurrentLocation=\"MiniGame_03\"", saved);
         Assert.Contains("Profile_Diary_Story=\"" + Diary + "\"", saved);
         Game.AssertNoErrors();

@@ -89,6 +89,12 @@ public static class Game
         return ToMainMenu();
     }
 
+    // ProjectUserDetails.xml as the game saved it.
+    public static string SavedProfiles()
+    {
+        return File.ReadAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"));
+    }
+
     // The game quit and started again on the same data folder, back at the main menu; returns its greeting.
     public static string Restart()
     {

@@ -16,7 +16,7 @@ public class HelpersTests
         Host.ClickObject(GameObject.Find("zzzBubble"));
         Assert.Null(GameObject.Find("zzParticleSystemLoop(Clone)"));
         // all found but the gloves; the last one found with the meter full, which is kept on the profile
-        string[] others = LevelScenes.Save("C00L00A").ProjectHiddenObjectLevel_TemplateList.Select(o => o.ObjectName)
+        string[] others = LevelScenes.Saved("C00L00A").Select(o => o.ObjectName)
             .Where(n => !n.Contains("_Object_") && !n.Contains("Glove")).ToArray();
         foreach (string name in others.Skip(1))
             LevelScenes.Click(name);
@@ -50,7 +50,7 @@ public class HelpersTests
         Game.Dialogue();
         GameObject camera = GameObject.Find("Main Camera");
         UserPenaltyScript penalty = camera.GetComponent<UserPenaltyScript>();
-        string[] listed = LevelScenes.Save("C00L00A").ProjectHiddenObjectLevel_TemplateList.Select(o => o.ObjectName)
+        string[] listed = LevelScenes.Saved("C00L00A").Select(o => o.ObjectName)
             .Where(n => n.Contains("_randomObj_")).ToArray();
         for (int i = 0; i < 4; i++)
             Host.Scroll(1f);
@@ -72,14 +72,14 @@ public class HelpersTests
         Host.KeyUp(KeyCode.RightArrow);
         Assert.Contains("_50", HardwareCursor.Cursor.Active.ImageFile);
         Assert.Equal(0f, camera.transform.position.x);
-        Assert.DoesNotContain(LevelScenes.Save("C00L00A").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == listed[1] && o.ObjectFound);
+        Assert.DoesNotContain(LevelScenes.Saved("C00L00A"), o => o.ObjectName == listed[1] && o.ObjectFound);
 
         Host.Seconds(1.5f);
         Assert.False(penalty.playerIsInPenitence);
         Assert.EndsWith("/Cursor/cursor_resised.cur", HardwareCursor.Cursor.Active.ImageFile);
         Host.ClickObject(GameObject.Find(listed[1]));
         Host.Seconds(1f);
-        Assert.Contains(LevelScenes.Save("C00L00A").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == listed[1] && o.ObjectFound);
+        Assert.Contains(LevelScenes.Saved("C00L00A"), o => o.ObjectName == listed[1] && o.ObjectFound);
         Game.AssertNoErrors();
     }
 
@@ -124,7 +124,7 @@ public class HelpersTests
 
         // the second random object found brings the zoom tutorial: the level waits until its button is clicked and
         // the camera has shown the zoom
-        string[] randoms = LevelScenes.Save("CP00L00").ProjectHiddenObjectLevel_TemplateList.Select(o => o.ObjectName)
+        string[] randoms = LevelScenes.Saved("CP00L00").Select(o => o.ObjectName)
             .Where(n => n.Contains("_randomObj_")).ToArray();
         LevelScenes.Click(randoms[0]);
         LevelScenes.Click(randoms[1]);
@@ -137,10 +137,10 @@ public class HelpersTests
         Assert.True(Host.RunUntil(() => camera.transform.position.z > -23f, 300));
         Assert.True(Host.RunUntil(() => !GameObject.Find("AllAssetsBlocker").collider.enabled, 300));
         Assert.Equal(-30f, camera.transform.position.z, 3);
-        Assert.DoesNotContain(LevelScenes.Save("CP00L00").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == randoms[2] && o.ObjectFound);
+        Assert.DoesNotContain(LevelScenes.Saved("CP00L00"), o => o.ObjectName == randoms[2] && o.ObjectFound);
         LevelScenes.Click(randoms[2]);
         Host.Seconds(1f);
-        Assert.Contains(LevelScenes.Save("CP00L00").ProjectHiddenObjectLevel_TemplateList, o => o.ObjectName == randoms[2] && o.ObjectFound);
+        Assert.Contains(LevelScenes.Saved("CP00L00"), o => o.ObjectName == randoms[2] && o.ObjectFound);
         Game.AssertNoErrors();
     }
 

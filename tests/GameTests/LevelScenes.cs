@@ -1,6 +1,7 @@
 // The hidden-object level scenes and the prefabs and fonts the levels load, as the host holds them (engine assets):
 // only the objects the level scripts look up.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -61,8 +62,9 @@ public static class LevelScenes
             Game.Dialogue();
     }
 
-    public static ProjectHiddenObjectLevel_Loader Save(string level)
+    // Ann's save of the level: its objects as the game saved them.
+    public static List<ProjectHiddenObjectLevel_Template> Saved(string level)
     {
-        return ProjectHiddenObjectLevel_Loader.Load(Path.Combine(Application.persistentDataPath, "Ann_" + level + ".xml"));
+        return ProjectHiddenObjectLevel_Loader.Load(Path.Combine(Application.persistentDataPath, "Ann_" + level + ".xml")).ProjectHiddenObjectLevel_TemplateList;
     }
 }

@@ -4,14 +4,10 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static LevelScenes;
 
 public class LevelTests
 {
-    private static List<ProjectHiddenObjectLevel_Template> Saved(string level)
-    {
-        return LevelScenes.Save(level).ProjectHiddenObjectLevel_TemplateList;
-    }
-
     private static List<string> List()
     {
         return Enumerable.Range(0, 12).Select(i => GameObject.Find("objectText" + i).GetComponent<TextMesh>().text).ToList();
@@ -20,11 +16,6 @@ public class LevelTests
     private static string Font(string line)
     {
         return GameObject.Find("objectText" + List().IndexOf(line)).GetComponent<TextMesh>().font.name;
-    }
-
-    private static string Profiles()
-    {
-        return File.ReadAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"));
     }
 
     private static float Alpha(string name)
@@ -44,7 +35,7 @@ public class LevelTests
             "clickMe_randomPairObj_Glove_0", "clickMe_randomPairObj_Glove_1" },
             saved.Select(o => o.ObjectName).Where(n => !n.Contains("_randomObj_")).OrderBy(n => n));
         Assert.DoesNotContain(saved, o => o.ObjectFound);
-        Assert.Contains("Ann_CP00L00", Profiles());
+        Assert.Contains("Ann_CP00L00", Game.SavedProfiles());
         // the first page of the list: one line per name, the pair group counted
         IEnumerable<string> names = saved.Where(o => !o.ObjectName.Contains("_Object_"))
             .Select(o => o.ObjectName.Split('_')[2]).Distinct().Select(n => n == "Glove" ? "(2) Glove" : n);
@@ -123,8 +114,8 @@ public class LevelTests
 
         Assert.True(Host.RunUntil(() => GameObject.Find("ClickBlocker") == null, 300));
         Assert.False(GameObject.Find("DialogueAccept").collider.enabled);
-        Assert.Contains("ProjectCustomDialogues%CP00L00%Begin", Profiles());
-        Assert.Contains("CP00L00%Axe", Profiles());
+        Assert.Contains("ProjectCustomDialogues%CP00L00%Begin", Game.SavedProfiles());
+        Assert.Contains("CP00L00%Axe", Game.SavedProfiles());
         Game.AssertNoErrors();
     }
 
@@ -146,7 +137,7 @@ public class LevelTests
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00A", 300));
         Assert.Equal(new[] { "The storeroom. Full of spare parts." }, Game.Dialogue());
         Assert.Contains(Saved("C00L00"), o => o.ObjectName == "clickMe_questObj_Logbook" && o.ObjectFound);
-        Assert.Contains("CurrentLocation=\"C00L00A\"", Profiles());
+        Assert.Contains("CurrentLocation=\"C00L00A\"", Game.SavedProfiles());
         Game.AssertNoErrors();
     }
 
@@ -162,7 +153,7 @@ public class LevelTests
         Assert.Equal(new[] { "Back to the deck." }, Game.Dialogue());
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00", 300));
         Assert.Equal(new[] { "An old ship. How did I get here?" }, Game.Dialogue());
-        Assert.Contains("CurrentLocation=\"C00L00\"", Profiles());
+        Assert.Contains("CurrentLocation=\"C00L00\"", Game.SavedProfiles());
         Game.AssertNoErrors();
     }
 

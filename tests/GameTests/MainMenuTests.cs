@@ -122,7 +122,7 @@ public class MainMenuTests
         Assert.Equal("CP00L00_cutscene_10", Application.loadedLevelName);
         Assert.Null(GameObject.Find("Tranzitie Frontala(Clone)"));
         Assert.NotNull(Host.FindGui("SKIP"));
-        string users = File.ReadAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"));
+        string users = SavedProfiles();
         Assert.Contains("UserName=\"Alice\" LastLoaded=\"true\" CurrentLocation=\"CP00L00_cutscene_10\"", users);
         Assert.Contains("DificultySetting=\"2\"", users);
         Game.AssertNoErrors();

@@ -234,7 +234,7 @@ public class MinigameTests
         Game.Dialogue();
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MiniGame_17", 600));
         Assert.Contains("UserName=\"Ann\" LastLoaded=\"true\" CurrentLocation=\"MiniGame_17\"",
-            System.IO.File.ReadAllText(System.IO.Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml")));
+            Game.SavedProfiles());
         Game.AssertNoErrors();
     }
 
