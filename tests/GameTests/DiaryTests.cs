@@ -39,12 +39,12 @@ public class DiaryTests
     [Fact]
     public void CutscenePlaysWithSubtitlesVoiceAndMusicAndSkipGoesOnToTheNextLevel()
     {
-        Game.BootPlayer("C02L00_cutscene_06");
+        BootPlayer("C02L00_cutscene_06");
         SoundManager sound = GameObject.Find("Main Camera").GetComponent<SoundManager>();
         sound.CutScene_06 = new AudioClip { length = 60f };
         sound.C02L00_cutscene_06_0 = new AudioClip { length = 3f };
 
-        Game.Play();
+        Play();
         Host.Seconds(7f); // the menu music has faded out; the clip (started by DelayCutscene) fires its events
         GameObject actor = GameObject.Find("AnimatedObject");
         Assert.True(actor.animation.isPlaying);
@@ -71,13 +71,13 @@ public class DiaryTests
         string saved = SavedProfiles();
         Assert.Contains("CurrentLocation=\"C02L01_cutscene_07\"", saved);
         Assert.Contains("Profile_Diary_Story=\"" + Entries("Chapter4", "C02L00_cutscene_06 C02L01_cutscene_07") + "\"", saved);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
     public void DiaryOpensAtTheLatestChapterTurnsPagesAndCloses()
     {
-        Game.BootPlayer("MiniGame_03", diary: Diary);
+        BootPlayer("MiniGame_03", diary: Diary);
 
         PageTurn journal = OpenDiary();
         Assert.True(journal.isOpen);
@@ -99,13 +99,13 @@ public class DiaryTests
 
         Click("Open/Close");
         Assert.False(journal.isOpen);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
     public void CutsceneReplayedFromTheDiaryReturnsToWhereThePlayerWas()
     {
-        Game.BootPlayer("MiniGame_03", diary: Diary);
+        BootPlayer("MiniGame_03", diary: Diary);
         OpenDiary();
         Click("TurnPageLeft");
 
@@ -125,6 +125,6 @@ public class DiaryTests
         string saved = SavedProfiles();
         Assert.Contains("CurrentLocation=\"MiniGame_03\"", saved);
         Assert.Contains("Profile_Diary_Story=\"" + Diary + "\"", saved);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 }

@@ -9,7 +9,7 @@ public class ExtrasTests
     [Fact]
     public void ExtrasPlaysTheMinigamesTheStoryHasReached()
     {
-        Game.BootPlayer("MiniGame_08");
+        BootPlayer("MiniGame_08");
         Click("Button_MM_Extras");
         Click("Extras_Menu_Concepts");
         Click("Concepts_Paper");
@@ -24,14 +24,14 @@ public class ExtrasTests
         Click("Minigames_Play");
         Assert.Equal("MiniGame_08", Application.loadedLevelName);
         Assert.True(GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().minigameStartedFromExtras);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     // After the end of the game every minigame can be replayed: won, it returns to the main menu; the concept art opens.
     [Fact]
     public void AMinigameReplayedFromExtrasReturnsToTheMainMenu()
     {
-        Game.BootPlayer("C02L02_cutscene_08", finished: true);
+        BootPlayer("C02L02_cutscene_08", finished: true);
         Click("Button_MM_Extras");
         Click("Extras_Menu_Minigames");
         Click("Minigames_Next_Button", 2);
@@ -49,6 +49,6 @@ public class ExtrasTests
         Click("Extras_Menu_Concepts");
         Click("Concepts_Paper");
         Assert.Equal(-1f, GameObject.Find("Submenu_Big").transform.position.z);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 }

@@ -89,12 +89,6 @@ public static class Game
         return ToMainMenu();
     }
 
-    // ProjectUserDetails.xml as the game saved it.
-    public static string SavedProfiles()
-    {
-        return File.ReadAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"));
-    }
-
     // The game quit and started again on the same data folder, back at the main menu; returns its greeting.
     public static string Restart()
     {
@@ -156,6 +150,12 @@ public static class Game
         Assert.True(Host.RunUntil(() => DialogueManager.dialogueManagerActionCompleted, 600), "dialogue still open");
         Host.Frame();
         return lines;
+    }
+
+    // ProjectUserDetails.xml as the game saved it.
+    public static string SavedProfiles()
+    {
+        return File.ReadAllText(Path.Combine(Application.persistentDataPath, "ProjectUserDetails.xml"));
     }
 
     public static void AssertNoErrors()

@@ -21,7 +21,7 @@ public class MainMenuTests
 
     private static void PlayAsAlice()
     {
-        Game.Boot();
+        Boot();
         Alice();
     }
 
@@ -39,7 +39,7 @@ public class MainMenuTests
     [Fact]
     public void CreateProfiles()
     {
-        Game.Boot();
+        Boot();
         Assert.Equal("Welcome  \nAlice", BootScenes.CreateFirstProfile("Alice"));
         NewProfile("Bob");
         Assert.Equal("Alice,Bob*", Users());
@@ -62,7 +62,7 @@ public class MainMenuTests
         Host.Frames(30);
         Assert.Empty(Host.Labels);
         Assert.Equal("Alice,Bob,Crl,Dan*", Users());
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
@@ -76,7 +76,7 @@ public class MainMenuTests
         Click("CloseMenu_Profile_Button");
         Assert.Equal("Alice*,Bob", Users());
         Assert.Equal("Welcome  \nAlice", BootScenes.Greeting());
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
@@ -102,13 +102,13 @@ public class MainMenuTests
         Assert.Equal("N/A*", Users());
         Assert.Equal("Please create  \n a profile...", BootScenes.Greeting());
         Assert.Equal("Welcome  \nEve", BootScenes.CreateFirstProfile("Eve"));
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
     public void PlayChoosesTheDifficultyAndLoadsTheUsersLevel()
     {
-        Game.Boot();
+        Boot();
         Click("Button_MM_Play");
         Assert.Null(GameObject.Find("DifficultyPanel(Clone)"));
         Alice();
@@ -125,20 +125,20 @@ public class MainMenuTests
         string users = SavedProfiles();
         Assert.Contains("UserName=\"Alice\" LastLoaded=\"true\" CurrentLocation=\"CP00L00_cutscene_10\"", users);
         Assert.Contains("DificultySetting=\"2\"", users);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
     public void PlayAfterTheStoryIsFinishedShowsANotice()
     {
-        Assert.Equal("Welcome  \nAnn", Game.BootPlayer("C02L02", finished: true));
+        Assert.Equal("Welcome  \nAnn", BootPlayer("C02L02", finished: true));
         Click("Button_MM_Play");
         Assert.Contains("The story has already been completed.\n To start a new game create a new \n player using the “Profile” menu.", Host.Labels);
         Host.Click(new Vector2(10f, 10f));
         Host.Frames(30);
         Assert.Empty(Host.Labels);
         Assert.Equal("MainMenu", Application.loadedLevelName);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
@@ -153,7 +153,7 @@ public class MainMenuTests
         Assert.False(Host.QuitCalled);
         Click("Exit_Game_Yes");
         Assert.True(Host.QuitCalled);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
@@ -168,6 +168,6 @@ public class MainMenuTests
         Click("CreditsBackground");
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.Equal("Welcome  \nAlice", BootScenes.Greeting());
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 }

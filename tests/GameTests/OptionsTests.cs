@@ -29,13 +29,13 @@ public class OptionsTests
         Assert.Equal(music, sound.loopAudioSource.volume, 3);
         Assert.Equal(effects, sound.otherAudiosources[0].volume, 3);
         Assert.EndsWith("/Cursor/" + cursor, HardwareCursor.Cursor.Active.ImageFile);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
     public void OptionsApplySavesAndSetsTheValuesCancelRestoresThemAndTheNextStartReadsThemBack()
     {
-        Game.BootPlayer("MiniGame_03");
+        BootPlayer("MiniGame_03");
         Click("Button_MM_Options");
         Click("Button_MM_Options"); // an open panel is not opened twice
         Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(OptionPannel)));
@@ -64,7 +64,7 @@ public class OptionsTests
         AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
         Assert.Equal(0.2f, Saved().AppGammaCorrection, 3);
 
-        Game.Restart(); // the next start, on the saved settings
+        Restart(); // the next start, on the saved settings
         AssertInEffect(0.2f, 0.8f, 0.3f, 0.6f, "cursor.cur");
         Assert.Equal(0f, OpenWorldGameManager.managerQualitySettings);
     }
@@ -72,7 +72,7 @@ public class OptionsTests
     [Fact]
     public void TheFullScreenCheckSwitchesTheScreenAndTheStartKeepsTheMonitorsWideScreenChoice()
     {
-        Game.BootPlayer("MiniGame_03"); // on a 16:9 desktop, full screen
+        BootPlayer("MiniGame_03"); // on a 16:9 desktop, full screen
         Assert.True(Saved().AppWideScreen);
         Assert.Equal("1920x1080 True 1.77", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
 
@@ -86,26 +86,26 @@ public class OptionsTests
         Click("Check_FullScreen");
         Click("Apply");
         Assert.Equal("1920x1080 True 1.77", Screen.width + "x" + Screen.height + " " + Screen.fullScreen + " " + Camera.main.aspect);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
     public void AShaderModel2CardGetsTheOptionsPanel20OneAtATime()
     {
-        Game.BootPlayer("MiniGame_03");
+        BootPlayer("MiniGame_03");
         Host.SetScreen(Screen.width, Screen.height, 20);
         Click("Button_MM_Options");
         Click("Button_MM_Options");
         Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(OptionPannel)));
         Assert.NotNull(GameObject.Find("OptionsPanel20(Clone)"));
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 
     [Fact]
     public void InGameMenuStopsTimeResumesOpensTheOptionsAndReturnsToTheMainMenu()
     {
-        Game.Play("MiniGame_03");
-        Game.Dialogue();
+        Play("MiniGame_03"); // a minigame, its opening line read
+        Dialogue();
 
         Click("MenuButton");
         Assert.True(Time.timeScale < 0.001f);
@@ -124,6 +124,6 @@ public class OptionsTests
         Click("ReturnTo_Main_Menu");
         Host.Frames(30);
         Assert.Equal("MainMenu", Application.loadedLevelName);
-        Game.AssertNoErrors();
+        AssertNoErrors();
     }
 }
