@@ -55,8 +55,8 @@ public class LevelTests
             .First(go => go.name.StartsWith("clickMe_randomObj_") && !saved.Any(o => o.ObjectName == go.name));
 
         Host.ClickObject(unlisted);
-        LevelScenes.Click(found);
-        LevelScenes.Click("clickMe_questObj_Axe");
+        Click(found);
+        Click("clickMe_questObj_Axe");
         Host.Seconds(4);
 
         Assert.Null(GameObject.Find(found));
@@ -131,7 +131,7 @@ public class LevelTests
         Assert.DoesNotContain(Saved("C00L00"), o => o.ObjectFound);
         Assert.NotNull(GameObject.Find("clickMe_questObj_Logbook"));
 
-        LevelScenes.Click("clickMe_questObj_Logbook");
+        Click("clickMe_questObj_Logbook");
 
         Assert.True(Host.RunUntil(() => GameObject.Find("Tranzitie Laterala(Clone)") != null, 300));
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00A", 300));
@@ -148,7 +148,7 @@ public class LevelTests
         Game.Dialogue();
 
         foreach (ProjectHiddenObjectLevel_Template o in Saved("C00L00A").Where(o => !o.ObjectName.Contains("_Object_")))
-            LevelScenes.Click(o.ObjectName);
+            Click(o.ObjectName);
 
         Assert.Equal(new[] { "Back to the deck." }, Game.Dialogue());
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00", 300));
@@ -164,7 +164,7 @@ public class LevelTests
         Game.Dialogue();
         foreach (ProjectHiddenObjectLevel_Template o in Saved("C00L00")
             .Where(o => !o.ObjectName.Contains("_Object_") && !o.ObjectName.Contains("_shape_")).OrderBy(o => o.ObjectName.Contains("Logbook")))
-            LevelScenes.Click(o.ObjectName);
+            Click(o.ObjectName);
         Host.RunUntil(() => Application.loadedLevelName == "C00L00A", 300);
         // back at C00L00 later in the story: the saved place is C00L00A now, so Play is pointed back there
         Game.Restart();
@@ -172,7 +172,7 @@ public class LevelTests
         Game.Play();
 
         Assert.True(Host.RunUntil(() => GameObject.Find("MenuSquares") != null && GameObject.Find("TextContainer") == null, 300));
-        LevelScenes.Click("clickMe_questObj_Amulet");
+        Click("clickMe_questObj_Amulet");
 
         Assert.Equal(new[] { "This ship keeps its secrets well." }, Game.Dialogue());
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MiniGame_01", 600));
@@ -189,14 +189,14 @@ public class LevelTests
             + "</HiddenObjectLevel_Templates></HiddenObjectLevel_Loaders>");
         Game.Play();
         Game.Dialogue();
-        LevelScenes.Click("clickMe_questObj_Cellar+door");
+        Click("clickMe_questObj_Cellar+door");
         Host.RunUntil(() => GameObject.Find("TextContainer") == null, 300);
         List<ProjectHiddenObjectLevel_Template> shapes = HorizontalGUIObjectTextList.usedObjectListForShape;
         string fifthPage = shapes[28].ObjectName + "_NotFound";
         Host.RegisterAsset(fifthPage, () => new Texture2D(1, 1) { name = fifthPage });
 
         foreach (ProjectHiddenObjectLevel_Template o in shapes.Take(28).ToList())
-            LevelScenes.Click(o.ObjectName);
+            Click(o.ObjectName);
         Host.Seconds(4);
 
         Assert.Equal(30, shapes.Count);

@@ -241,7 +241,7 @@ public class MinigameTests
     [Fact]
     public void LevelSelectButtonsLoadTheScenesTheyName()
     {
-        Game.Fresh(); // the level select is a scene of its own, not a place in the story
+        Game.Fresh(); // no boot: the level select is a scene of its own, loaded directly
         foreach (string[] button in new[] { new[] { " Difference - 6", "MiniGame_06" }, new[] { " Engine ", "MiniGame_07" } })
         {
             Host.LoadScene("MiniGame_all");
