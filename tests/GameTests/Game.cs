@@ -1,5 +1,6 @@
 // Test helper: every test plays a fresh game process - a fresh engine, a fresh data folder and the game's static
-// state as at start-up - from the boot scenes of the start.
+// state as at start-up - from the boot scenes of the start, with every test scene held; and the moves the tests share:
+// a returning player's start, Play, clicks, dialogues.
 using System;
 using System.Collections;
 using System.Collections.Generic;
