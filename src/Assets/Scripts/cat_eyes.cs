@@ -25,7 +25,7 @@ public class cat_eyes : MonoBehaviour
 		ShowFrame(((int)(animationTime * framesPerSecond)) % frameCount);
 	}
 
-	private void ShowFrame(int index)
+	protected void ShowFrame(int index)
 	{
 		Vector2 tileSize = new Vector2(1f / uvAnimationTileX, 1f / uvAnimationTileY);
 		int column = index % uvAnimationTileX;
