@@ -102,6 +102,25 @@ public class DiaryTests
         AssertNoErrors();
     }
 
+    // Extras' Diary opens the same book in front of the main menu's camera.
+    [Fact]
+    public void TheDiaryOpensFromExtras()
+    {
+        BootPlayer("MiniGame_03", diary: Diary);
+        Click("Button_MM_Extras");
+        Click("Extras_Menu_Diary");
+        Host.SendMessage(GameObject.Find("Book"), "TestFunction", null);
+        Host.Frames(15);
+        PageTurn journal = GameObject.Find("Journal").GetComponent<PageTurn>();
+        Assert.True(journal.isOpen);
+        Assert.Equal(1, journal.currentChapiter);
+        Assert.Equal(new Vector3(0f, 0f, -30f), GameObject.Find("Book_Holder").transform.position);
+
+        Click("Open/Close");
+        Assert.False(journal.isOpen);
+        AssertNoErrors();
+    }
+
     [Fact]
     public void CutsceneReplayedFromTheDiaryReturnsToWhereThePlayerWas()
     {
