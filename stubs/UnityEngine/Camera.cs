@@ -1,6 +1,5 @@
 // Stand-in for the Unity 4 engine (the host): cameras (perspective and orthographic projection between screen and
 // world), colliders and Physics raycasts against enabled box colliders.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -12,9 +11,6 @@ namespace UnityEngine
         public float farClipPlane = 1000f;
         public bool orthographic;
         public float orthographicSize = 5f;
-        public float depth;
-        public int cullingMask = -1;
-        public Color backgroundColor = Color.black;
         private float aspectValue = -1f;
         public RenderTexture targetTexture;
 
@@ -35,14 +31,6 @@ namespace UnityEngine
             set { aspectValue = value; }
         }
 
-        public void ResetAspect()
-        {
-            aspectValue = -1f;
-        }
-
-        public float pixelWidth { get { return Screen.width; } }
-        public float pixelHeight { get { return Screen.height; } }
-
         // The enabled camera on the object tagged "MainCamera" (or named "Main Camera").
         public static Camera main
         {
@@ -60,11 +48,6 @@ namespace UnityEngine
         }
 
         public static Camera mainCamera { get { return main; } }
-
-        public static Camera[] allCameras
-        {
-            get { return Array.ConvertAll(Object.FindObjectsOfType(typeof(Camera)), o => (Camera)o); }
-        }
 
         private Vector3 HalfExtent(float distance)
         {
@@ -98,39 +81,20 @@ namespace UnityEngine
             Vector3 e = HalfExtent(local.z);
             return new Vector3((local.x / e.x + 1f) * 0.5f * Screen.width, (local.y / e.y + 1f) * 0.5f * Screen.height, local.z);
         }
-
-        public Vector3 WorldToViewportPoint(Vector3 position)
-        {
-            Vector3 s = WorldToScreenPoint(position);
-            return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z);
-        }
-
-        public Vector3 ViewportToWorldPoint(Vector3 position)
-        {
-            return ScreenToWorldPoint(new Vector3(position.x * Screen.width, position.y * Screen.height, position.z));
-        }
-
-        public Ray ViewportPointToRay(Vector3 position)
-        {
-            return ScreenPointToRay(new Vector3(position.x * Screen.width, position.y * Screen.height, 0f));
-        }
     }
 
     public struct RaycastHit
     {
         public Collider collider;
         public Vector3 point;
-        public Vector3 normal;
         public float distance;
 
         public Transform transform { get { return collider == null ? null : collider.transform; } }
-        public Rigidbody rigidbody { get { return collider == null ? null : collider.GetComponent<Rigidbody>(); } }
     }
 
     public class Collider : Component
     {
         private bool enabledFlag = true;
-        public bool isTrigger;
 
         public bool enabled
         {
@@ -180,7 +144,6 @@ namespace UnityEngine
             hit.collider = this;
             hit.distance = tMin;
             hit.point = ray.GetPoint(tMin);
-            hit.normal = -ray.direction;
             return true;
         }
     }
@@ -192,26 +155,6 @@ namespace UnityEngine
 
         internal override Vector3 LocalCenter { get { return center; } }
         internal override Vector3 LocalSize { get { return size; } }
-    }
-
-    public class MeshCollider : Collider
-    {
-    }
-
-    public class SphereCollider : Collider
-    {
-        public Vector3 center = Vector3.zero;
-        public float radius = 0.5f;
-
-        internal override Vector3 LocalCenter { get { return center; } }
-        internal override Vector3 LocalSize { get { return Vector3.one * radius * 2f; } }
-    }
-
-    public class Rigidbody : Component
-    {
-        public bool isKinematic;
-        public bool useGravity = true;
-        public Vector3 velocity;
     }
 
     public static class Physics
@@ -242,11 +185,6 @@ namespace UnityEngine
             return RaycastAll(ray, Mathf.Infinity);
         }
 
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance)
-        {
-            return RaycastAll(new Ray(origin, direction), distance);
-        }
-
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
         {
             RaycastHit[] hits = RaycastAll(ray, distance, layerMask);
@@ -262,32 +200,6 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             return Raycast(ray, out hitInfo, Mathf.Infinity);
-        }
-
-        public static bool Raycast(Ray ray, float distance)
-        {
-            RaycastHit hit;
-            return Raycast(ray, out hit, distance);
-        }
-
-        public static bool Raycast(Ray ray)
-        {
-            return Raycast(ray, Mathf.Infinity);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo, distance);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float distance)
-        {
-            return Raycast(new Ray(origin, direction), distance);
         }
     }
 }

@@ -22,7 +22,6 @@ namespace UnityEngine
         private readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         private readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         private readonly Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
-        private readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         public Shader shader;
         public int renderQueue = 2000;
 
@@ -41,11 +40,6 @@ namespace UnityEngine
             textures = new Dictionary<string, Texture>(source.textures);
             offsets = new Dictionary<string, Vector2>(source.offsets);
             scales = new Dictionary<string, Vector2>(source.scales);
-            floats = new Dictionary<string, float>(source.floats);
-        }
-
-        public Material(string contents) : this(new Shader { name = contents })
-        {
         }
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
@@ -53,7 +47,6 @@ namespace UnityEngine
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
         public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
-        public bool HasProperty(string propertyName) { return true; }
         public Color GetColor(string propertyName) { Color c; return colors.TryGetValue(propertyName, out c) ? c : Color.white; }
         public void SetColor(string propertyName, Color value) { colors[propertyName] = value; }
         public Texture GetTexture(string propertyName) { Texture t; return textures.TryGetValue(propertyName, out t) ? t : null; }
@@ -62,8 +55,6 @@ namespace UnityEngine
         public void SetTextureOffset(string propertyName, Vector2 value) { offsets[propertyName] = value; }
         public Vector2 GetTextureScale(string propertyName) { Vector2 v; return scales.TryGetValue(propertyName, out v) ? v : Vector2.one; }
         public void SetTextureScale(string propertyName, Vector2 value) { scales[propertyName] = value; }
-        public float GetFloat(string propertyName) { float f; return floats.TryGetValue(propertyName, out f) ? f : 0f; }
-        public void SetFloat(string propertyName, float value) { floats[propertyName] = value; }
     }
 
     public class Renderer : Component
@@ -71,11 +62,8 @@ namespace UnityEngine
         private bool enabledFlag = true;
         private Material[] shared = new Material[] { new Material(new Shader { name = "Diffuse" }) };
         private bool instanced;
-        public bool castShadows = true;
-        public bool receiveShadows = true;
 
         public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
-        public bool isVisible { get { return enabledFlag && gameObject.activeInHierarchy; } }
 
         internal override void CloneReset()
         {
@@ -125,38 +113,21 @@ namespace UnityEngine
     {
     }
 
-    public class LineRenderer : Renderer
-    {
-    }
-
     public class TrailRenderer : Renderer
     {
-        public float time = 5f;
-        public float startWidth = 1f;
-        public float endWidth = 1f;
     }
 
     public class ParticleRenderer : Renderer
     {
-        public float lengthScale = 2f;
-        public float velocityScale;
         public float maxParticleSize = 0.25f;
-        public int uvAnimationXTile = 1;
-        public int uvAnimationYTile = 1;
-        public float uvAnimationCycles = 1f;
     }
 
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp }
 
     public class Texture : Object
     {
         protected int texWidth;
         protected int texHeight;
-        public FilterMode filterMode = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode;
-        public int anisoLevel = 1;
 
         public virtual int width { get { return texWidth; } set { texWidth = value; } }
         public virtual int height { get { return texHeight; } set { texHeight = value; } }
@@ -178,20 +149,7 @@ namespace UnityEngine
         {
         }
 
-        public void SetPixel(int x, int y, Color color) { pixels[y * texWidth + x] = color; }
-        public Color GetPixel(int x, int y) { return pixels[y * texWidth + x]; }
-        public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-        public void SetPixels(Color[] colors) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
-
-        public bool Resize(int width, int height)
-        {
-            texWidth = width;
-            texHeight = height;
-            pixels = new Color[width * height];
-            return true;
-        }
 
         // Copies the screen's pixels: nothing is rendered here, so the region reads as black.
         public void ReadPixels(Rect source, int destX, int destY)
@@ -199,16 +157,6 @@ namespace UnityEngine
             for (int y = 0; y < (int)source.height && destY + y < texHeight; y++)
                 for (int x = 0; x < (int)source.width && destX + x < texWidth; x++)
                     pixels[(destY + y) * texWidth + destX + x] = Color.black;
-        }
-
-        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps)
-        {
-            ReadPixels(source, destX, destY);
-        }
-
-        public bool LoadImage(byte[] data)
-        {
-            return false;
         }
 
         // A real PNG of the texture's pixels (RGBA, 8 bits).
@@ -273,72 +221,32 @@ namespace UnityEngine
     public class RenderTexture : Texture
     {
         public static RenderTexture active;
-        public int depth;
         public bool isPowerOfTwo;
 
         public RenderTexture(int width, int height, int depth)
         {
             texWidth = width;
             texHeight = height;
-            this.depth = depth;
             name = "";
         }
 
         public bool Create() { return true; }
-        public void Release() { }
-    }
-
-    public class MovieTexture : Texture, IFrameDriven
-    {
-        public bool isPlaying { get; private set; }
-        public bool loop;
-        public float duration = -1f;
-        public AudioClip audioClip;
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        void IFrameDriven.Tick(float deltaTime) { }
     }
 
     public class TextMesh : Component
     {
         public string text = "";
         public Font font;
-        public int fontSize;
-        public FontStyle fontStyle;
-        public float characterSize = 1f;
-        public float lineSpacing = 1f;
-        public TextAnchor anchor;
-        public TextAlignment alignment;
-        public float offsetZ;
-        public float tabSize = 4f;
-        public Color color = Color.white;
-        public bool richText = true;
     }
-
-    public enum LightType { Spot, Directional, Point }
 
     public class Light : Behaviour
     {
         public float intensity = 1f;
-        public float range = 10f;
-        public float spotAngle = 30f;
-        public Color color = Color.white;
-        public LightType type = LightType.Point;
     }
 
     public class AudioClip : Object
     {
         public float length { get; set; }
-        public int samples { get { return (int)(length * frequency); } }
-        public int frequency { get { return 44100; } }
-        public int channels { get { return 2; } }
-    }
-
-    public class AudioListener : Behaviour
-    {
-        public static float volume = 1f;
-        public static bool pause;
     }
 
     public class AudioSource : Behaviour, IFrameDriven
@@ -347,24 +255,13 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
-        public int priority = 128;
-        public float panLevel = 1f;
         public float pan;
-        public float minDistance = 1f;
-        public float maxDistance = 500f;
         private bool playing;
         private float position;
         private List<float> oneShots = new List<float>();
 
         public bool isPlaying { get { return playing || oneShots.Count > 0; } }
-
-        public float time
-        {
-            get { return position; }
-            set { position = value; }
-        }
 
         internal override void CloneReset()
         {
@@ -387,16 +284,6 @@ namespace UnityEngine
             position = 0f;
         }
 
-        public void Play(ulong delay)
-        {
-            Play();
-        }
-
-        public void PlayOneShot(AudioClip clip)
-        {
-            PlayOneShot(clip, 1f);
-        }
-
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             if (clip != null)
@@ -413,10 +300,6 @@ namespace UnityEngine
         public void Pause()
         {
             playing = false;
-        }
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
-        {
         }
 
         void IFrameDriven.Tick(float deltaTime)
@@ -446,14 +329,11 @@ namespace UnityEngine
     }
 
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
     public class AnimationClip : Object
     {
         public float length = 1f;
         public WrapMode wrapMode;
-        public float frameRate = 30f;
     }
 
     public class AnimationState
@@ -462,18 +342,10 @@ namespace UnityEngine
         public bool enabled;
         public float speed = 1f;
         public float time;
-        public float weight = 1f;
         public WrapMode wrapMode;
-        public int layer;
 
         public string name { get { return clip.name; } }
         public float length { get { return clip.length; } }
-
-        public float normalizedTime
-        {
-            get { return clip.length > 0f ? time / clip.length : 0f; }
-            set { time = value * clip.length; }
-        }
     }
 
     // Clips are the host's (Host.AddClip); a playing state runs for its length, looping by its wrap mode.
@@ -483,7 +355,6 @@ namespace UnityEngine
         public AnimationClip clip;
         public bool playAutomatically = true;
         public WrapMode wrapMode;
-        public bool animatePhysics;
 
         internal override void CloneReset()
         {
@@ -499,17 +370,6 @@ namespace UnityEngine
         public AnimationState this[string name]
         {
             get { return states.Find(s => s.clip.name == name); }
-        }
-
-        public int GetClipCount()
-        {
-            return states.Count;
-        }
-
-        public AnimationClip GetClip(string name)
-        {
-            AnimationState s = this[name];
-            return s == null ? null : s.clip;
         }
 
         public void AddClip(AnimationClip clip, string newName)
@@ -548,32 +408,6 @@ namespace UnityEngine
             return true;
         }
 
-        public bool Play(string animation, PlayMode mode)
-        {
-            return Play(animation);
-        }
-
-        public bool Play(PlayMode mode)
-        {
-            return Play();
-        }
-
-        public void CrossFade(string animation)
-        {
-            Play(animation);
-        }
-
-        public void CrossFade(string animation, float fadeLength)
-        {
-            Play(animation);
-        }
-
-        public AnimationState PlayQueued(string animation)
-        {
-            Play(animation);
-            return this[animation];
-        }
-
         public void Stop()
         {
             foreach (AnimationState s in states)
@@ -597,17 +431,6 @@ namespace UnityEngine
         {
             foreach (AnimationState s in states)
                 s.time = 0f;
-        }
-
-        public void Rewind(string name)
-        {
-            AnimationState s = this[name];
-            if (s != null)
-                s.time = 0f;
-        }
-
-        public void Sample()
-        {
         }
 
         public System.Collections.IEnumerator GetEnumerator()
@@ -641,67 +464,13 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public float emissionRate = 10f;
         public bool enableEmission = true;
-        public bool loop = true;
-        public bool playOnAwake = true;
-        public float duration = 5f;
-        public float startSpeed = 5f;
-        public float startSize = 1f;
-        public float startLifetime = 5f;
-        public Color startColor = Color.white;
-        public float playbackSpeed = 1f;
-        private bool playing;
 
-        public bool isPlaying { get { return playing; } }
-        public bool isStopped { get { return !playing; } }
-        public void Play() { playing = true; }
-        public void Play(bool withChildren) { playing = true; }
-        public void Stop() { playing = false; }
-        public void Stop(bool withChildren) { playing = false; }
-        public void Pause() { playing = false; }
-        public void Clear() { }
-        public void Emit(int count) { }
-    }
-
-    public class ParticleEmitter : Component
-    {
-        public bool emit = true;
-        public float minSize = 0.1f;
-        public float maxSize = 0.1f;
-        public float minEnergy = 3f;
-        public float maxEnergy = 3f;
-        public float minEmission = 50f;
-        public float maxEmission = 50f;
-        public Vector3 worldVelocity;
-        public Vector3 localVelocity;
-        public Vector3 rndVelocity;
-        public bool enabled = true;
-        public int particleCount { get { return emit ? (int)minEmission : 0; } }
-        public void Emit() { }
-        public void Emit(int count) { }
-        public void ClearParticles() { }
+        public void Play() { }
     }
 
     public class ParticleAnimator : Component
     {
-        public bool doesAnimateColor = true;
         public Color[] colorAnimation = new Color[5];
-        public Vector3 worldRotationAxis;
-        public Vector3 localRotationAxis;
-        public float sizeGrow;
-        public Vector3 rndForce;
-        public Vector3 force;
-        public float damping = 1f;
-        public bool autodestruct;
-    }
-
-    public class MeshFilter : Component
-    {
-    }
-
-    public class Projector : Behaviour
-    {
-        public Material material;
     }
 }

@@ -156,17 +156,6 @@ namespace UnityEngine
             return null;
         }
 
-        internal static Type FindType(string name)
-        {
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                Type t = a.GetType(name);
-                if (t != null)
-                    return t;
-            }
-            return null;
-        }
-
         internal static MethodInfo FindMethod(Type type, string name)
         {
             string key = type.FullName + ":" + name;
@@ -215,18 +204,6 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines)
                 if (co.owner == owner && (name == null || (co.methodName != null && co.methodName.StartsWith(name, StringComparison.Ordinal))))
                     co.done = true;
-        }
-
-        internal static IEnumerator DelayedCall(MonoBehaviour owner, string name, float time, float repeatRate)
-        {
-            yield return new WaitForSeconds(time);
-            while (true)
-            {
-                Invoke(owner, name, null);
-                if (repeatRate < 0f)
-                    yield break;
-                yield return new WaitForSeconds(repeatRate);
-            }
         }
 
         private static void Advance(Coroutine co)
@@ -492,16 +469,9 @@ namespace UnityEngine
                             found.Add((MonoBehaviour)c);
             return found;
         }
-
-        internal static void SendToAll(string message, object arg)
-        {
-            foreach (MonoBehaviour mb in Behaviours())
-                if (Runs(mb))
-                    Invoke(mb, message, arg);
-        }
     }
 
-    // Engine components that advance with the frames (sounds, animations, particles, movie textures).
+    // Engine components that advance with the frames (sounds and animations).
     internal interface IFrameDriven
     {
         void Tick(float deltaTime);

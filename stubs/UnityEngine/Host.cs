@@ -18,7 +18,7 @@ namespace UnityEngine
         // Whether Debug.Log lines go to the console.
         public static bool Echo = true;
 
-        // Exceptions and errors the scripts logged since the last Reset.
+        // Exceptions the scripts logged since the last Reset.
         public static IList<string> Errors { get { return errors; } }
 
         // Every line Debug.Log printed since the last Reset.
@@ -159,11 +159,11 @@ namespace UnityEngine
             Drag(ScreenPointOf(go), Camera.main.WorldToScreenPoint(worldTarget), steps);
         }
 
-        // Clicks the GUI button (or toggle) the last OnGUI pass drew with this text; false if none was drawn.
+        // Clicks the GUI button the last OnGUI pass drew with this text; false if none was drawn.
         public static bool ClickButton(string label)
         {
             GuiItem item = FindGui(label);
-            if (item == null || (item.kind != "Button" && item.kind != "Toggle"))
+            if (item == null || item.kind != "Button")
                 return false;
             ClickGui(item.screenRect);
             return true;
@@ -179,9 +179,6 @@ namespace UnityEngine
         {
             return GUI.lastPass.Find(i => i.text == text);
         }
-
-        // What the last OnGUI pass drew, in order.
-        public static IList<GuiItem> Gui { get { return GUI.lastPass; } }
 
         public static List<string> Labels
         {

@@ -86,11 +86,6 @@ namespace UnityEngine
             Destroy(obj, 0f);
         }
 
-        public static void DestroyObject(Object obj, float t)
-        {
-            Destroy(obj, t);
-        }
-
         public static void DestroyImmediate(Object obj)
         {
             Engine.DestroyNow(obj);
@@ -131,17 +126,9 @@ namespace UnityEngine
             found.CopyTo(typed);
             return typed;
         }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
     }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
     public sealed class GameObject : Object
     {
@@ -164,12 +151,6 @@ namespace UnityEngine
             Engine.Register(this);
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components)
-                AddComponent(t);
-        }
-
         public Transform transform { get { return ownTransform; } }
         public GameObject gameObject { get { return this; } }
 
@@ -177,11 +158,6 @@ namespace UnityEngine
         {
             get { return tagName; }
             set { tagName = value; }
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return tagName == tag;
         }
 
         public bool activeSelf { get { return activeSelfFlag; } }
@@ -271,14 +247,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponentsInChildren<T>() where T : Component
-        {
-            List<T> found = new List<T>(GetComponents<T>());
-            foreach (Transform child in ownTransform)
-                found.AddRange(child.gameObject.GetComponentsInChildren<T>());
-            return found.ToArray();
-        }
-
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));
@@ -289,16 +257,6 @@ namespace UnityEngine
             Component c = Engine.Attach(this, type);
             Engine.Created(c);
             return c;
-        }
-
-        public Component AddComponent(string className)
-        {
-            return AddComponent(Engine.FindType(className));
-        }
-
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
         }
 
         public void SendMessage(string methodName, object value)
@@ -318,45 +276,12 @@ namespace UnityEngine
             return Engine.Find(name);
         }
 
-        public static GameObject FindWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            return FindWithTag(tag);
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> found = new List<GameObject>();
-            foreach (GameObject go in Engine.SceneObjects())
-                if (go.activeInHierarchy && go.tag == tag)
-                    found.Add(go);
-            return found.ToArray();
-        }
-
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            GameObject go = new GameObject(type.ToString());
-            go.AddComponent<MeshRenderer>();
-            go.AddComponent<BoxCollider>();
-            return go;
-        }
-
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
         public Light light { get { return GetComponent<Light>(); } }
-        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-        public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
-        public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
-        public GUIText guiText { get { return GetComponent<GUIText>(); } }
-        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
     }
 
     public class Component : Object
@@ -376,38 +301,13 @@ namespace UnityEngine
             set { if (owner == null) base.name = value; else owner.name = value; }
         }
 
-        public string tag
-        {
-            get { return owner.tag; }
-            set { owner.tag = value; }
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return owner.CompareTag(tag);
-        }
-
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
-        public Component GetComponent(string type) { return owner.GetComponent(type); }
-        public T[] GetComponents<T>() where T : Component { return owner.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() where T : Component { return owner.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>() where T : Component { return owner.GetComponentsInChildren<T>(); }
-        public void SendMessage(string methodName) { owner.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
 
         public Renderer renderer { get { return owner.renderer; } }
         public AudioSource audio { get { return owner.audio; } }
         public Animation animation { get { return owner.animation; } }
         public Collider collider { get { return owner.collider; } }
         public Camera camera { get { return owner.camera; } }
-        public Light light { get { return owner.light; } }
-        public ParticleSystem particleSystem { get { return owner.particleSystem; } }
-        public ParticleEmitter particleEmitter { get { return owner.particleEmitter; } }
-        public GUITexture guiTexture { get { return owner.guiTexture; } }
-        public GUIText guiText { get { return owner.guiText; } }
-        public Rigidbody rigidbody { get { return owner.rigidbody; } }
     }
 
     public class Behaviour : Component
@@ -442,10 +342,6 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
@@ -468,7 +364,6 @@ namespace UnityEngine
     {
         internal bool awoken;
         internal bool started;
-        public bool useGUILayout = true;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -487,36 +382,6 @@ namespace UnityEngine
             return Engine.StartCoroutine(this, (IEnumerator)result, methodName);
         }
 
-        public void StopCoroutine(string methodName)
-        {
-            Engine.StopCoroutines(this, methodName);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(this, null);
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            Engine.StartCoroutine(this, Engine.DelayedCall(this, methodName, time, -1f), "Invoke:" + methodName);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Engine.StartCoroutine(this, Engine.DelayedCall(this, methodName, time, repeatRate), "Invoke:" + methodName);
-        }
-
-        public void CancelInvoke()
-        {
-            Engine.StopCoroutines(this, "Invoke:");
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            Engine.StopCoroutines(this, "Invoke:" + methodName);
-        }
-
         public static void print(object message)
         {
             Debug.Log(message);
@@ -528,11 +393,6 @@ namespace UnityEngine
         public static ScriptableObject CreateInstance(Type type)
         {
             return (ScriptableObject)Activator.CreateInstance(type, true);
-        }
-
-        public static ScriptableObject CreateInstance(string className)
-        {
-            return CreateInstance(Engine.FindType(className));
         }
 
         public static T CreateInstance<T>() where T : ScriptableObject
@@ -603,23 +463,12 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return localRot.eulerAngles; }
-            set { localRot = Quaternion.Euler(value); }
-        }
-
         public Vector3 lossyScale
         {
             get { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl); }
         }
 
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-        public int childCount { get { return children.Count; } }
 
         public int GetChildCount()
         {
@@ -651,14 +500,6 @@ namespace UnityEngine
             return Find(name);
         }
 
-        public bool IsChildOf(Transform other)
-        {
-            for (Transform t = this; t != null; t = t.parentTransform)
-                if (t == other)
-                    return true;
-            return false;
-        }
-
         public Vector3 TransformPoint(Vector3 p)
         {
             return position + rotation * Vector3.Scale(lossyScale, p);
@@ -669,26 +510,6 @@ namespace UnityEngine
             Vector3 local = Quaternion.Inverse(rotation) * (p - position);
             Vector3 s = lossyScale;
             return new Vector3(Div(local.x, s.x), Div(local.y, s.y), Div(local.z, s.z));
-        }
-
-        public Vector3 TransformDirection(Vector3 d)
-        {
-            return rotation * d;
-        }
-
-        public void Translate(Vector3 translation)
-        {
-            Translate(translation, Space.Self);
-        }
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            position += relativeTo == Space.Self ? rotation * translation : translation;
-        }
-
-        public void Translate(float x, float y, float z)
-        {
-            Translate(new Vector3(x, y, z), Space.Self);
         }
 
         public void Rotate(Vector3 eulerAngles)
@@ -708,27 +529,6 @@ namespace UnityEngine
         public void Rotate(float x, float y, float z)
         {
             Rotate(new Vector3(x, y, z), Space.Self);
-        }
-
-        public void Rotate(Vector3 axis, float angle)
-        {
-            localRot = localRot * Quaternion.AngleAxis(angle, axis);
-        }
-
-        public void LookAt(Vector3 worldPosition)
-        {
-            rotation = Quaternion.LookRotation(worldPosition - position);
-        }
-
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position);
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform child in children.ToArray())
-                child.parent = null;
         }
 
         public IEnumerator GetEnumerator()

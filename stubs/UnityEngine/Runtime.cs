@@ -14,7 +14,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
         public static int frameCount { get; private set; }
-        public static float timeSinceLevelLoad { get { return time; } }
 
         public static float timeScale
         {
@@ -44,7 +43,6 @@ namespace UnityEngine
     {
         public int width;
         public int height;
-        public int refreshRate;
     }
 
     public static class Screen
@@ -53,19 +51,18 @@ namespace UnityEngine
         internal static int heightValue = 768;
         internal static Resolution[] available = new Resolution[]
         {
-            new Resolution { width = 1024, height = 768, refreshRate = 60 },
-            new Resolution { width = 1280, height = 720, refreshRate = 60 },
-            new Resolution { width = 1280, height = 1024, refreshRate = 60 },
-            new Resolution { width = 1366, height = 768, refreshRate = 60 },
-            new Resolution { width = 1920, height = 1080, refreshRate = 60 },
+            new Resolution { width = 1024, height = 768 },
+            new Resolution { width = 1280, height = 720 },
+            new Resolution { width = 1280, height = 1024 },
+            new Resolution { width = 1366, height = 768 },
+            new Resolution { width = 1920, height = 1080 },
         };
-        internal static Resolution desktop = new Resolution { width = 1920, height = 1080, refreshRate = 60 };
+        internal static Resolution desktop = new Resolution { width = 1920, height = 1080 };
 
         public static int width { get { return widthValue; } }
         public static int height { get { return heightValue; } }
         public static bool fullScreen { get; set; }
         public static bool showCursor { get; set; } = true;
-        public static bool lockCursor { get; set; }
         public static Resolution currentResolution { get { return desktop; } }
         public static Resolution[] resolutions { get { return (Resolution[])available.Clone(); } }
 
@@ -74,11 +71,6 @@ namespace UnityEngine
             widthValue = width;
             heightValue = height;
             fullScreen = fullscreen;
-        }
-
-        public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
-        {
-            SetResolution(width, height, fullscreen);
         }
     }
 
@@ -98,11 +90,7 @@ namespace UnityEngine
         public static string loadedLevelName { get { return loadedLevelNameValue; } }
         public static string persistentDataPath { get { return persistentPath; } }
         public static string dataPath { get { return dataFolder; } }
-        public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.WindowsPlayer;
-        public static bool isEditor { get { return false; } }
-        public static bool isLoadingLevel { get { return Engine.pendingLevel != null; } }
-        public static bool runInBackground { get; set; }
-        public static int targetFrameRate { get; set; }
+        public static RuntimePlatform platform { get; } = RuntimePlatform.WindowsPlayer;
 
         public static void LoadLevel(string name)
         {
@@ -114,11 +102,6 @@ namespace UnityEngine
             quitCalled = true;
             Debug.Log("Application.Quit");
         }
-
-        public static void OpenURL(string url)
-        {
-            Debug.Log("Application.OpenURL " + url);
-        }
     }
 
     public static class Debug
@@ -128,34 +111,10 @@ namespace UnityEngine
             Host.Print(message == null ? "Null" : message.ToString());
         }
 
-        public static void Log(object message, Object context)
-        {
-            Log(message);
-        }
-
-        public static void LogWarning(object message)
-        {
-            Log(message);
-        }
-
-        public static void LogError(object message)
-        {
-            Host.errors.Add(message == null ? "Null" : message.ToString());
-            Log(message);
-        }
-
         public static void LogException(Exception exception)
         {
             Host.errors.Add(exception.ToString());
             Host.Print(exception.ToString());
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color)
-        {
-        }
-
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color)
-        {
         }
     }
 
@@ -163,8 +122,6 @@ namespace UnityEngine
     {
         private static int level = 3;
         public static string[] names { get { return new string[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" }; } }
-        public static int antiAliasing { get; set; }
-        public static int vSyncCount { get; set; }
 
         public static int GetQualityLevel()
         {
@@ -185,10 +142,6 @@ namespace UnityEngine
     public static class SystemInfo
     {
         public static int graphicsShaderLevel { get; internal set; } = 30;
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
-        public static string deviceModel { get { return "PC"; } }
-        public static int systemMemorySize { get { return 4096; } }
-        public static int graphicsMemorySize { get { return 512; } }
     }
 
     public class TextAsset : Object
@@ -196,7 +149,6 @@ namespace UnityEngine
         internal string content;
 
         public string text { get { return content; } }
-        public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
     }
 
     public static class Resources
@@ -254,11 +206,6 @@ namespace UnityEngine
             return systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
         }
 
-        public static T Load<T>(string path) where T : Object
-        {
-            return Load(path) as T;
-        }
-
         public static void UnloadUnusedAssets()
         {
         }
@@ -293,8 +240,6 @@ namespace UnityEngine
         public static Vector3 mousePosition { get { return mouse; } }
         public static int touchCount { get { return 0; } }
         public static bool eatKeyPressOnTextFieldFocus { get; set; } = true;
-        public static bool anyKey { get { return held.Count > 0; } }
-        public static bool anyKeyDown { get { return down.Count > 0; } }
 
         internal static void Reset()
         {
@@ -383,7 +328,6 @@ namespace UnityEngine
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
         public static bool GetKey(string name) { return GetKey(KeyNamed(name)); }
         public static bool GetKeyDown(string name) { return GetKeyDown(KeyNamed(name)); }
-        public static bool GetKeyUp(string name) { return GetKeyUp(KeyNamed(name)); }
         public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
