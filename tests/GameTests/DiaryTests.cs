@@ -21,10 +21,10 @@ public class DiaryTests
             : (i.EndsWith("%Begin") || i.EndsWith("%Done") ? "ProjectCustomDialogues%" : "") + i + "##")));
     }
 
-    // The book's button opens the diary; the engine fires the end of the book's opening clip.
-    private static PageTurn OpenDiary()
+    // The book's button (or Extras' Diary) opens the diary; the engine fires the end of the book's opening clip.
+    private static PageTurn OpenDiary(string button = "DiaryButton")
     {
-        Click("DiaryButton");
+        Click(button);
         Host.SendMessage(GameObject.Find("Book"), "TestFunction", null);
         Host.Frames(15);
         return GameObject.Find("Journal").GetComponent<PageTurn>();
@@ -108,10 +108,7 @@ public class DiaryTests
     {
         BootPlayer("MiniGame_03", diary: Diary);
         Click("Button_MM_Extras");
-        Click("Extras_Menu_Diary");
-        Host.SendMessage(GameObject.Find("Book"), "TestFunction", null);
-        Host.Frames(15);
-        PageTurn journal = GameObject.Find("Journal").GetComponent<PageTurn>();
+        PageTurn journal = OpenDiary("Extras_Menu_Diary");
         Assert.True(journal.isOpen);
         Assert.Equal(1, journal.currentChapiter);
         Assert.Equal(new Vector3(0f, 0f, -30f), GameObject.Find("Book_Holder").transform.position);
