@@ -174,8 +174,11 @@ public static class BootScenes
         GameObject sign = Make("Open", holder);
         sign.transform.localPosition = new Vector3(6f, 4f, 9f);
         Make("Close", sign, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
-        Box("StartCutScene1", holder, -3f, -2f, 9f, 2f, 1f, typeof(StoreLink)).collider.enabled = false;
-        Box("StartCutScene2", holder, 3f, -2f, 9f, 2f, 1f, typeof(StoreLink)).collider.enabled = false;
+        // the cutscene links under a child 9 ahead of the holder, as the tabs are: PageTurn moves them along their local z
+        GameObject links = Make("Links", holder);
+        links.transform.localPosition = new Vector3(0f, 0f, 9f);
+        Box("StartCutScene1", links, -3f, -2f, 0f, 2f, 1f, typeof(StoreLink)).collider.enabled = false;
+        Box("StartCutScene2", links, 3f, -2f, 0f, 2f, 1f, typeof(StoreLink)).collider.enabled = false;
         Make("JurnalTransparentBg", holder, typeof(MeshRenderer)).transform.localPosition = new Vector3(0.068f, 0.079f, 11f);
         Box("AllAssetsBlocker", holder, 0f, 0f, 11.5f, 40f, 30f).collider.enabled = false;
     }

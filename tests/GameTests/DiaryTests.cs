@@ -118,10 +118,13 @@ public class DiaryTests
         AssertNoErrors();
     }
 
+    // Inside a level the book is at the camera, with the GUI panel.
     [Fact]
     public void CutsceneReplayedFromTheDiaryReturnsToWhereThePlayerWas()
     {
-        BootPlayer("MiniGame_03", diary: Diary);
+        BootPlayer("C00L00A", diary: Diary);
+        Play();
+        Dialogue();
         OpenDiary();
         Click("TurnPageLeft");
 
@@ -133,13 +136,11 @@ public class DiaryTests
         Host.Frames(2);
         Assert.Contains("My nightmares are really unsettling!", Host.Labels);
         Host.SendMessage(actor, "OnStop", null);
-        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MainMenu", 300));
-        Host.Frames(30);
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00A" && GameObject.Find("Tranzitie Laterala(Clone)") == null, 600));
 
         Assert.False(StartCutsceneFromDiary.startFromDiary);
-        Assert.Equal("Welcome  \nAnn", BootScenes.Greeting());
         string saved = SavedProfiles();
-        Assert.Contains("CurrentLocation=\"MiniGame_03\"", saved);
+        Assert.Contains("CurrentLocation=\"C00L00A\"", saved);
         Assert.Contains("Profile_Diary_Story=\"" + Diary + "\"", saved);
         AssertNoErrors();
     }

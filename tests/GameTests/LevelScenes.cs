@@ -19,16 +19,16 @@ public static class LevelScenes
             Host.RegisterAsset(font, () => new Font { name = font });
     }
 
-    // A level seen from z = -30: its room, the holder with container 00 (closed in front of opened), the quest
+    // A level seen from z = -30: its room, and under its holder container 00 (closed in front of opened), the quest
     // objects and random objects of its XML (quests first), more random objects up to 'randoms' and pair groups.
     private static void Level(string level, int randoms, int pairGroups, string quests, string xmlRandoms)
     {
         string[] names = xmlRandoms.Split(' ');
         BootScenes.Make("RoomBackground", null).transform.localScale = new Vector3(19.2f, 10.8f, 1f);
-        BootScenes.Make("LevelHolder_" + level, null, typeof(ClickOnOpenCloseObject_00));
+        GameObject holder = BootScenes.Make("LevelHolder_" + level, null, typeof(ClickOnOpenCloseObject_00));
         CameraFrame();
         int slot = 0;
-        Func<string, GameObject> place = name => BootScenes.Box(name, null, -12f + slot % 9 * 3f, 1f + slot++ / 9 * 3f, 0f, 1f, 1f);
+        Func<string, GameObject> place = name => BootScenes.Box(name, holder, -12f + slot % 9 * 3f, 1f + slot++ / 9 * 3f, 0f, 1f, 1f);
         place("clickMe_Object_Closed_00");
         place("clickMe_Object_Opened_00").transform.position += new Vector3(-3f, 0f, 0.05f);
         foreach (string quest in quests.Split(' '))

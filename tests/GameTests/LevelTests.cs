@@ -78,7 +78,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void AContainerOpensWithItsSoundAndIsRestoredOpen()
+    public void AContainerOpensWithItsSoundIsRestoredOpenAndCloses()
     {
         Game.Play("CP00L00");
         Game.Dialogue();
@@ -97,8 +97,18 @@ public class LevelTests
 
         Game.Restart();
         Game.Play();
-        Assert.Equal(-1000f, GameObject.Find("clickMe_Object_Closed_00").transform.position.x);
-        Assert.Equal(place.x, GameObject.Find("clickMe_Object_Opened_00").transform.position.x);
+        closed = GameObject.Find("clickMe_Object_Closed_00");
+        opened = GameObject.Find("clickMe_Object_Opened_00");
+        Assert.Equal(-1000f, closed.transform.position.x);
+        Assert.Equal(place.x, opened.transform.position.x);
+
+        // closed again: the opened piece goes, the closed one is back, and the save is as at the first visit
+        Host.Seconds(2);
+        Host.ClickObject(opened);
+        Host.Frames(15);
+        Assert.Equal(-1000f, opened.transform.position.x);
+        Assert.Equal(place.x, closed.transform.position.x);
+        Assert.Equal(new[] { "clickMe_Object_Opened_00" }, Saved("CP00L00").Where(o => o.ObjectOpened).Select(o => o.ObjectName));
         Game.AssertNoErrors();
     }
 

@@ -86,6 +86,23 @@ public class Minigame2Tests
     }
 
     [Fact]
+    public void TheMirrorSkippedEndsInTheDoneDialogueAndTheNextLevel()
+    {
+        MinigameScenes.Play("MiniGame_20");
+        Assert.True(Host.RunUntil(() => Find("Main Camera").GetComponent<LoadHint>().isLoadedSkip, 900));
+        Host.ClickObject(Find("zzzBubble"));
+        Host.ClickObject(Find("SkipYes"));
+        Assert.Equal("The mirror is whole again.", Game.DialogueLine());
+
+        // the cutscene after it comes as soon as the line is accepted
+        Assert.True(Host.RunUntil(() => Find("DialogueAccept").collider.enabled, 600));
+        Host.ClickObject(Find("DialogueAccept"));
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "CP00L00_cutscene_12", 600));
+        Assert.Contains("CurrentLocation=\"CP00L00_cutscene_12\"", Game.SavedProfiles());
+        Game.AssertNoErrors();
+    }
+
+    [Fact]
     public void CookingTheRecipeEndsInTheDoneDialogue()
     {
         MinigameScenes.Play("MiniGame_08");

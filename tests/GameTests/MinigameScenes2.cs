@@ -22,7 +22,7 @@ public static class MinigameScenes2
     // Shoes: each Shoe_X_Y goes on its print Hitzone_X_Y in the box.
     private static void BuildShoes()
     {
-        Make("ShoesHolder", null, typeof(ShoesMinigame));
+        Make("ScriptsHolder", null, typeof(ShoesMinigame));
         Blocker();
         string[] pairs = { "1_L", "1_R", "2_L", "2_R" };
         for (int i = 0; i < pairs.Length; i++)
@@ -35,7 +35,7 @@ public static class MinigameScenes2
     // Mirror: Pieces/PieceNN (at its place on the mirror)/its animated child/the clickable mesh.
     private static void BuildMirror()
     {
-        Make("MirrorHolder", null, typeof(MirrorMinigameManager));
+        Make("ScriptsHolder", null, typeof(MirrorMinigameManager));
         Blocker();
         GameObject table = Make("Table", null, typeof(MeshRenderer));
         table.transform.position = new Vector3(-8f, 0f, 0f);
@@ -61,7 +61,7 @@ public static class MinigameScenes2
 
     private static void BuildBooks()
     {
-        Make("BooksHolder", null, typeof(BooksMinigameScript));
+        Make("ScriptHolder", null, typeof(BooksMinigameScript));
         Blocker();
         Box("Lib", null, 0f, 0f, 1f, 46f, 34f).collider.enabled = false;
         Box("Reset_Button", null, 12f, -10f, 0f, 3f, 1.5f).collider.enabled = false;
