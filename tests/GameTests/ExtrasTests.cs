@@ -4,12 +4,12 @@ using static Game;
 
 public class ExtrasTests
 {
-    // At MiniGame_08 the minigames up to it are unlocked (16, 17, 18, 19, 20, 01, 02, 04, 05, 06, 08) and the rest not;
-    // the concept art waits for the end of the game.
+    // In C01L01A, a sub-room past MiniGame_08, the minigames so far are unlocked (16, 17, 18, 19, 20, 01, 02, 04, 05,
+    // 06, 08; the spot-the-difference ones are not in Extras) and the next, 09, not; the concept art waits for the end.
     [Fact]
     public void ExtrasPlaysTheMinigamesTheStoryHasReached()
     {
-        BootPlayer("MiniGame_08");
+        BootPlayer("C01L01A");
         Click("Button_MM_Extras");
         Click("Extras_Menu_Concepts");
         Click("Concepts_Paper");

@@ -55,6 +55,7 @@ public class ExtrasPannelManager : MonoBehaviour {
 		"MiniGame_17",
 		"CP00L00_cutscene_11",
 		"CP00L01",	
+		"CP00L01A",
 		"MiniGame_18",
 		"CP00L02",
 		"MiniGame_19",	
@@ -63,31 +64,48 @@ public class ExtrasPannelManager : MonoBehaviour {
 		"CP00L00_cutscene_12",	
 		"C00L00_cutscene_00",	
 		"C00L00",	
+		"C00L00A",
 		"MiniGame_01",
 		"MiniGame_02",	
 		"C00L01",	
+		"C00L01A",
+		"C00L01B",
+		"MiniGame_03",
 		"MiniGame_04",	
 		"C00L00_cutscene_01",	
 		"C00L02",	
+		"C00L02A",
 		"MiniGame_05",
 		"MiniGame_06",	
 		"C00L00_cutscene_02",	
 		"C01L00",
+		"C01L00A",
+		"MiniGame_07",
 		"MiniGame_08",
 		"C01L00_cutscene_03",	
 		"C01L01",	
+		"C01L01A",
 		"MiniGame_09",	
 		"C01L02",	
+		"C01L02A",
+		"MiniGame_10",
 		"C01L01_cutscene_04",	
 		"C02L00",	
+		"C02L00A",
 		"MiniGame_11",	
+		"MiniGame_12",
 		"C01L02_cutscene_05",	
 		"C02L01",	
+		"C02L01A",
+		"C02L01AA",
 		"MiniGame_13",	
 		"MiniGame_15",
 		"C02L00_cutscene_06",
 		"C02L01_cutscene_07",	
-		"C02L02"};
+		"C02L02",
+		"C02L02A",
+		"MiniGame_14",
+		"C02L02_cutscene_08"};
 
 		int currentLevelIndex =0;
 		unlockedMinigame = 0;
@@ -104,7 +122,7 @@ public class ExtrasPannelManager : MonoBehaviour {
 		// Array has been constructed in order, just need to know where to look for the
 		// number of unlocked ones.
 		for(int i = currentLevelIndex; i> 0; i--){
-			if(progressStringsArray[i].Split('_')[0] == "MiniGame")
+			if(minigamesNamesList.Contains(progressStringsArray[i].Replace("MiniGame", "Minigame") + "_preview"))
 				unlockedMinigame++;
 		}
 		if(gameFinished)
