@@ -215,11 +215,14 @@ namespace UnityEngine
             Frame();
         }
 
-        // Typed characters go to the text field that has keyboard focus, in the next frame's OnGUI pass ('\b' erases).
+        // Typed characters go to the text field that has keyboard focus, one a frame as a player types ('\b' erases).
         public static void Type(string text)
         {
-            GUI.typed += text;
-            Frame();
+            foreach (char ch in text)
+            {
+                GUI.typed += ch;
+                Frame();
+            }
         }
 
         // An animation event or a message the engine would send: calls the method on the object's scripts.

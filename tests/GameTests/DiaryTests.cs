@@ -60,6 +60,8 @@ public class DiaryTests
             Host.SendMessage(actor, "OnHideGUIText", null);
             Host.SendMessage(actor, "OnShowGUIText", null);
         }
+        // its render queue is put back when the scripts switch
+        actor.renderer.material.renderQueue = 3000;
         Host.SendMessage(actor, "OnSwitchScripts", null);
         Host.Frames(2);
         Assert.Contains("about what might have happened to him!", Host.Labels);

@@ -175,11 +175,13 @@ public class LevelTests
         foreach (ProjectHiddenObjectLevel_Template o in Saved("C00L00")
             .Where(o => !o.ObjectName.Contains("_Object_") && !o.ObjectName.Contains("_shape_")).OrderBy(o => o.ObjectName.Contains("Logbook")))
             Click(o.ObjectName);
-        Host.RunUntil(() => Application.loadedLevelName == "C00L00A", 300);
-        // back at C00L00 later in the story: the saved place is C00L00A now, so Play is pointed back there
-        Game.Restart();
-        OpenWorldGameManager.projectUserDetail_CurrentUser.CurrentLocation = "C00L00";
-        Game.Play();
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00A", 300));
+        // the storeroom completed, the story goes back to C00L00
+        Game.Dialogue();
+        foreach (ProjectHiddenObjectLevel_Template o in Saved("C00L00A").Where(o => !o.ObjectName.Contains("_Object_")))
+            Click(o.ObjectName);
+        Game.Dialogue();
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "C00L00", 300));
 
         Assert.True(Host.RunUntil(() => GameObject.Find("MenuSquares") != null && GameObject.Find("TextContainer") == null, 300));
         Click("clickMe_questObj_Amulet");
@@ -200,7 +202,7 @@ public class LevelTests
         Game.Play();
         Game.Dialogue();
         Click("clickMe_questObj_Cellar+door");
-        Host.RunUntil(() => GameObject.Find("TextContainer") == null, 300);
+        Assert.True(Host.RunUntil(() => GameObject.Find("TextContainer") == null, 300));
         List<ProjectHiddenObjectLevel_Template> shapes = HorizontalGUIObjectTextList.usedObjectListForShape;
         string fifthPage = shapes[28].ObjectName + "_NotFound";
         Host.RegisterAsset(fifthPage, () => new Texture2D(1, 1) { name = fifthPage });

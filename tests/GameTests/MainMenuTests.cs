@@ -55,13 +55,14 @@ public class MainMenuTests
         Click("Imput_Yes");
         Assert.Equal("Alice,Bob,Crl*", Users());
 
-        NewProfile("Dan");
+        // letters and digits only, then the first ten of them
+        NewProfile("Dan-iel Smith");
         Click("New_Profile_Button");
         Assert.Contains("You already have 4 profiles. \n In order to create a new profile \n delete an existing one.", Host.Labels);
         Host.Click(new Vector2(10f, 10f));
         Host.Frames(30);
         Assert.Empty(Host.Labels);
-        Assert.Equal("Alice,Bob,Crl,Dan*", Users());
+        Assert.Equal("Alice,Bob,Crl,DanielSmit*", Users());
         AssertNoErrors();
     }
 

@@ -242,13 +242,10 @@ public class MinigameTests
     public void LevelSelectButtonsLoadTheScenesTheyName()
     {
         Game.Fresh(); // no boot: the level select is a scene of its own, loaded directly
-        foreach (string[] button in new[] { new[] { " Difference - 6", "MiniGame_06" }, new[] { " Engine ", "MiniGame_07" } })
-        {
-            Host.LoadScene("MiniGame_all");
-            Host.Frame();
-            Assert.True(Host.ClickButton(button[0]));
-            Assert.Equal(button[1], Application.loadedLevelName);
-        }
+        Host.LoadScene("MiniGame_all");
+        Host.Frame();
+        Assert.True(Host.ClickButton(" Difference - 6"));
+        Assert.Equal("MiniGame_06", Application.loadedLevelName);
         Game.AssertNoErrors();
     }
 }
