@@ -16,15 +16,6 @@ public class WordWraper : MonoBehaviour
 
     public void StartThis()
     {
-        if (textObject == null)
-        {
-            textObject = GetComponent<TextMesh>();
-        }
-        if (textObject == null)
-        {
-            return;
-        }
-
         string text = textObject.text.Replace(NewPageMarker, "\n").Replace("\r", string.Empty);
         if (preFormat)
         {

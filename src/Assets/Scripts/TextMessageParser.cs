@@ -46,12 +46,6 @@ public class TextMessageParser : MonoBehaviour
     private static List<TextMessagesClass> LoadTextMessages()
     {
         TextAsset xml = (TextAsset)Resources.Load(TextMessagesFile);
-        if (xml == null)
-        {
-            Debug.Log("Error <TextMessageParser> No Data...");
-            return new List<TextMessagesClass>();
-        }
-
         XmlSerializer serializer = new XmlSerializer(typeof(List<TextMessagesClass>), new XmlRootAttribute("TextMessages"));
         using (StringReader reader = new StringReader(xml.text))
         {

@@ -1,38 +1,27 @@
 using UnityEngine;
-using System;
 
 // Manager of the chop-the-wood minigame (MiniGame_16, on "ScriptsHolder"): opens the scene and finishes it as won
 // when the player skips it (SkipMinigame).
-public class FireMiniameManager : MonoBehaviour
-{
-	bool finished;
+public class FireMiniameManager : MonoBehaviour {
+    bool finished;
 
-	void Start()
-	{
-		try {
-			SoundManager soundManagerRef = GameObject.Find("Main Camera").GetComponent<SoundManager>();
-			soundManagerRef.AddFxSound("P00L00_amb_minigame", 1f, true);
-			soundManagerRef.AddLoopSound("Minigame_BG_Music_01", true, 1f, true);
-		}
-		catch (Exception e) { }
+    void Start() {
+        OpenWorldGameManager.ContinueTransition();
+    }
 
-		OpenWorldGameManager.ContinueTransition();
-	}
+    public void SkipPressed() {
+        if (finished)
+            return;
+        finished = true;
+        Debug.Log("minigame finished");
 
-	public void SkipPressed()
-	{
-		if (finished)
-			return;
-		finished = true;
-		Debug.Log("minigame finished");
-
-		OpenWorldGameManager manager = GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>();
-		if (!manager.minigameStartedFromExtras) {
-			manager.CustomCallShowDialogue_StartEndLevel("Done");
-		}
-		else {
-			manager.minigameStartedFromExtras = false;
-			GameObject.Find("Main Camera").GetComponent<DelayForMinigameInExtras>().DelayMinigame(5.0f);
-		}
-	}
+        OpenWorldGameManager manager = GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>();
+        if (!manager.minigameStartedFromExtras) {
+            manager.CustomCallShowDialogue_StartEndLevel("Done");
+        }
+        else {
+            manager.minigameStartedFromExtras = false;
+            GameObject.Find("Main Camera").GetComponent<DelayForMinigameInExtras>().DelayMinigame(5.0f);
+        }
+    }
 }

@@ -34,10 +34,6 @@ public class SoundHandler
 	{
 		if (string.IsNullOrEmpty(soundName))
 			return;
-		GameObject mainCamera = GameObject.Find("Main Camera");
-		if (mainCamera != null && mainCamera.GetComponent<SoundManager>() != null)
-		{
-			mainCamera.GetComponent<SoundManager>().AddFxSound(soundName, 1, false);
-		}
+		GameObject.Find("Main Camera").GetComponent<SoundManager>().AddFxSound(soundName, 1, false);
 	}
 }
