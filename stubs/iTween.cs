@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, spring, easeInQuad, easeOutQuad, easeInOutQuad, easeInOutElastic, punch }
+    public enum EaseType { linear }
 
     private Vector3[] points;
     private float duration;

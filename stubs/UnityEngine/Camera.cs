@@ -1,5 +1,5 @@
-// Stand-in for the Unity 4 engine (the host): cameras (perspective and orthographic projection between screen and
-// world), colliders and Physics raycasts against enabled box colliders.
+// Stand-in for the Unity 4 engine (the host): cameras (perspective projection between screen and world), colliders
+// and Physics raycasts against enabled box colliders.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,10 +7,8 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
-        public bool orthographic;
-        public float orthographicSize = 5f;
+        private float nearClipPlane = 0.3f;
+        private float farClipPlane = 1000f;
         private float aspectValue = -1f;
         public RenderTexture targetTexture;
 
@@ -51,7 +49,7 @@ namespace UnityEngine
 
         private Vector3 HalfExtent(float distance)
         {
-            float half = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * distance;
+            float half = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * distance;
             return new Vector3(half * aspect, half, distance);
         }
 
@@ -64,8 +62,6 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 position)
         {
             Quaternion rot = transform.rotation;
-            if (orthographic)
-                return new Ray(transform.position + rot * ToViewLocal(position, nearClipPlane), rot * Vector3.forward);
             Vector3 local = ToViewLocal(position, 1f);
             return new Ray(transform.position + rot * (local * nearClipPlane), rot * local);
         }
@@ -87,7 +83,7 @@ namespace UnityEngine
     {
         public Collider collider;
         public Vector3 point;
-        public float distance;
+        internal float distance;
 
         public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
@@ -159,25 +155,18 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = -5;
-
-        public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
+        private static RaycastHit[] RaycastAll(Ray ray, float distance)
         {
             List<RaycastHit> hits = new List<RaycastHit>();
             foreach (Object o in Object.FindObjectsOfType(typeof(Collider)))
             {
                 Collider c = (Collider)o;
                 RaycastHit hit;
-                if (c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0 && c.Raycast(ray, distance, out hit))
+                if (c.enabled && c.Raycast(ray, distance, out hit))
                     hits.Add(hit);
             }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits.ToArray();
-        }
-
-        public static RaycastHit[] RaycastAll(Ray ray, float distance)
-        {
-            return RaycastAll(ray, distance, DefaultRaycastLayers);
         }
 
         public static RaycastHit[] RaycastAll(Ray ray)
@@ -185,16 +174,11 @@ namespace UnityEngine
             return RaycastAll(ray, Mathf.Infinity);
         }
 
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
-        {
-            RaycastHit[] hits = RaycastAll(ray, distance, layerMask);
-            hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
-            return hits.Length > 0;
-        }
-
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
         {
-            return Raycast(ray, out hitInfo, distance, DefaultRaycastLayers);
+            RaycastHit[] hits = RaycastAll(ray, distance);
+            hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
+            return hits.Length > 0;
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)

@@ -22,7 +22,7 @@ namespace UnityEngine
         private readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         private readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         private readonly Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
-        public Shader shader;
+        private Shader shader;
         public int renderQueue = 2000;
 
         public Material(Shader shader)
@@ -31,7 +31,7 @@ namespace UnityEngine
             name = "";
         }
 
-        public Material(Material source)
+        internal Material(Material source)
         {
             shader = source.shader;
             renderQueue = source.renderQueue;
@@ -47,13 +47,13 @@ namespace UnityEngine
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
         public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
-        public Color GetColor(string propertyName) { Color c; return colors.TryGetValue(propertyName, out c) ? c : Color.white; }
-        public void SetColor(string propertyName, Color value) { colors[propertyName] = value; }
-        public Texture GetTexture(string propertyName) { Texture t; return textures.TryGetValue(propertyName, out t) ? t : null; }
+        private Color GetColor(string propertyName) { Color c; return colors.TryGetValue(propertyName, out c) ? c : Color.white; }
+        private void SetColor(string propertyName, Color value) { colors[propertyName] = value; }
+        private Texture GetTexture(string propertyName) { Texture t; return textures.TryGetValue(propertyName, out t) ? t : null; }
         public void SetTexture(string propertyName, Texture value) { textures[propertyName] = value; }
         public Vector2 GetTextureOffset(string propertyName) { Vector2 v; return offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero; }
         public void SetTextureOffset(string propertyName, Vector2 value) { offsets[propertyName] = value; }
-        public Vector2 GetTextureScale(string propertyName) { Vector2 v; return scales.TryGetValue(propertyName, out v) ? v : Vector2.one; }
+        private Vector2 GetTextureScale(string propertyName) { Vector2 v; return scales.TryGetValue(propertyName, out v) ? v : Vector2.one; }
         public void SetTextureScale(string propertyName, Vector2 value) { scales[propertyName] = value; }
     }
 
@@ -122,12 +122,12 @@ namespace UnityEngine
         public float maxParticleSize = 0.25f;
     }
 
-    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { ARGB32 = 5 }
 
     public class Texture : Object
     {
-        protected int texWidth;
-        protected int texHeight;
+        internal int texWidth;
+        internal int texHeight;
 
         public virtual int width { get { return texWidth; } set { texWidth = value; } }
         public virtual int height { get { return texHeight; } set { texHeight = value; } }
@@ -253,7 +253,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool loop;
         public bool playOnAwake = true;
         public float pan;
@@ -314,7 +313,7 @@ namespace UnityEngine
             }
             if (!playing || clip == null)
                 return;
-            position += deltaTime * pitch;
+            position += deltaTime;
             if (position >= clip.length)
             {
                 if (loop && clip.length > 0f)
@@ -332,17 +331,17 @@ namespace UnityEngine
 
     public class AnimationClip : Object
     {
-        public float length = 1f;
-        public WrapMode wrapMode;
+        internal float length = 1f;
+        internal WrapMode wrapMode;
     }
 
     public class AnimationState
     {
         internal AnimationClip clip;
-        public bool enabled;
+        internal bool enabled;
         public float speed = 1f;
         public float time;
-        public WrapMode wrapMode;
+        internal WrapMode wrapMode;
 
         public string name { get { return clip.name; } }
         public float length { get { return clip.length; } }
@@ -354,7 +353,6 @@ namespace UnityEngine
         private List<AnimationState> states = new List<AnimationState>();
         public AnimationClip clip;
         public bool playAutomatically = true;
-        public WrapMode wrapMode;
 
         internal override void CloneReset()
         {
@@ -372,7 +370,7 @@ namespace UnityEngine
             get { return states.Find(s => s.clip.name == name); }
         }
 
-        public void AddClip(AnimationClip clip, string newName)
+        internal void AddClip(AnimationClip clip, string newName)
         {
             clip.name = newName;
             states.RemoveAll(s => s.clip.name == newName);
@@ -447,7 +445,7 @@ namespace UnityEngine
                 if (!s.enabled)
                     continue;
                 s.time += deltaTime * s.speed;
-                WrapMode mode = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
+                WrapMode mode = s.wrapMode;
                 bool past = s.speed >= 0f ? s.time >= s.length : s.time <= 0f;
                 if (!past)
                     continue;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity 4 engine (the host): the player loop - scene objects, Awake/Start/Update/LateUpdate/OnGUI
+// Stand-in for the Unity 4 engine (the host): the player loop - scene objects, Awake/Start/Update/OnGUI
 // messages to enabled behaviours of active objects (private handlers included), coroutines, deferred Destroy,
 // Instantiate and level loading. Internal; the host's side of it is the Host class.
 using System;
@@ -69,8 +69,6 @@ namespace UnityEngine
                 return;
             mb.awoken = true;
             Invoke(mb, "Awake", null);
-            if (mb.enabled && !mb.destroyed)
-                Invoke(mb, "OnEnable", null);
         }
 
         // Objects created inside a batch (a scene being built, a prefab being instantiated) get Awake together at its end.
@@ -104,8 +102,6 @@ namespace UnityEngine
                 {
                     if (!mb.awoken)
                         Awaken(mb);
-                    else if (mb.enabled)
-                        Invoke(mb, "OnEnable", null);
                 }
                 else if (mb.awoken)
                 {
@@ -338,7 +334,6 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(source.name);
             go.tag = source.tag;
-            go.layer = source.layer;
             if (!source.activeSelf)
                 go.SetActive(false);
             go.transform.SetParent(parent, false);
@@ -427,9 +422,6 @@ namespace UnityEngine
                 if (Runs(mb) && mb.started)
                     Invoke(mb, "Update", null);
             StepCoroutines();
-            foreach (MonoBehaviour mb in live)
-                if (Runs(mb) && mb.started)
-                    Invoke(mb, "LateUpdate", null);
             foreach (GameObject go in scene.ToArray())
                 if (go.activeInHierarchy)
                     foreach (Component c in go.components.ToArray())
@@ -451,7 +443,6 @@ namespace UnityEngine
             }
             if (pendingLevel != null)
                 LoadLevelNow(pendingLevel);
-            Input.EndFrame();
         }
 
         private static bool Runs(MonoBehaviour mb)

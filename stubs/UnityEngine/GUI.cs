@@ -13,7 +13,7 @@ namespace UnityEngine
 
     public class GUIStyle
     {
-        public GUIStyle() { }
+        internal GUIStyle() { }
     }
 
     public class GUISkin : ScriptableObject
@@ -26,10 +26,10 @@ namespace UnityEngine
     // What one OnGUI pass drew: for the host to read and click.
     public sealed class GuiItem
     {
-        public string kind;
-        public string text;
+        internal string kind;
+        internal string text;
         public Rect screenRect;
-        public string controlName;
+        internal string controlName;
     }
 
     public static class GUI
@@ -46,7 +46,6 @@ namespace UnityEngine
         internal static string typed = "";
 
         public static Color color = Color.white;
-        public static bool enabled = true;
 
         public static GUISkin skin
         {
@@ -85,7 +84,6 @@ namespace UnityEngine
             currentMatrix = Matrix4x4.identity;
             groups.Clear();
             color = Color.white;
-            enabled = true;
         }
 
         internal static void EndPass()
@@ -118,7 +116,7 @@ namespace UnityEngine
 
         private static bool Clicked(Rect screenRect)
         {
-            return enabled && Input.GetMouseButtonUp(0) && screenRect.Contains(GuiMouse(Input.mousePosition))
+            return Input.GetMouseButtonUp(0) && screenRect.Contains(GuiMouse(Input.mousePosition))
                 && screenRect.Contains(GuiMouse(Input.mouseDownPosition));
         }
 
@@ -135,10 +133,10 @@ namespace UnityEngine
         public static string TextField(Rect position, string text, int maxLength, GUIStyle style) { return TextField(position, text, maxLength); }
 
         // Keyboard focus goes to a field by a click inside it or by FocusControl; typed characters go to the focused field.
-        public static string TextField(Rect position, string text, int maxLength)
+        private static string TextField(Rect position, string text, int maxLength)
         {
             GuiItem item = Record("TextField", position, text);
-            if (enabled && Input.GetMouseButtonDown(0))
+            if (Input.GetMouseButtonDown(0))
             {
                 if (item.screenRect.Contains(GuiMouse(Input.mousePosition)))
                 {

@@ -13,7 +13,7 @@ namespace UnityEngine
         internal static readonly List<string> errors = new List<string>();
 
         // Seconds of game time one frame takes.
-        public static float FrameTime = 1f / 30f;
+        private static float FrameTime = 1f / 30f;
 
         // Whether Debug.Log lines go to the console.
         public static bool Echo = true;
@@ -21,12 +21,8 @@ namespace UnityEngine
         // Exceptions the scripts logged since the last Reset.
         public static IList<string> Errors { get { return errors; } }
 
-        // Every line Debug.Log printed since the last Reset.
-        public static readonly List<string> Log = new List<string>();
-
         internal static void Print(string line)
         {
-            Log.Add(line);
             if (Echo)
                 Console.WriteLine(line);
         }
@@ -40,7 +36,6 @@ namespace UnityEngine
             Input.Reset();
             GUI.Reset();
             errors.Clear();
-            Log.Clear();
             Application.quitCalled = false;
             Application.loadedLevelNameValue = "";
             Application.persistentPath = persistentDataPath;
@@ -170,7 +165,7 @@ namespace UnityEngine
         }
 
         // Clicks the middle of a rectangle in GUI screen space (pixels from the top left).
-        public static void ClickGui(Rect screenRect)
+        private static void ClickGui(Rect screenRect)
         {
             Click(new Vector2(screenRect.center.x, Screen.height - screenRect.center.y));
         }
@@ -195,7 +190,7 @@ namespace UnityEngine
             Input.Queue(key, false);
         }
 
-        // Down in one frame, up in the next; names as Input.GetKey takes them ("escape", "return", "a", ...).
+        // Down in one frame, up in the next; names as Input.GetKey takes them ("escape", "return", "-", ...).
         public static void PressKey(KeyCode key)
         {
             KeyDown(key);

@@ -11,11 +11,11 @@ namespace UnityEngine
 
         public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-        public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-        public static Vector2 one { get { return new Vector2(1f, 1f); } }
-        public float sqrMagnitude { get { return x * x + y * y; } }
+        internal static Vector2 zero { get { return new Vector2(0f, 0f); } }
+        internal static Vector2 one { get { return new Vector2(1f, 1f); } }
+        private float sqrMagnitude { get { return x * x + y * y; } }
 
-        public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
+        internal static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
         public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
@@ -35,7 +35,7 @@ namespace UnityEngine
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-        public float this[int index]
+        internal float this[int index]
         {
             get { return index == 0 ? x : index == 1 ? y : z; }
             set { if (index == 0) x = value; else if (index == 1) y = value; else z = value; }
@@ -43,18 +43,18 @@ namespace UnityEngine
 
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
-        public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
-        public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
-        public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
+        internal static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
+        internal static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
+        internal static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 
-        public float magnitude { get { return Mathf.Sqrt(x * x + y * y + z * z); } }
-        public float sqrMagnitude { get { return x * x + y * y + z * z; } }
-        public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
+        private float magnitude { get { return Mathf.Sqrt(x * x + y * y + z * z); } }
+        private float sqrMagnitude { get { return x * x + y * y + z * z; } }
+        internal Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
-        public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
+        internal static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
+        internal static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
+        internal static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -69,16 +69,16 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public float x;
-        public float y;
-        public float z;
-        public float w;
+        private float x;
+        private float y;
+        private float z;
+        private float w;
 
-        public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+        private Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
         public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
+        private static Quaternion AngleAxis(float angle, Vector3 axis)
         {
             Vector3 n = axis.normalized;
             float half = angle * Mathf.Deg2Rad * 0.5f;
@@ -96,7 +96,7 @@ namespace UnityEngine
             return Euler(euler.x, euler.y, euler.z);
         }
 
-        public Vector3 eulerAngles
+        internal Vector3 eulerAngles
         {
             get
             {
@@ -117,7 +117,6 @@ namespace UnityEngine
                 }
                 return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
             }
-            set { this = Euler(value); }
         }
 
         private static float Wrap(float angle)
@@ -128,12 +127,12 @@ namespace UnityEngine
             return angle > 359.9995f ? 0f : angle;
         }
 
-        public static Quaternion Inverse(Quaternion q)
+        internal static Quaternion Inverse(Quaternion q)
         {
             return new Quaternion(-q.x, -q.y, -q.z, q.w);
         }
 
-        public static float Dot(Quaternion a, Quaternion b)
+        private static float Dot(Quaternion a, Quaternion b)
         {
             return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
         }
@@ -163,9 +162,9 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r;
-        public float g;
-        public float b;
+        internal float r;
+        internal float g;
+        internal float b;
         public float a;
 
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
@@ -184,18 +183,18 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public float x;
+        internal float x;
         public float y;
-        public float width;
-        public float height;
+        internal float width;
+        internal float height;
 
         public Rect(float left, float top, float width, float height) { x = left; y = top; this.width = width; this.height = height; }
 
-        public float xMax { get { return x + width; } set { width = value - x; } }
-        public float yMax { get { return y + height; } set { height = value - y; } }
-        public Vector2 center { get { return new Vector2(x + width / 2f, y + height / 2f); } }
+        internal float xMax { get { return x + width; } }
+        internal float yMax { get { return y + height; } }
+        internal Vector2 center { get { return new Vector2(x + width / 2f, y + height / 2f); } }
 
-        public bool Contains(Vector2 point) { return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height; }
+        internal bool Contains(Vector2 point) { return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height; }
 
         public static bool operator ==(Rect a, Rect b) { return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height; }
         public static bool operator !=(Rect a, Rect b) { return !(a == b); }
@@ -210,13 +209,13 @@ namespace UnityEngine
 
         private float[] M { get { if (cells == null) cells = new float[16]; return cells; } }
 
-        public float this[int row, int column]
+        private float this[int row, int column]
         {
             get { return M[row * 4 + column]; }
             set { M[row * 4 + column] = value; }
         }
 
-        public static Matrix4x4 identity
+        internal static Matrix4x4 identity
         {
             get
             {
@@ -227,7 +226,7 @@ namespace UnityEngine
             }
         }
 
-        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+        private static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
         {
             Matrix4x4 m = identity;
             Vector3 cx = q * new Vector3(s.x, 0f, 0f), cy = q * new Vector3(0f, s.y, 0f), cz = q * new Vector3(0f, 0f, s.z);
@@ -246,7 +245,7 @@ namespace UnityEngine
             this = TRS(pos, q, s);
         }
 
-        public Vector3 MultiplyPoint3x4(Vector3 p)
+        internal Vector3 MultiplyPoint3x4(Vector3 p)
         {
             Vector3 r = Vector3.zero;
             for (int row = 0; row < 3; row++)
@@ -274,12 +273,12 @@ namespace UnityEngine
         public Vector3 center;
         private Vector3 sizeValue;
 
-        public Bounds(Vector3 center, Vector3 size) { this.center = center; sizeValue = size; }
+        internal Bounds(Vector3 center, Vector3 size) { this.center = center; sizeValue = size; }
 
         public Vector3 size { get { return sizeValue; } set { sizeValue = value; } }
-        public Vector3 extents { get { return sizeValue * 0.5f; } set { sizeValue = value * 2f; } }
-        public Vector3 min { get { return center - extents; } }
-        public Vector3 max { get { return center + extents; } }
+        private Vector3 extents { get { return sizeValue * 0.5f; } }
+        private Vector3 min { get { return center - extents; } }
+        private Vector3 max { get { return center + extents; } }
 
         public bool Contains(Vector3 point)
         {
@@ -293,38 +292,38 @@ namespace UnityEngine
         private Vector3 originValue;
         private Vector3 directionValue;
 
-        public Ray(Vector3 origin, Vector3 direction) { originValue = origin; directionValue = direction.normalized; }
+        internal Ray(Vector3 origin, Vector3 direction) { originValue = origin; directionValue = direction.normalized; }
 
-        public Vector3 origin { get { return originValue; } set { originValue = value; } }
-        public Vector3 direction { get { return directionValue; } set { directionValue = value.normalized; } }
+        internal Vector3 origin { get { return originValue; } }
+        internal Vector3 direction { get { return directionValue; } }
 
-        public Vector3 GetPoint(float distance) { return originValue + directionValue * distance; }
+        internal Vector3 GetPoint(float distance) { return originValue + directionValue * distance; }
     }
 
     public static class Mathf
     {
         public const float PI = 3.14159274f;
         public const float Infinity = float.PositiveInfinity;
-        public const float Deg2Rad = PI / 180f;
-        public const float Rad2Deg = 180f / PI;
+        internal const float Deg2Rad = PI / 180f;
+        internal const float Rad2Deg = 180f / PI;
 
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int i) { return Math.Abs(i); }
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
-        public static float Tan(float f) { return (float)Math.Tan(f); }
-        public static float Asin(float f) { return (float)Math.Asin(f); }
+        internal static float Tan(float f) { return (float)Math.Tan(f); }
+        internal static float Asin(float f) { return (float)Math.Asin(f); }
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+        internal static float Sqrt(float f) { return (float)Math.Sqrt(f); }
         public static float Min(float a, float b) { return a < b ? a : b; }
-        public static int Min(int a, int b) { return a < b ? a : b; }
+        internal static int Min(int a, int b) { return a < b ? a : b; }
         public static float Max(float a, float b) { return a > b ? a : b; }
         public static int RoundToInt(float f) { return (int)Math.Round(f); }
-        public static float Floor(float f) { return (float)Math.Floor(f); }
-        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-        public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-        public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
-        public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
+        private static float Floor(float f) { return (float)Math.Floor(f); }
+        internal static int FloorToInt(float f) { return (int)Math.Floor(f); }
+        internal static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
+        internal static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
+        internal static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
         public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
         public static float Repeat(float t, float length) { return t - Floor(t / length) * length; }
     }

@@ -23,7 +23,7 @@ namespace UnityEngine
             set { objectName = value; }
         }
 
-        public int GetInstanceID()
+        private int GetInstanceID()
         {
             return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         }
@@ -128,7 +128,7 @@ namespace UnityEngine
         }
     }
 
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    internal enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
     public sealed class GameObject : Object
     {
@@ -136,7 +136,6 @@ namespace UnityEngine
         internal bool isAsset;
         private bool activeSelfFlag = true;
         private Transform ownTransform;
-        public int layer;
         private string tagName = "Untagged";
 
         public GameObject() : this("New Game Object")
@@ -160,9 +159,9 @@ namespace UnityEngine
             set { tagName = value; }
         }
 
-        public bool activeSelf { get { return activeSelfFlag; } }
+        internal bool activeSelf { get { return activeSelfFlag; } }
 
-        public bool activeInHierarchy
+        internal bool activeInHierarchy
         {
             get
             {
@@ -180,7 +179,7 @@ namespace UnityEngine
             set { SetActive(value); }
         }
 
-        public void SetActive(bool value)
+        internal void SetActive(bool value)
         {
             if (activeSelfFlag == value)
                 return;
@@ -201,7 +200,7 @@ namespace UnityEngine
             return (T)GetComponent(typeof(T));
         }
 
-        public Component GetComponent(Type type)
+        private Component GetComponent(Type type)
         {
             foreach (Component c in components)
                 if (type.IsInstanceOfType(c) && !c.destroyed)
@@ -231,7 +230,7 @@ namespace UnityEngine
             return (T)GetComponentInChildren(typeof(T));
         }
 
-        public Component GetComponentInChildren(Type type)
+        private Component GetComponentInChildren(Type type)
         {
             if (!activeInHierarchy)
                 return null;
@@ -259,12 +258,12 @@ namespace UnityEngine
             return c;
         }
 
-        public void SendMessage(string methodName, object value)
+        internal void SendMessage(string methodName, object value)
         {
             SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
         }
 
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        internal void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour)
@@ -322,8 +321,8 @@ namespace UnityEngine
                 if (enabledFlag == value)
                     return;
                 enabledFlag = value;
-                if (this is MonoBehaviour && !destroyed && owner != null && owner.activeInHierarchy && !owner.isAsset)
-                    Engine.Invoke(this, value ? "OnEnable" : "OnDisable", null);
+                if (!value && this is MonoBehaviour && !destroyed && owner != null && owner.activeInHierarchy && !owner.isAsset)
+                    Engine.Invoke(this, "OnDisable", null);
             }
         }
     }
@@ -372,13 +371,8 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine(methodName, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
             MethodInfo m = Engine.FindMethod(GetType(), methodName);
-            object result = m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });
+            object result = m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { null });
             return Engine.StartCoroutine(this, (IEnumerator)result, methodName);
         }
 
@@ -395,13 +389,11 @@ namespace UnityEngine
             return (ScriptableObject)Activator.CreateInstance(type, true);
         }
 
-        public static T CreateInstance<T>() where T : ScriptableObject
+        internal static T CreateInstance<T>() where T : ScriptableObject
         {
             return (T)CreateInstance(typeof(T));
         }
     }
-
-    public enum Space { World, Self }
 
     public class Transform : Component, IEnumerable
     {
@@ -412,7 +404,7 @@ namespace UnityEngine
         private Vector3 localScl = Vector3.one;
 
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
-        public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
+        internal Quaternion localRotation { get { return localRot; } set { localRot = value; } }
         public Vector3 localScale { get { return localScl; } set { localScl = value; } }
 
         public Transform parent
@@ -463,12 +455,12 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 lossyScale
+        internal Vector3 lossyScale
         {
             get { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl); }
         }
 
-        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
+        internal Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
         public int GetChildCount()
         {
@@ -500,12 +492,12 @@ namespace UnityEngine
             return Find(name);
         }
 
-        public Vector3 TransformPoint(Vector3 p)
+        internal Vector3 TransformPoint(Vector3 p)
         {
             return position + rotation * Vector3.Scale(lossyScale, p);
         }
 
-        public Vector3 InverseTransformPoint(Vector3 p)
+        private Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 local = Quaternion.Inverse(rotation) * (p - position);
             Vector3 s = lossyScale;
@@ -514,21 +506,12 @@ namespace UnityEngine
 
         public void Rotate(Vector3 eulerAngles)
         {
-            Rotate(eulerAngles, Space.Self);
-        }
-
-        public void Rotate(Vector3 eulerAngles, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulerAngles);
-            if (relativeTo == Space.Self)
-                localRot = localRot * q;
-            else
-                rotation = q * rotation;
+            localRot = localRot * Quaternion.Euler(eulerAngles);
         }
 
         public void Rotate(float x, float y, float z)
         {
-            Rotate(new Vector3(x, y, z), Space.Self);
+            Rotate(new Vector3(x, y, z));
         }
 
         public IEnumerator GetEnumerator()

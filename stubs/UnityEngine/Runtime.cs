@@ -12,8 +12,7 @@ namespace UnityEngine
         private static float scale = 1f;
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float realtimeSinceStartup { get; private set; }
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
 
         public static float timeScale
         {
@@ -24,7 +23,6 @@ namespace UnityEngine
         internal static void Advance(float realDelta)
         {
             frameCount++;
-            realtimeSinceStartup += realDelta;
             deltaTime = realDelta * scale;
             time += deltaTime;
         }
@@ -33,7 +31,6 @@ namespace UnityEngine
         {
             time = 0f;
             deltaTime = 0f;
-            realtimeSinceStartup = 0f;
             frameCount = 0;
             scale = 1f;
         }
@@ -76,8 +73,7 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5,
-        WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
+        OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8
     }
 
     public static class Application
@@ -111,7 +107,7 @@ namespace UnityEngine
             Host.Print(message == null ? "Null" : message.ToString());
         }
 
-        public static void LogException(Exception exception)
+        internal static void LogException(Exception exception)
         {
             Host.errors.Add(exception.ToString());
             Host.Print(exception.ToString());
@@ -121,14 +117,14 @@ namespace UnityEngine
     public static class QualitySettings
     {
         private static int level = 3;
-        public static string[] names { get { return new string[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" }; } }
+        private static string[] names { get { return new string[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" }; } }
 
         public static int GetQualityLevel()
         {
             return level;
         }
 
-        public static void SetQualityLevel(int index)
+        private static void SetQualityLevel(int index)
         {
             level = Mathf.Clamp(index, 0, names.Length - 1);
         }
@@ -185,15 +181,9 @@ namespace UnityEngine
             }
             else
             {
-                foreach (string ext in new string[] { ".xml", ".txt", ".bytes" })
-                {
-                    string file = Path.Combine(Folder, path + ext);
-                    if (File.Exists(file))
-                    {
-                        asset = new TextAsset { name = Path.GetFileName(path), content = File.ReadAllText(file) };
-                        break;
-                    }
-                }
+                string file = Path.Combine(Folder, path + ".xml");
+                if (File.Exists(file))
+                    asset = new TextAsset { name = Path.GetFileName(path), content = File.ReadAllText(file) };
             }
             if (asset != null)
                 loaded[path] = asset;
@@ -213,15 +203,12 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Plus = 43, Minus = 45, Equals = 61,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Delete = 127, KeypadMinus = 269, KeypadPlus = 270, KeypadEnter = 271,
+        Return = 13, Escape = 27, Minus = 45, Equals = 61, R = 114, U = 117,
+        KeypadMinus = 269, KeypadPlus = 270, KeypadEnter = 271,
         UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-        RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
+        RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
         LeftWindows = 311, RightWindows = 312,
-        Mouse0 = 323, Mouse1, Mouse2
+        Mouse0 = 323, Mouse1
     }
 
     public static class Input
@@ -288,10 +275,6 @@ namespace UnityEngine
             lastMouse = mouse;
         }
 
-        internal static void EndFrame()
-        {
-        }
-
         internal static KeyCode KeyNamed(string name)
         {
             switch (name.ToLowerInvariant())
@@ -299,27 +282,8 @@ namespace UnityEngine
                 case "escape": return KeyCode.Escape;
                 case "return": return KeyCode.Return;
                 case "enter": return KeyCode.KeypadEnter;
-                case "space": return KeyCode.Space;
-                case "backspace": return KeyCode.Backspace;
-                case "tab": return KeyCode.Tab;
-                case "up": return KeyCode.UpArrow;
-                case "down": return KeyCode.DownArrow;
-                case "left": return KeyCode.LeftArrow;
-                case "right": return KeyCode.RightArrow;
                 case "-": return KeyCode.Minus;
-                case "=": return KeyCode.Equals;
-                case "+": return KeyCode.Plus;
-                case "[+]": return KeyCode.KeypadPlus;
-                case "[-]": return KeyCode.KeypadMinus;
-                case "left ctrl": return KeyCode.LeftControl;
-                case "right ctrl": return KeyCode.RightControl;
-                case "left alt": return KeyCode.LeftAlt;
-                case "right alt": return KeyCode.RightAlt;
-                case "left shift": return KeyCode.LeftShift;
-                case "right shift": return KeyCode.RightShift;
             }
-            if (name.Length == 1 && char.IsLetterOrDigit(name[0]))
-                return (KeyCode)char.ToLowerInvariant(name[0]);
             throw new ArgumentException("Input Key named: " + name + " is unknown");
         }
 
@@ -337,11 +301,6 @@ namespace UnityEngine
             switch (buttonName)
             {
                 case "Fire1": return KeyCode.Mouse0;
-                case "Fire2": return KeyCode.Mouse1;
-                case "Fire3": return KeyCode.Mouse2;
-                case "Jump": return KeyCode.Space;
-                case "Submit": return KeyCode.Return;
-                case "Cancel": return KeyCode.Escape;
             }
             throw new ArgumentException("Input Button " + buttonName + " is not setup.");
         }
@@ -357,8 +316,6 @@ namespace UnityEngine
                 case "Mouse X": return mouseDelta.x * 0.1f;
                 case "Mouse Y": return mouseDelta.y * 0.1f;
                 case "Mouse ScrollWheel": return scroll;
-                case "Horizontal": return (GetKey(KeyCode.RightArrow) ? 1f : 0f) - (GetKey(KeyCode.LeftArrow) ? 1f : 0f);
-                case "Vertical": return (GetKey(KeyCode.UpArrow) ? 1f : 0f) - (GetKey(KeyCode.DownArrow) ? 1f : 0f);
             }
             throw new ArgumentException("Input Axis " + axisName + " is not setup.");
         }
