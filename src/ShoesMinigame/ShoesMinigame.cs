@@ -136,7 +136,6 @@ public class ShoesMinigame : MonoBehaviour {
 		
 				String currentHitString = "Texture_" +  currentHit.name.Split('_')[1] + "_" + currentHit.name.Split('_')[2] + "_picked";
 				currentHit.renderer.material.mainTexture = Resources.Load(currentHitString) as Texture2D;
-			}
 			
 					dragPuzzlePiece(currentHit);
 				
@@ -148,6 +147,7 @@ public class ShoesMinigame : MonoBehaviour {
 						ShoesHitZonesList[i].transform.position = new Vector3(1111f, 1111f, 1111f);
 					}
 				}
+			}
 		}
 		
 		if(Input.GetMouseButton(0) && currentHit != null)

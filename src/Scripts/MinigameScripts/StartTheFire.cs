@@ -156,6 +156,8 @@ public class StartTheFire : MonoBehaviour {
     }
 
     public void SkipPressed() {
+        if (finishLevel)
+            return;
         GameObject.Find("Sliders").SetActiveRecursively(false);
         GameObject.Find("Animation_SS_FireBlower").GetComponent<PictureAnimationScript>().StartAnimation();
         GameObject.Find("Soba_flame_small").GetComponent<ParticleSystem>().enableEmission = true;
@@ -194,6 +196,7 @@ public class StartTheFire : MonoBehaviour {
 
     public void FinishLevel() {
         Debug.Log("minigame finished");
+        finishLevel = true;
 
         if (!GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().minigameStartedFromExtras) {
             GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().CustomCallShowDialogue_StartEndLevel("Done");
@@ -238,8 +241,11 @@ public class StartTheFire : MonoBehaviour {
         }
         else {
 
-            soundManagerRef.AddFxSound("Minigame_fire_blow");
-            soundManagerRef.AddFxSound("Minigame_fire_blow");
+            try {
+                soundManagerRef.AddFxSound("Minigame_fire_blow");
+                soundManagerRef.AddFxSound("Minigame_fire_blow");
+            }
+            catch (Exception e) { }
 
             GameObject.Find("Animation_SS_FireBlower").GetComponent<PictureAnimationScript>().StartAnimation();
             GameObject.Find("Soba_flame_small").GetComponent<ParticleSystem>().enableEmission = true;

@@ -108,6 +108,6 @@ public class silderAnimate : MonoBehaviour
     }
     public bool isRunning()
     {
-        return stop;
+        return !stop;
     }
 }

@@ -256,7 +256,7 @@ public class CookingScript : MonoBehaviour {
 				//the tool pick up zone was used instead of the curentHit variable
 				//because the current hit was for some reason not setted here
 				//in the next if function
-				if(currentTool.name == "minigame_obj_tool_7")
+				if((currentTool != null) && (currentTool.name == "minigame_obj_tool_7"))
 				{
 					if(substep == 2)
 					{

@@ -503,7 +503,7 @@ public class PuzzleManager : MonoBehaviour
     public bool isValidMoveTo(Vector3 from, Vector3 go)
     {
         Vector3 toReturn = Camera.main.WorldToScreenPoint(go);
-        Vector3 currentPoisition = Camera.main.WorldToScreenPoint(go);
+        Vector3 currentPoisition = Camera.main.WorldToScreenPoint(from);
         if (toReturn.x > 0 && toReturn.x < Screen.width && toReturn.y > 0 && toReturn.y < Screen.height)
         {
             return true;

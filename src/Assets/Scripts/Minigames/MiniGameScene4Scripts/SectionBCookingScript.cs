@@ -98,8 +98,8 @@ public class SectionBCookingScript : MonoBehaviour {
 								OnSetRenderQueue();
 						}
 					try{
-						if (substep > 1 && currentTool.name == "minigame_obj_tool_7"){dragPuzzlePiece (currentTool);}
-						if (currentTool.name == "minigame_obj_tool_8") 
+						if (substep > 1 && currentTool != null && currentTool.name == "minigame_obj_tool_7"){dragPuzzlePiece (currentTool);}
+						if (currentTool != null && currentTool.name == "minigame_obj_tool_8") 
 							{
 						dragPuzzlePiece (currentTool); GameObject.Find ("minigame_obj_tool_8").transform.position = new Vector3 (GameObject.Find ("minigame_obj_tool_8").transform.position.x, GameObject.Find ("minigame_obj_tool_8").transform.position.y, -1);}
 							}catch{
