@@ -779,6 +779,14 @@ public class ArrowOffStageHintObj : MonoBehaviour
 			this.checkCameraMovement = false;
 			UnityEngine.Object.Destroy(this.arrowInstance);
 		}
+		if (this.autoDestroy)
+		{
+			this.currentTime += Time.deltaTime;
+			if (this.currentTime > this.autoDestroyTime)
+			{
+				this.DestroyArrow();
+			}
+		}
 	}
 
 	public void DestroyArrow()

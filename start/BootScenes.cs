@@ -59,16 +59,17 @@ public static class BootScenes
             typeof(UserPenaltyScript), typeof(QuestObjectsCustomCursor), typeof(LoadHint), typeof(DialogueManager));
         camera.tag = "MainCamera";
         camera.transform.position = new Vector3(0f, 0f, -30f);
-        // the GUI panel at the camera, in front of the level (parented where it was made, it would sit 30 units ahead)
+        // the GUI panel at the camera, in front of the level (parented where it was made, it would sit 30 units ahead),
+        // and the holders on it at the panel
         GameObject panel = Make("GUIPannelHolder", camera);
         panel.transform.localPosition = Vector3.zero;
-        Make("TextContainer", panel);
-        Make("MenuSquares", panel);
-        Make("MenuBackGround", panel, typeof(MeshRenderer));
+        Make("TextContainer", panel).transform.localPosition = Vector3.zero;
+        Make("MenuSquares", panel).transform.localPosition = Vector3.zero;
+        Make("MenuBackGround", panel, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
         foreach (string name in new[] { "hintContainer", "Book Particle System" })
-            Make(name, panel);
+            Make(name, panel).transform.localPosition = Vector3.zero;
         Box("HelpButton", panel, 1.7f, -2.3f, 12f, 0.4f, 0.3f);
         // The clips the inspector gives SoundManager: one sound asset per AudioClip field, named as the field.
         foreach (FieldInfo f in typeof(SoundManager).GetFields())
@@ -83,7 +84,7 @@ public static class BootScenes
         foreach (string part in new[] { "MinimapScreen4x3", "MinimapScreen16x9", "MinimapBgNormal", "MinimapBlurNormal", "MinimapBgWide", "MinimapBlurWide" })
             Make(part, minimap, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
         camera.AddComponent<PauseGame>();
-        Text("HelpMiniGamesTextHolder", panel);
+        Text("HelpMiniGamesTextHolder", panel).transform.localPosition = Vector3.zero;
         BuildDiary(GameObject.Find("Book_Holder"));
         // The help scroll on the GUI panel, closed: its page, page number and buttons low in the view, the scroll's body
         // and the background that take clicks while it is open, its clips (the end of opening and of closing fires
@@ -122,6 +123,8 @@ public static class BootScenes
         GuiObjectsCounterAnimation counter = camera.AddComponent<GuiObjectsCounterAnimation>();
         counter.animationPrefabLeft = Make("_progres particle1", panel, typeof(ParticleRenderer));
         counter.animationPrefabRight = Make("_progres particle2", panel, typeof(ParticleRenderer));
+        foreach (GameObject bar in new[] { counter.animationPrefabLeft, counter.animationPrefabRight })
+            bar.transform.localPosition = Vector3.zero;
 
         // the object list: 12 text lines (TextContainer) or 7 shapes (MenuSquares), its page arrows, the menu button
         GameObject texts = GameObject.Find("TextContainer"), shapes = GameObject.Find("MenuSquares");

@@ -18,6 +18,16 @@ public class LevelTests
         return GameObject.Find("objectText" + List().IndexOf(line)).GetComponent<TextMesh>().font.name;
     }
 
+    // how far ahead of the level camera an entry of the list is: within what the camera shows (its far plane, as
+    // ModifyCameraFar sets it), with the page arrows
+    private static void AssertShownWithArrows(string name)
+    {
+        Camera camera = GameObject.Find("Main Camera").camera;
+        float depth = camera.WorldToScreenPoint(GameObject.Find(name).transform.position).z;
+        Assert.InRange(depth, 0f, camera.far);
+        Assert.Equal(camera.WorldToScreenPoint(GameObject.Find("textArrowLeft").transform.position).z, depth, 0);
+    }
+
     private static float Alpha(string name)
     {
         return GameObject.Find(name).renderer.material.color.a;
@@ -40,6 +50,7 @@ public class LevelTests
         IEnumerable<string> names = saved.Where(o => !o.ObjectName.Contains("_Object_"))
             .Select(o => o.ObjectName.Split('_')[2]).Distinct().Select(n => n == "Glove" ? "(2) Glove" : n);
         Assert.Equal(names.Take(12), List());
+        AssertShownWithArrows("objectText11");
         Game.AssertNoErrors();
     }
 
@@ -213,6 +224,7 @@ public class LevelTests
 
         Assert.Equal(30, shapes.Count);
         Assert.Equal(fifthPage, GameObject.Find("shapeObj0").renderer.material.mainTexture?.name);
+        AssertShownWithArrows("shapeObj0");
         Game.AssertNoErrors();
     }
 }

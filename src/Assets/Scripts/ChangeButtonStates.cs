@@ -62,14 +62,14 @@ public class ChangeButtonStates : MonoBehaviour {
 				{
 					if(Input.GetButton("Fire1"))
 					{
-						if (onTexture)
+						if (selectedOnTexture)
 						{
 							ChangeTexture(selectedOnTexture);
 						}
 					}
 					else
 					{
-						if(hoverTexture)
+						if(selectedHoverTexture)
 						{
 							ChangeTexture(selectedHoverTexture);
 						}
@@ -77,7 +77,7 @@ public class ChangeButtonStates : MonoBehaviour {
 				}
 				else
 				{
-					if(offTexture)
+					if(selectedOffTexture)
 					{
 						ChangeTexture(selectedOffTexture);
 					}

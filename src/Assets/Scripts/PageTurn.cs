@@ -831,7 +831,7 @@ public class PageTurn : MonoBehaviour
 			
 			matToRotate[0] = matToShowOnRotate[0];
 			matToStaticShown[1] = tempMat1;
-			matToStaticShown[1] = tempMat2;
+			matToShowOnRotate[0] = tempMat2;
 			
 			page4.renderer.materials = matToRotate;
 			page3.renderer.materials = matToShowOnRotate;

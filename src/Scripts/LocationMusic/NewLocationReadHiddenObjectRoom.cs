@@ -803,7 +803,7 @@ public class NewLocationReadHiddenObjectRoom : MonoBehaviour {
 				do
 				{
 					// select one item from the list
-					System.Random rnand1 = new System.Random(); 
+					System.Random rnand1 = m_random; 
 					int temp1 = rnand1.Next(totalRandomPairObjCount);
 					
 					// remove it from array

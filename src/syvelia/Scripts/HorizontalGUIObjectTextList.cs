@@ -696,7 +696,7 @@ public class HorizontalGUIObjectTextList:MonoBehaviour
         if (objShapeListIndex == 34)
         {
 
-
+            HideRightArrow();
             if (!firstPageShapeFoundAll || !secondPageShapeFoundAll || !thirdPageShapeFoundAll || !forthPageShapeFoundAll) { ShowLeftArrow(); refreshNeededGUITextManager = true; }
             else { HideLeftArrow(); refreshNeededGUITextManager = true; }
         }
@@ -782,6 +782,7 @@ public class HorizontalGUIObjectTextList:MonoBehaviour
         if (objTextListIndex == 47)
         {
 
+            HideRightArrow();
             if (!firstPageFoundAll || !secondPageFoundAll || !thirdPageFoundAll) { ShowLeftArrow(); refreshNeededGUITextManager = true; }
             else { HideLeftArrow(); refreshNeededGUITextManager = true; }
         }
@@ -1236,7 +1237,7 @@ public class HorizontalGUIObjectTextList:MonoBehaviour
             int counter = 0;
             for (int j = 0; j < usedObjectListForGUIText.Count; j++)
             {
-                if (usedObjectListForGUIText[j].ObjectName.Contains(usedObjectGUIDisplayList[i]) && usedObjectListForGUIText[j].ObjectFound == false)
+                if (usedObjectListForGUIText[j].ObjectName.Split('_')[2] == usedObjectGUIDisplayList[i] && usedObjectListForGUIText[j].ObjectFound == false)
                 {
                     counter++;
 

@@ -58,7 +58,7 @@ ApplyAlpha(alphaBg,referintaBg);
 }
 }
 else{
-if(referintaBg.renderer.enabled){
+if(referintaBg.renderer.enabled && alphaBg<=0){
 referintaBg.renderer.enabled = false;
 }
 

@@ -412,10 +412,10 @@ public class DialogueManager : MonoBehaviour {
 		for(int i = 0; i<arg2_DialogueArray.Length; i++){
 			arg2_DialogueArray[i] = arg2_DialogueArray[i].Replace('_',' ');
 			arg2_DialogueArray[i] = arg2_DialogueArray[i].Replace('\n', ' ');
-			if(arg2_DialogueArray[i].Length > 85){
+			if(arg2_DialogueArray[i].Length > 85 && arg2_DialogueArray[i].IndexOf(' ', 65, (arg2_DialogueArray[i].Length - 1) -65) != -1){
 				arg2_DialogueArray[i] = arg2_DialogueArray[i].Insert(arg2_DialogueArray[i].IndexOf(' ', 65, (arg2_DialogueArray[i].Length - 1) -65), "\n"); //insert line break at the first gap(' ')
 			}
-			if(arg2_DialogueArray[i].Length > 135){ 
+			if(arg2_DialogueArray[i].Length > 135 && arg2_DialogueArray[i].IndexOf(' ', 115, (arg2_DialogueArray[i].Length - 1) - 115) != -1){ 
 				arg2_DialogueArray[i] = arg2_DialogueArray[i].Insert(arg2_DialogueArray[i].IndexOf(' ', 115, (arg2_DialogueArray[i].Length - 1) - 115), "\n");//the second line will have a bigger overlap -> first line is cleaner
 			}
 			dialogueList.Add(arg2_DialogueArray[i]);

@@ -117,7 +117,6 @@ public class InGameMenuController : MonoBehaviour
         if (externalGameObject.name.IndexOf("Settings") != -1)
         {
             optionPannelRequiered = true;
-            GameObject.Find("Main Camera").GetComponent<SoundManager>().AddFxSound("GUI_Button_Click", 1.0f, false);
 
             if (SystemInfo.graphicsShaderLevel > 21)
             {

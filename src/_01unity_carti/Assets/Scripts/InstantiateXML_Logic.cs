@@ -268,7 +268,7 @@ public class InstantiateXML_Logic : MonoBehaviour
             reader.Close();
             string[] bits = all.ToString().Split('=');
 
-            toReturn = bits[1];
+            toReturn = bits[1].Trim();
         }
         catch { }
 

@@ -25,11 +25,8 @@ public class LoadHint : MonoBehaviour
         }
 
         string level = Application.loadedLevelName;
-        if ((level.Contains("MiniGame") || (level.StartsWith("C") && !level.Contains("cutscene")))
-            && GameObject.Find("Tranzitie Frontala(Clone)") == null && GameObject.Find("Tranzitie Laterala(Clone)") == null)
-        {
-            hintIsRuning = true;
-        }
+        hintIsRuning = (level.Contains("MiniGame") || (level.StartsWith("C") && !level.Contains("cutscene")))
+            && GameObject.Find("Tranzitie Frontala(Clone)") == null && GameObject.Find("Tranzitie Laterala(Clone)") == null;
 
         if (hintIsRuning)
         {
