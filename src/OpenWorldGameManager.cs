@@ -895,8 +895,7 @@ public class OpenWorldGameManager : MonoBehaviour {
 		{
 			for(int i=0; i < projectUserDetail_CurrentUser.SavedGameLocations.Length; i++)
 			{
-				string[] tempArray = projectUserDetail_CurrentUser.SavedGameLocations[i].Split('_');
-				if(tempArray[1] == loadedLevelName)
+				if(projectUserDetail_CurrentUser.SavedGameLocations[i] == projectUserDetail_CurrentUser.UserName + "_" + loadedLevelName)
 				{
 					decision = false;
 					break;	

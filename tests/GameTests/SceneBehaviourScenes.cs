@@ -44,7 +44,8 @@ public static class SceneBehaviourScenes
         LevelScenes.CameraFrame();
 
         BootScenes.Box("clickMe_Object_Closed_00", level, -5f, 0f, 0f, 2f, 2f);
-        BootScenes.Box("clickMe_Object_Opened_00", level, -5f, 0f, 0.5f, 2f, 2f).renderer.material.color = new Color(1f, 1f, 1f, 0f);
+        // the opened container at the scene's root, with no parent
+        BootScenes.Box("clickMe_Object_Opened_00", null, -5f, 0f, 0.5f, 2f, 2f).renderer.material.color = new Color(1f, 1f, 1f, 0f);
         GameObject photo = BootScenes.Box("PhotoCamera", level, 0f, 0f, 0f, 2f, 2f, typeof(cat_eyes_camera), typeof(CameraFlash));
         photo.GetComponent<cat_eyes_camera>().enabled = false;
         photo.GetComponent<cat_eyes_camera>().uvAnimationTileX = 4;

@@ -109,6 +109,10 @@ public class SoundCameraTests
         Host.Frames(8);
         Assert.Equal((-1000f, 0f), (closed.transform.position.x, closed.renderer.material.color.a));
         Assert.True(opened.renderer.material.color.a >= 1f);
+        // the opened object, which has no parent, closes on a click
+        Host.ClickObject(opened);
+        Host.Frames(10);
+        Assert.Equal((-5f, -1000f), (closed.transform.position.x, opened.transform.position.x));
 
         GameObject photo = GameObject.Find("PhotoCamera");
         Host.ClickObject(photo);

@@ -44,7 +44,7 @@ public class ClickOnOpenCloseObject_00 : MonoBehaviour
 			{
 				try
 				{
-					if ( hit.collider.name == "clickMe_Object_Closed_"+thisIndex || hit.transform.parent.name == "clickMe_Object_Closed_"+thisIndex )
+					if ( hit.collider.name == "clickMe_Object_Closed_"+thisIndex || (hit.transform.parent != null && hit.transform.parent.name == "clickMe_Object_Closed_"+thisIndex) )
 					{
 						thisIsOpened = !thisIsOpened;
 						startFadeEffect = true;

@@ -132,7 +132,7 @@ public class ProjectUserDetails_Loader : ScriptableObject
                 {
                     if (arg0_PlayersProfilesArray.Count > i)
                     {
-                        if (pData.ProjectUserDetails_TemplateList[i].UserName != arg0_PlayersProfilesArray[i])
+                        if (!arg0_PlayersProfilesArray.Contains(pData.ProjectUserDetails_TemplateList[i].UserName))
                         {
                             Debug.Log(i + " Sterg _> " + pData.ProjectUserDetails_TemplateList[i].UserName);
                             pData.ProjectUserDetails_TemplateList.Remove(pData.ProjectUserDetails_TemplateList[i]);
@@ -166,7 +166,7 @@ public class ProjectUserDetails_Loader : ScriptableObject
                 pData.ProjectUserDetails_TemplateList.Add(projectUserDetails_Template);
             }
         }
-        else
+        if (arg0_PlayersProfilesArray.Count != 0)
         {
             for (int i = 0; i < arg0_PlayersProfilesArray.Count; i++)
             {

@@ -209,7 +209,7 @@ public class InstantiateXML_Logic : MonoBehaviour
         string tmpPath = null;
         tmpPath = Application.persistentDataPath + "/ProjectUserDetails.xml";
         File.Delete(tmpPath);
-        string[] levelTemplateArray = new string[] { "CP00L00", "CP00L01", "CP00L01A", "CP00L02", "CP00L03", "C00L00", "C00L01", "C00L02", "C01L00", "C01L01", "C01L02", "C02L00", "C02L01", "C02L02" };
+        string[] levelTemplateArray = new string[] { "CP00L00", "CP00L01", "CP00L01A", "CP00L02", "CP00L03", "C00L00", "C00L00A", "C00L01", "C00L01A", "C00L01B", "C00L02", "C00L02A", "C01L00", "C01L00A", "C01L01", "C01L01A", "C01L02", "C01L02A", "C02L00", "C02L01", "C02L02", "C02L00A", "C02L01A", "C02L01AA", "C02L02A" };
         for (int i = 0; i < levelTemplateArray.Length; i++)
         {
             try

@@ -879,19 +879,22 @@ public class HiddenObjectLevelUserInteraction : MonoBehaviour
         bool toReturn = false;
 
         int index = UnityEngine.Random.Range(0, activeObjectListForGUIText.Count);
-        while (activeObjectListForGUIText[index].ObjectName.Contains("shape") == true
+        int tried = 0;
+        while ((activeObjectListForGUIText[index].ObjectName.Contains("shape") == true
             || activeObjectListForGUIText[index].ObjectFound == true
             || activeObjectListForGUIText[index].ObjectName.Contains("clickMe_Object") == true
             || GameObject.Find(activeObjectListForGUIText[index].ObjectName).collider.enabled == false
             || activeObjectListForGUIText[index].ObjectName.Contains("Stone+tablet"))
+            && ++tried < activeObjectListForGUIText.Count)
         {
-            index = UnityEngine.Random.Range(0, activeObjectListForGUIText.Count);
+            index = (index + 1) % activeObjectListForGUIText.Count;
         }
 
         if (activeObjectListForGUIText[index].ObjectName.Contains("shape") == false
             && activeObjectListForGUIText[index].ObjectFound == false
             && activeObjectListForGUIText[index].ObjectName.Contains("clickMe_Object") == false
-            && activeObjectListForGUIText[index].ObjectName.Contains("Stone+tablet") == false)
+            && activeObjectListForGUIText[index].ObjectName.Contains("Stone+tablet") == false
+            && GameObject.Find(activeObjectListForGUIText[index].ObjectName).collider.enabled == true)
         {
             try
             {
