@@ -50,6 +50,52 @@ public class SoundCameraTests
     }
 
     [Fact]
+    public void MusicAskedWithoutALoopOrAFadePlaysAsAsked()
+    {
+        SceneBehaviourScenes.Boot(0.4f, 0.6f);
+        Host.Seconds(6);
+        AudioSource music = Sound.loopAudioSource;
+        Sound.AddLoopSound("CutScene_06", true, 1f, false); // as a cutscene asks, over the menu music
+        Host.Seconds(3);
+        Assert.Equal(("CutScene_06", false), (music.clip.name, music.loop));
+
+        Sound.AddLoopSound("CreditsMusic", false);
+        Host.Seconds(1);
+        Assert.Equal(("CreditsMusic", 0.4f, true), (music.clip.name, music.volume, music.isPlaying));
+        Game.AssertNoErrors();
+    }
+
+    [Fact]
+    public void MusicAskedWhileAFadedStopRunsPlaysOnceTheOldHasFaded()
+    {
+        SceneBehaviourScenes.Boot(1f, 0.6f); // the effects fade out before the music
+        Host.Seconds(6);
+        Sound.StopSoundsWithFade();
+        Host.Seconds(1);
+        Sound.AddLoopSound("CreditsMusic", true, 1f, true);
+        Host.Seconds(10);
+        Assert.True(Sound.loopAudioSource.isPlaying && Sound.loopAudioSource.clip == Sound.CreditsMusic);
+        Game.AssertNoErrors();
+    }
+
+    [Fact]
+    public void ResumingAfterAMuteReplaysOnlyTheSoundsItPaused()
+    {
+        SceneBehaviourScenes.Boot(0.4f, 0.6f);
+        Host.Seconds(6);
+        Sound.AddFxOnGo(GameObject.Find("Main Camera"), "bats"); // a sound on an object, over in 3 s
+        Host.Seconds(4);
+        AudioSource rain = Sound.otherAudiosources[0], bats = Sound.otherAudiosources[Sound.otherAudiosources.Count - 1];
+        Sound.MuteAllSounds();
+        Host.Frame();
+        Assert.False(rain.isPlaying);
+        Sound.ResumeAllSounds();
+        Host.Frame();
+        Assert.Equal(("bats", true, false), (bats.clip.name, rain.isPlaying, bats.isPlaying));
+        Game.AssertNoErrors();
+    }
+
+    [Fact]
     public void TheCameraZoomsAndPansInsideTheRoom()
     {
         GameObject camera = SceneBehaviourScenes.EnterLevel();

@@ -17,10 +17,12 @@ public class SoundManager : MonoBehaviour
 
     bool fadeOutComplete;
     bool startNewLoop;
+    bool loopNewSound;
     bool stopAllSounds;
     bool fadeOutFx;
     string currentLevel;
     public List<AudioSource> otherAudiosources = new List<AudioSource>();
+    List<AudioSource> pausedAudiosources = new List<AudioSource>();
     bool canStartSound;
 
     public static float managerFxVolume;
@@ -349,14 +351,14 @@ public class SoundManager : MonoBehaviour
             fadeOutComplete = false;
             startNewLoop = false;
             fadeIn = true;
-            StartLoopSound();
+            StartLoopSound(loopNewSound);
         }
         if (!fadeIn && !fadeOutLoop && !stopAllSounds && !fadeOutFx)
         {
             if(fxAudioSource)
             fxAudioSource.volume = managerFxVolume;
             if(loopAudioSource)
-            loopAudioSource.volume = managerSoundVolume;
+            loopAudioSource.volume = maxVolume * managerSoundVolume;
             for (int i = 0; i < otherAudiosources.Count; i++)
             {
                 if(otherAudiosources[i] != null)
@@ -371,6 +373,7 @@ public class SoundManager : MonoBehaviour
         {
             soundName = _soundName;
             maxVolume = _maxVolume;
+            loopNewSound = loop;
             if (loopAudioSource == null)
             {
                 loopAudioSource = GameObject.Find("Main Camera").AddComponent<AudioSource>();
@@ -379,8 +382,7 @@ public class SoundManager : MonoBehaviour
             {
                 StartLoopSound(loop);
             }
-
-            if (loopAudioSource.isPlaying)
+            else if (loopAudioSource.isPlaying)
             {
                 
                 fadeOutLoop = true;
@@ -499,8 +501,9 @@ public class SoundManager : MonoBehaviour
     {
         try
         {
+            AudioClip clip = (AudioClip)this.GetType().GetField(_sound).GetValue(this);
             AudioSource _audioSouce = go.AddComponent<AudioSource>();
-            _audioSouce.clip = (AudioClip)this.GetType().GetField(_sound).GetValue(this);
+            _audioSouce.clip = clip;
             _audioSouce.loop = loop;
             _audioSouce.playOnAwake = true;
             _audioSouce.Play();
@@ -509,7 +512,7 @@ public class SoundManager : MonoBehaviour
         }
         catch
         {
-
+            Debug.Log("something is wrong with " + _sound);
         }
     }
     public void StopSoundsWithFade()
@@ -532,17 +535,20 @@ public class SoundManager : MonoBehaviour
         if (loopAudioSource.isPlaying)
         {
             loopAudioSource.Pause();
+            pausedAudiosources.Add(loopAudioSource);
         }
         fxAudioSource.volume = 0;
         if (fxAudioSource.isPlaying)
         {
             fxAudioSource.Pause();
+            pausedAudiosources.Add(fxAudioSource);
         }
         for (int i = 0; i < otherAudiosources.Count; i++)
         {
-            if (otherAudiosources[i] != null)
+            if (otherAudiosources[i] != null && otherAudiosources[i].isPlaying)
             {
                 otherAudiosources[i].Pause();
+                pausedAudiosources.Add(otherAudiosources[i]);
             }
         }
     }
@@ -603,17 +609,20 @@ public class SoundManager : MonoBehaviour
         if (stopAllSounds)
         {
             stopAllSounds = false;
-            loopAudioSource.volume = managerSoundVolume;
+            loopAudioSource.volume = maxVolume * managerSoundVolume;
+            if (pausedAudiosources.Contains(loopAudioSource))
             loopAudioSource.Play();
             fxAudioSource.volume = managerFxVolume;
+            if (pausedAudiosources.Contains(fxAudioSource))
             fxAudioSource.Play();
             for (int i = 0; i < otherAudiosources.Count; i++)
             {
-                if (otherAudiosources[i] != null)
+                if (otherAudiosources[i] != null && pausedAudiosources.Contains(otherAudiosources[i]))
                 {
                     otherAudiosources[i].Play();
                 }
             }
+            pausedAudiosources.Clear();
         }
     }
     void FadeOutSound(AudioSource targetAudioSource)
@@ -630,16 +639,16 @@ public class SoundManager : MonoBehaviour
             {
                 canStartSound = true;
                 targetAudioSource.volume = 0;
-                fadeOutComplete = true;
 
                 fadeTime = 0;
                 targetAudioSource.Stop();
                 targetAudioSource.clip = null;
                 if (targetAudioSource ==loopAudioSource)
                 {
+                    fadeOutComplete = true;
                     fadeOutLoop = false;
                 }
-                else
+                else if (fxAudioSource.volume == 0 && otherAudiosources.TrueForAll(s => s == null || s.volume == 0))
                 {
                     fadeOutFx = false;
                 }
