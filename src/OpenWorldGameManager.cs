@@ -451,7 +451,7 @@ public class OpenWorldGameManager : MonoBehaviour {
 
     private void SetWideCRTScreen()
     {
-        String d = ((Convert.ToSingle(Screen.currentResolution.width)/Convert.ToSingle(Screen.currentResolution.height)).ToString()).Substring(0, 3);
+        String d = ((Convert.ToSingle(Screen.currentResolution.width)/Convert.ToSingle(Screen.currentResolution.height)).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture)).Substring(0, 3);
 
         if (managerWideScreen)
         {
@@ -463,7 +463,7 @@ public class OpenWorldGameManager : MonoBehaviour {
             {
                 if (managerFullScreen)
                 {
-                    Camera.mainCamera.aspect = float.Parse(d);
+                    Camera.mainCamera.aspect = float.Parse(d, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else Camera.mainCamera.aspect = 1.3f;
             }

@@ -66,7 +66,7 @@ public class Minimap : MonoBehaviour
                 initialScale4x3 = GameObject.Find("MinimapScreen4x3").transform.localScale;
                 Vector3 temp = GameObject.Find("MinimapScreen4x3").transform.localScale;
                 temp.y = 0.2716904f;
-                resolutionRaport = ((float)Screen.currentResolution.width / (float)Screen.currentResolution.height).ToString().Substring(0, 3);
+                resolutionRaport = ((float)Screen.currentResolution.width / (float)Screen.currentResolution.height).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture).Substring(0, 3);
                 if (OpenWorldGameManager.managerFullScreen)
                 {
                     if (resolutionRaport.Contains("1.2"))
@@ -239,6 +239,7 @@ public class Minimap : MonoBehaviour
                     GameObject.Find("MinimapBlurNormal").renderer.enabled = false;
                     GameObject.Find("MinimapBgNormal").renderer.enabled = false;
                 }
+                CalculateScreenMinimapRatio();
             }
         }
         catch

@@ -55,7 +55,7 @@ public class DiaryTests
         AudioSource[] sources = GameObject.Find("Main Camera").GetComponents<AudioSource>();
         Assert.Contains(sources, s => s.clip == sound.CutScene_06 && s.isPlaying);
         Assert.Equal(2, sources.Count(s => s.isPlaying));
-        for (int line = 1; line < 5; line++)
+        for (int line = 1; line < 6; line++) // one show more than its lines: the last stays
         {
             Host.SendMessage(actor, "OnHideGUIText", null);
             Host.SendMessage(actor, "OnShowGUIText", null);

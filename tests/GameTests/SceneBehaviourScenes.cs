@@ -23,9 +23,11 @@ public static class SceneBehaviourScenes
 
     // Boots and enters the level as OpenWorldGameManager does when a level is ready (LoadNextGameLevel,
     // ShowHideGlobalObjects, SwichMainCameraScripts); not through Play, whose hidden-object play these jobs do not test.
-    public static GameObject EnterLevel(bool fullScreen = false)
+    // The player's steps on the main menu, if any, come first.
+    public static GameObject EnterLevel(bool fullScreen = false, System.Action atMenu = null)
     {
         Boot(1f, 1f, fullScreen);
+        atMenu?.Invoke();
         GameObject camera = GameObject.Find("Main Camera");
         GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>().loadedLevelName = Level;
         Application.LoadLevel(Level);
@@ -46,6 +48,7 @@ public static class SceneBehaviourScenes
         BootScenes.Box("clickMe_Object_Closed_00", level, -5f, 0f, 0f, 2f, 2f);
         // the opened container at the scene's root, with no parent
         BootScenes.Box("clickMe_Object_Opened_00", null, -5f, 0f, 0.5f, 2f, 2f).renderer.material.color = new Color(1f, 1f, 1f, 0f);
+        BootScenes.Make("Smoke", level, typeof(MeshRenderer), typeof(AnimationScript));
         GameObject photo = BootScenes.Box("PhotoCamera", level, 0f, 0f, 0f, 2f, 2f, typeof(cat_eyes_camera), typeof(CameraFlash));
         photo.GetComponent<cat_eyes_camera>().enabled = false;
         photo.GetComponent<cat_eyes_camera>().uvAnimationTileX = 4;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -145,6 +146,33 @@ public class SoundCameraTests
         Game.AssertNoErrors();
     }
 
+    // A comma decimal culture: the 16:9 monitor is still found wide; with the wide-screen check turned off on the menu the
+    // level takes the screen's own ratio and borders.
+    [Fact]
+    public void AFullScreenIsFittedAlikeUnderACommaDecimalCulture()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture, uiCulture = CultureInfo.CurrentUICulture;
+        CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
+        try
+        {
+            GameObject camera = SceneBehaviourScenes.EnterLevel(true, () =>
+            {
+                Assert.Equal(("FLAT", 1.77f), (DetectAndSetProjectResolution.monitorType, Camera.main.aspect));
+                Game.Click("Button_MM_Options");
+                Game.Click("Check_Aspect");
+                Game.Click("Apply");
+                Assert.Equal(1.7f, Camera.main.aspect);
+            });
+            Assert.Equal((1.7f, 9.6f), (camera.camera.aspect, GameObject.Find("BackGroundBorderRight").transform.position.x));
+            Game.AssertNoErrors();
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+            CultureInfo.CurrentUICulture = uiCulture;
+        }
+    }
+
     [Fact]
     public void LevelObjectsFadeOpenFlashGlowAndTakeTheLevelsBrightness()
     {
@@ -181,7 +209,9 @@ public class SoundCameraTests
     [Fact]
     public void SpriteSheetsPauseFadesRampAndAmbientSoundsFollowTheCamera()
     {
-        GameObject camera = SceneBehaviourScenes.EnterLevel();
+        GameObject camera = SceneBehaviourScenes.EnterLevel(atMenu: () => Host.Seconds(5)); // a while on the menu first
+        Material smoke = GameObject.Find("Smoke").renderer.material;
+        Assert.Equal(new Vector2(0f, 5f / 6f), smoke.mainTextureOffset); // its first frame through the 5 s start delay
         cat_eyes flame = GameObject.Find("Flame").GetComponent<cat_eyes>();
         Assert.True(Host.RunUntil(() => !flame.enabled, 60));
         Vector2 still = flame.renderer.material.mainTextureOffset;

@@ -22,7 +22,7 @@ public class CameraCollisionAdjust : MonoBehaviour {
 
 	public void initBackGroundBorderCoords()
 	{
-		resolutionRaport = (((float)Screen.currentResolution.width/Screen.currentResolution.height)).ToString().Substring(0,3);
+		resolutionRaport = (((float)Screen.currentResolution.width/Screen.currentResolution.height)).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture).Substring(0,3);
 
 			if((Screen.fullScreen)&&(Application.platform!=RuntimePlatform.IPhonePlayer))
 			{

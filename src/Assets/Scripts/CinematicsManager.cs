@@ -89,7 +89,7 @@ public class CinematicsManager : MonoBehaviour {
 		}
 		catch
 		{
-			string resolutionRaport = (((float)Screen.currentResolution.width/Screen.currentResolution.height)).ToString().Substring(0,3);
+			string resolutionRaport = (((float)Screen.currentResolution.width/Screen.currentResolution.height)).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture).Substring(0,3);
 			
 			if(resolutionRaport=="1.2")
 			{

@@ -179,7 +179,7 @@ public class DetectAndSetProjectResolution : MonoBehaviour {
 		screenWidth=Screen.currentResolution.width;
 		screenHeight=Screen.currentResolution.height;
 		
-		resolutionRaport = (((float)resolutions[resolutions.Length-1].width/resolutions[resolutions.Length-1].height)).ToString().Substring(0,3);
+		resolutionRaport = (((float)resolutions[resolutions.Length-1].width/resolutions[resolutions.Length-1].height)).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture).Substring(0,3);
 		
 		if((screenWidth!=0)&&(screenHeight!=0))
 		{

@@ -118,7 +118,7 @@ public class MoveSlideCamera03 : MonoBehaviour
 			MoveCameraForTutorial();
 			GameObject.Find("MenuButton").collider.enabled = false;
 			
-			if ( steps < 0 )
+			if ( steps <= 0 )
 			{
 				GameObject.Find("MenuButton").collider.enabled = true;
 				steps = maxSteps;

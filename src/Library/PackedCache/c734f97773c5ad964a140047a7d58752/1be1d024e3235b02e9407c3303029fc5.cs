@@ -40,7 +40,7 @@ public class AnimationScript : UnityEngine.MonoBehaviour
             this.rewind = false;
             this.loop = false;
         }
-        this.initialTime = UnityEngine.Time.time;
+        this.initialTime = 0;
         return;
     }
     private void Update()
@@ -106,7 +106,7 @@ public class AnimationScript : UnityEngine.MonoBehaviour
                 {
                     if ( this.loop )
                     {
-                        this.currentFrame = ( this.uvAnimationTileX * this.uvAnimationTileY ) - ( int )( ( this.initialTime - this.DelayStart ) * this.framesPerSecond );
+                        this.currentFrame = ( this.uvAnimationTileX * this.uvAnimationTileY ) - ( int )( ( this.initialTime - this.DelayStart ) * this.framesPerSecond ) - 1;
                         if ( this.currentFrame < 1 )
                         {
                             this.initialTime = 0;
@@ -115,7 +115,7 @@ public class AnimationScript : UnityEngine.MonoBehaviour
                     }
                     else
                     {
-                        this.currentFrame = ( this.uvAnimationTileX * this.uvAnimationTileY ) - ( int )( ( this.initialTime - this.DelayStart ) * this.framesPerSecond );
+                        this.currentFrame = ( this.uvAnimationTileX * this.uvAnimationTileY ) - ( int )( ( this.initialTime - this.DelayStart ) * this.framesPerSecond ) - 1;
                         if ( this.currentFrame < 1 )
                         {
                             this.currentFrame = 1;

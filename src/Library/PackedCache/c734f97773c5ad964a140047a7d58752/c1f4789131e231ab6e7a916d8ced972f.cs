@@ -91,7 +91,7 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
         this.toFadeIn = true;
         this.toFadeOut = false;
         this.callGUILabelMethod = true;
-        if ( this.currentOption < UnityEngine.GameObject.Find("MainMenuCameraUtil").GetComponent<TextMessageParser>().TextMessagesList[ 0 ].ObjClickNamesClasses.Count )
+        if ( this.currentOption < UnityEngine.GameObject.Find("MainMenuCameraUtil").GetComponent<TextMessageParser>().TextMessagesList[ 0 ].ObjClickNamesClasses.Count - 1 )
         {
             this.currentOption++;
             UnityEngine.GameObject.Find("Main Camera").GetComponent<SoundManager>().AddFxSound(UnityEngine.Application.loadedLevelName + "_" + this.currentOption, 1, false);
@@ -109,7 +109,7 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
     private void OnGUI()
     {
         GUISizer.BeginGUI();
-        string aspectRatio = ( ( float )UnityEngine.Screen.currentResolution.width / ( float )UnityEngine.Screen.currentResolution.height ).ToString().Substring(0, 3);
+        string aspectRatio = ( ( float )UnityEngine.Screen.currentResolution.width / ( float )UnityEngine.Screen.currentResolution.height ).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture).Substring(0, 3);
         if ( this.callGUILabelMethod )
         {
             this.textAligner = UnityEngine.GUI.skin.label;

@@ -873,7 +873,7 @@ public class ProfilePannelManager: MonoBehaviour
 			
 			Input.eatKeyPressOnTextFieldFocus = true;
 			
-			string currentAspectRatio = ((float)Screen.currentResolution.width / (float)Screen.currentResolution.height).ToString().Substring(0,3);
+			string currentAspectRatio = ((float)Screen.currentResolution.width / (float)Screen.currentResolution.height).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture).Substring(0,3);
 			
 			//text rendering on the first imput submenu
 			if (anyProfileCreated == false)

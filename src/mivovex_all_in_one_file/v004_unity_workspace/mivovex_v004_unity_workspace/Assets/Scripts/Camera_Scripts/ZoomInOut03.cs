@@ -237,7 +237,7 @@ public class ZoomInOut03 : MonoBehaviour {
 			CameraCollisionAdjust.resolutionRaport = "1.7";
 		} else {
 			if (Screen.fullScreen&&Application.platform!=RuntimePlatform.WindowsEditor) {
-				GameObject.Find ("Main Camera").camera.aspect = float.Parse(CameraCollisionAdjust.resolutionRaport);
+				GameObject.Find ("Main Camera").camera.aspect = float.Parse(CameraCollisionAdjust.resolutionRaport, System.Globalization.CultureInfo.InvariantCulture);
 			} else {
 				GameObject.Find ("Main Camera").camera.aspect = 1.3f;
 			}
