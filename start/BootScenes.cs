@@ -16,12 +16,15 @@ public static class BootScenes
         Host.RegisterPrefab("PageTexture", BuildPageTexture);
     }
 
-    // An object under a parent at a local position; a scale gives it a box collider to click.
+    // An object under a parent, at the parent's spot; a box at a local position, with a scale and a box collider to click.
     public static GameObject Make(string name, GameObject parent, params Type[] components)
     {
         GameObject go = new GameObject(name);
         if (parent != null)
+        {
             go.transform.parent = parent.transform;
+            go.transform.localPosition = Vector3.zero;
+        }
         foreach (Type t in components)
             go.AddComponent(t);
         return go;
@@ -59,17 +62,15 @@ public static class BootScenes
             typeof(UserPenaltyScript), typeof(QuestObjectsCustomCursor), typeof(LoadHint), typeof(DialogueManager));
         camera.tag = "MainCamera";
         camera.transform.position = new Vector3(0f, 0f, -30f);
-        // the GUI panel at the camera, in front of the level (parented where it was made, it would sit 30 units ahead),
-        // and the holders on it at the panel
+        // the GUI panel at the camera, in front of the level, and the holders on it at the panel
         GameObject panel = Make("GUIPannelHolder", camera);
-        panel.transform.localPosition = Vector3.zero;
-        Make("TextContainer", panel).transform.localPosition = Vector3.zero;
-        Make("MenuSquares", panel).transform.localPosition = Vector3.zero;
-        Make("MenuBackGround", panel, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
+        Make("TextContainer", panel);
+        Make("MenuSquares", panel);
+        Make("MenuBackGround", panel, typeof(MeshRenderer));
         Box("ClickBlocker", camera, 0f, 0f, 5f, 40f, 30f);
         Make("Book_Holder", camera);
         foreach (string name in new[] { "hintContainer", "Book Particle System" })
-            Make(name, panel).transform.localPosition = Vector3.zero;
+            Make(name, panel);
         Box("HelpButton", panel, 1.7f, -2.3f, 12f, 0.4f, 0.3f);
         // The clips the inspector gives SoundManager: one sound asset per AudioClip field, named as the field.
         foreach (FieldInfo f in typeof(SoundManager).GetFields())
@@ -82,15 +83,14 @@ public static class BootScenes
         GameObject minimap = Make("Minimap", camera);
         minimap.transform.localPosition = new Vector3(5.5f, -3.9f, 30f);
         foreach (string part in new[] { "MinimapScreen4x3", "MinimapScreen16x9", "MinimapBgNormal", "MinimapBlurNormal", "MinimapBgWide", "MinimapBlurWide" })
-            Make(part, minimap, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
+            Make(part, minimap, typeof(MeshRenderer));
         camera.AddComponent<PauseGame>();
-        Text("HelpMiniGamesTextHolder", panel).transform.localPosition = Vector3.zero;
+        Text("HelpMiniGamesTextHolder", panel);
         BuildDiary(GameObject.Find("Book_Holder"));
         // The help scroll on the GUI panel, closed: its page, page number and buttons low in the view, the scroll's body
         // and the background that take clicks while it is open, its clips (the end of opening and of closing fires
         // TestFunction).
         GameObject scroll = Make("Scroll", panel, typeof(TestHelpClickMeScript));
-        scroll.transform.localPosition = Vector3.zero;
         Host.AddClip(scroll, "Scroll_open_v2", 1.2f, WrapMode.Once);
         Host.AddClip(Make("help_scroll", scroll, typeof(MaxAnim)), "Take 001", 3f, WrapMode.Once);
         Make("ScrollMiddlePage", scroll, typeof(MeshRenderer));
@@ -123,8 +123,6 @@ public static class BootScenes
         GuiObjectsCounterAnimation counter = camera.AddComponent<GuiObjectsCounterAnimation>();
         counter.animationPrefabLeft = Make("_progres particle1", panel, typeof(ParticleRenderer));
         counter.animationPrefabRight = Make("_progres particle2", panel, typeof(ParticleRenderer));
-        foreach (GameObject bar in new[] { counter.animationPrefabLeft, counter.animationPrefabRight })
-            bar.transform.localPosition = Vector3.zero;
 
         // the object list: 12 text lines (TextContainer) or 7 shapes (MenuSquares), its page arrows, the menu button
         GameObject texts = GameObject.Find("TextContainer"), shapes = GameObject.Find("MenuSquares");
@@ -176,7 +174,7 @@ public static class BootScenes
         Box("Open/Close", holder, 6f, 4f, 9f, 1f, 1f);
         GameObject sign = Make("Open", holder);
         sign.transform.localPosition = new Vector3(6f, 4f, 9f);
-        Make("Close", sign, typeof(MeshRenderer)).transform.localPosition = Vector3.zero;
+        Make("Close", sign, typeof(MeshRenderer));
         // the cutscene links under a child 9 ahead of the holder, as the tabs are: PageTurn moves them along their local z
         GameObject links = Make("Links", holder);
         links.transform.localPosition = new Vector3(0f, 0f, 9f);

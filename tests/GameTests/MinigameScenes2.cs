@@ -49,7 +49,6 @@ public static class MinigameScenes2
             GameObject piece = Make("Piece0" + (i + 1), pieces);
             piece.transform.position = new Vector3(4.5f + 3f * (i % 2), 1.5f - 3f * (i / 2), 0f);
             GameObject anim = Make("PieceAnimation", piece);
-            anim.transform.localPosition = Vector3.zero;
             Host.AddClip(anim, "MirrorPiecesAnimation", 2f, WrapMode.Loop);
             Box("Piece0" + (i + 1) + "_Mesh", anim, 0f, 0f, 0f, 2.8f, 2.8f);
         }
