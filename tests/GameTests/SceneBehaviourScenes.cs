@@ -11,11 +11,11 @@ public static class SceneBehaviourScenes
         Host.RegisterScene(Level, BuildLevel);
     }
 
-    // A returning player (Ann, saved at the level) with these options saved by an earlier run (windowed 4:3), booted
-    // to the main menu.
-    public static void Boot(float music, float effects, bool fullScreen = false)
+    // A returning player (Ann, saved at the level unless another location is given) with these options saved by an
+    // earlier run (windowed 4:3), booted to the main menu.
+    public static void Boot(float music, float effects, bool fullScreen = false, string location = Level)
     {
-        Game.BootPlayer(Level, settings: "<AplicationStoredValuesTemplateWriteObjs><AplicationStoredValuesTemplates>"
+        Game.BootPlayer(location, settings: "<AplicationStoredValuesTemplateWriteObjs><AplicationStoredValuesTemplates>"
             + "<AplicationStoredValuesTemplate AppFXVolume=\"" + effects + "\" AppSoundVolume=\"" + music + "\" AppGammaCorrection=\"0.5\" AppContrastCorrection=\"0.2\""
             + " AppQualitySettings=\"5\" AppLanguageSetting=\"ENG\" AppCursor=\"true\" AppWideScreen=\"false\" AppFullScreen=\"" + fullScreen.ToString().ToLower() + "\" />"
             + "</AplicationStoredValuesTemplates></AplicationStoredValuesTemplateWriteObjs>");

@@ -9,7 +9,7 @@ public class SoundCameraTests
     [Fact]
     public void MenuMusicAndSoundsFollowTheVolumesAndStopForTheCredits()
     {
-        SceneBehaviourScenes.Boot(0.4f, 0.6f);
+        SceneBehaviourScenes.Boot(0.4f, 0.6f, location: "C00L00");
         Host.Seconds(6);
         AudioSource music = Sound.loopAudioSource, rain = Sound.otherAudiosources[0];
         Assert.True(music.isPlaying && music.loop);
@@ -27,6 +27,13 @@ public class SoundCameraTests
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Host.Seconds(1);
         Assert.Equal(("MM_BG_Music", 0.4f), (music.clip.name, music.volume));
+
+        // Play: the menu's sounds fade out, the level's music and its ambient sound, started while they fade, play on
+        Game.Play();
+        Host.Seconds(3);
+        AudioSource ambient = Sound.otherAudiosources[Sound.otherAudiosources.Count - 1];
+        Assert.Equal(("BG_Music_Level_1", 0.4f), (music.clip.name, music.volume));
+        Assert.Equal(("C00L00_amb", 0.6f, true), (ambient.clip.name, ambient.volume, ambient.isPlaying));
         Game.AssertNoErrors();
     }
 

@@ -648,7 +648,7 @@ public class SoundManager : MonoBehaviour
                     fadeOutComplete = true;
                     fadeOutLoop = false;
                 }
-                else if (fxAudioSource.volume == 0 && otherAudiosources.TrueForAll(s => s == null || s.volume == 0))
+                else
                 {
                     fadeOutFx = false;
                 }
