@@ -23,9 +23,6 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
     public UnityEngine.GUISkin outline;
     private UnityEngine.GUIStyle textAligner;
     private bool tempValueSet;
-    public AnimatedObjectHandler()
-    {
-    }
     private void Start()
     {
         this.currentOption = -1;
@@ -37,7 +34,6 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
         this.localOutline = UnityEngine.Color.grey;
         this.timer = 0;
         this.tempValueSet = false;
-        return;
     }
     private void Update()
     {
@@ -53,7 +49,6 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
                 this.OnFadeIn();
             }
         }
-        return;
     }
     private void OnFadeIn()
     {
@@ -63,14 +58,12 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
         }
         this.localOutline.a = this.localOutline.a + 0.008f;
         this.timer = 0;
-        return;
     }
     private void OnFadeOut()
     {
         this.localOutline.a = this.localOutline.a - 0.008f;
         this.localColor.a = this.localColor.a - 0.05f;
         this.timer = 0;
-        return;
     }
     private void OnStart()
     {
@@ -81,7 +74,6 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
         {
             UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Tranzitie Laterala"));
         }
-        return;
     }
     private void OnShowGUIText()
     {
@@ -96,7 +88,6 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
             this.currentOption++;
             UnityEngine.GameObject.Find("Main Camera").GetComponent<SoundManager>().AddFxSound(UnityEngine.Application.loadedLevelName + "_" + this.currentOption, 1, false);
         }
-        return;
     }
     private void OnHideGUIText()
     {
@@ -104,7 +95,6 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
         this.localOutline.a = 1;
         this.toFadeOut = true;
         this.toFadeIn = false;
-        return;
     }
     private void OnGUI()
     {
@@ -133,14 +123,12 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
             UnityEngine.GUI.Label(this.GUITextZone, UnityEngine.GameObject.Find("MainMenuCameraUtil").GetComponent<TextMessageParser>().TextMessagesList[ 0 ].ObjClickNamesClasses[ this.currentOption ].eng);
         }
         GUISizer.EndGUI();
-        return;
     }
     protected void OnRemoveUnusedItems()
     {
         UnityEngine.Object.Destroy(this.gameObject);
         UnityEngine.GameObject.Find("AudioSourceHolder").GetComponent<CinematicsManager>().ambientMusicWasStarted = false;
         UnityEngine.Resources.UnloadUnusedAssets();
-        return;
     }
     private void OnSwitchScripts()
     {
@@ -160,22 +148,18 @@ public class AnimatedObjectHandler : UnityEngine.MonoBehaviour
             {
             }
         }
-        return;
     }
     private void OnStartAmbientalMusic()
     {
         UnityEngine.GameObject.Find("AudioSourceHolder").GetComponent<CinematicsManager>().OnStartAmbientalMusic();
-        return;
     }
     private void OnStopBackgroundMusic()
     {
         UnityEngine.GameObject.Find("AudioSourceHolder").GetComponent<CinematicsManager>().stopBackgroundMusic = true;
-        return;
     }
     private void OnStartBackGroundMusic()
     {
         UnityEngine.GameObject.Find("AudioSourceHolder").GetComponent<CinematicsManager>().musicWasStarted = false;
-        return;
     }
     private void ThisDoesNothing()
     {

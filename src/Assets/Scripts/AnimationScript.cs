@@ -22,7 +22,6 @@ public class AnimationScript : UnityEngine.MonoBehaviour
         this.PingPong = true;
         this.DelayMiddle = 2;
         this.stopAtLastFrame = true;
-        return;
     }
     private void Start()
     {
@@ -41,7 +40,6 @@ public class AnimationScript : UnityEngine.MonoBehaviour
             this.loop = false;
         }
         this.initialTime = 0;
-        return;
     }
     private void Update()
     {
@@ -125,7 +123,6 @@ public class AnimationScript : UnityEngine.MonoBehaviour
             }
             this.ShowFrame(this.currentFrame);
         }
-        return;
     }
     private void ShowFrame(int index)
     {
@@ -135,6 +132,5 @@ public class AnimationScript : UnityEngine.MonoBehaviour
         UnityEngine.Vector2 offset = new UnityEngine.Vector2(column * tileSize.x, ( 1 - tileSize.y ) - ( row * tileSize.y ));
         this.GetComponent<UnityEngine.Renderer>().material.SetTextureOffset("_MainTex", offset);
         this.GetComponent<UnityEngine.Renderer>().material.SetTextureScale("_MainTex", tileSize);
-        return;
     }
 }
