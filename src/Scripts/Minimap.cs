@@ -26,7 +26,7 @@ public class Minimap : MonoBehaviour
     GameObject MinimapScreen16x9;
     bool screen4x3;
     string resolutionRaport;
-    string abc;
+    string screenSetupDescription;
     float totalDistanceMinimap;
     // Use this for initialization
     void Start()
@@ -64,36 +64,36 @@ public class Minimap : MonoBehaviour
                 initialPosition = GameObject.Find("MinimapScreen16x9").transform.position;
                 initialScale16x9 = new Vector3(0.48f, 0.2716904f, 0.00640127f);
                 initialScale4x3 = GameObject.Find("MinimapScreen4x3").transform.localScale;
-                Vector3 temp = GameObject.Find("MinimapScreen4x3").transform.localScale;
-                temp.y = 0.2716904f;
+                Vector3 scale4x3 = GameObject.Find("MinimapScreen4x3").transform.localScale;
+                scale4x3.y = 0.2716904f;
                 resolutionRaport = ((float)Screen.currentResolution.width / (float)Screen.currentResolution.height).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture).Substring(0, 3);
                 if (OpenWorldGameManager.managerFullScreen)
                 {
                     if (resolutionRaport.Contains("1.2"))
                     {
-                        initialScale4x3 = new Vector3(0.32f, temp.y, temp.z);
+                        initialScale4x3 = new Vector3(0.32f, scale4x3.y, scale4x3.z);
                     }
                     if (resolutionRaport.Contains("1.3"))
                     {
-                        initialScale4x3 = new Vector3(0.34f, temp.y, temp.z);
+                        initialScale4x3 = new Vector3(0.34f, scale4x3.y, scale4x3.z);
                     }
                     if (resolutionRaport.Contains("1.5"))
                     {
-                        initialScale4x3 = new Vector3(0.34f, temp.y, temp.z);
+                        initialScale4x3 = new Vector3(0.34f, scale4x3.y, scale4x3.z);
                     }
                     if (resolutionRaport.Contains("1.6"))
                     {
-                        initialScale4x3 = new Vector3(0.43f, temp.y, temp.z);
+                        initialScale4x3 = new Vector3(0.43f, scale4x3.y, scale4x3.z);
                     }
                     if (resolutionRaport.Contains("1.7"))
                     {
-                        initialScale4x3 = new Vector3(0.48f, temp.y, temp.z);
+                        initialScale4x3 = new Vector3(0.48f, scale4x3.y, scale4x3.z);
                     }
                 }
                 else
                 {
                     resolutionRaport = "window";
-                    initialScale4x3 = new Vector3(0.34f, temp.y, temp.z);
+                    initialScale4x3 = new Vector3(0.34f, scale4x3.y, scale4x3.z);
                 }
                 thisInitialised = true;
             }
@@ -268,14 +268,14 @@ public class Minimap : MonoBehaviour
 
     void CalculateScreenMinimapRatio()
     {
-        abc = string.Empty;
+        screenSetupDescription = string.Empty;
         float verticalScreenDistanceBeyondView = 9.4f;
         if (wideScene)
         {
-            abc += "wide scene ";
+            screenSetupDescription += "wide scene ";
             if (localWideScreen)
             {
-                abc += "wide screen ";
+                screenSetupDescription += "wide screen ";
                 verticalScreenDistanceBeyondView = 9.4f;
                 totalDistanceMinimap = 0.24f;
                 screenMinimapRatio = totalDistanceMinimap / verticalScreenDistanceBeyondView;
@@ -286,38 +286,38 @@ public class Minimap : MonoBehaviour
                 {
                     if (resolutionRaport.Contains("1.2"))
                     {
-                        abc += "5:4 ";
+                        screenSetupDescription += "5:4 ";
                         verticalScreenDistanceBeyondView = 12;
                         totalDistanceMinimap = 0.31f;
                     }
                     if (resolutionRaport.Contains("1.3"))
                     {
-                        abc += "4:3 ";
+                        screenSetupDescription += "4:3 ";
                         verticalScreenDistanceBeyondView = 12;
                         totalDistanceMinimap = 0.31f;
                     }
                     if (resolutionRaport.Contains("1.5"))
                     {
-                        abc += "3:2 ";
+                        screenSetupDescription += "3:2 ";
                         verticalScreenDistanceBeyondView = 9.4f;
                         totalDistanceMinimap = 0.24f;
                     }
                     if (resolutionRaport.Contains("1.6"))
                     {
-                        abc += "16:10 ";
+                        screenSetupDescription += "16:10 ";
                         verticalScreenDistanceBeyondView = 9.4f;
                         totalDistanceMinimap = 0.24f;
                     }
                     if (resolutionRaport.Contains("1.7"))
                     {
-                        abc += "16:9 ";
+                        screenSetupDescription += "16:9 ";
                         verticalScreenDistanceBeyondView = 9.4f;
                         totalDistanceMinimap = 0.24f;
                     }
                 }
                 else
                 {
-                    abc += "4:3 window wide scene";
+                    screenSetupDescription += "4:3 window wide scene";
                     verticalScreenDistanceBeyondView = 12;
                     totalDistanceMinimap = 0.31f;
                 }
@@ -326,10 +326,10 @@ public class Minimap : MonoBehaviour
         }
         else
         {
-            abc += " normal scene ";
+            screenSetupDescription += " normal scene ";
             if (localWideScreen)
             {
-                abc += "wide screen ";
+                screenSetupDescription += "wide screen ";
                 verticalScreenDistanceBeyondView = 2.2f;
                 totalDistanceMinimap = 0.055f;
                 screenMinimapRatio = totalDistanceMinimap / verticalScreenDistanceBeyondView;
@@ -340,38 +340,38 @@ public class Minimap : MonoBehaviour
                 {
                     if (resolutionRaport.Contains("1.2"))
                     {
-                        abc += "5:4 ";
+                        screenSetupDescription += "5:4 ";
                         verticalScreenDistanceBeyondView = 2.9f;
                         totalDistanceMinimap = 0.075f;
                     }
                     if (resolutionRaport.Contains("1.3"))
                     {
-                        abc += "4:3 ";
+                        screenSetupDescription += "4:3 ";
                         verticalScreenDistanceBeyondView = 2.9f;
                         totalDistanceMinimap = 0.07f;
                     }
                     if (resolutionRaport.Contains("1.5"))
                     {
-                        abc += "3:2 ";
+                        screenSetupDescription += "3:2 ";
                         verticalScreenDistanceBeyondView = 2.2f;
                         totalDistanceMinimap = 0.05f;
                     }
                     if (resolutionRaport.Contains("1.6"))
                     {
-                        abc += "16:10 ";
+                        screenSetupDescription += "16:10 ";
                         verticalScreenDistanceBeyondView = 2.2f;
                         totalDistanceMinimap = 0.05f;
                     }
                     if (resolutionRaport.Contains("1.7"))
                     {
-                        abc += "16:9 ";
+                        screenSetupDescription += "16:9 ";
                         verticalScreenDistanceBeyondView = 2.2f;
                         totalDistanceMinimap = 0.055f;
                     }
                 }
                 else
                 {
-                    abc += "4:3 window normal scene ";
+                    screenSetupDescription += "4:3 window normal scene ";
                     verticalScreenDistanceBeyondView = 2.9f;
                     totalDistanceMinimap = 0.07f;
   

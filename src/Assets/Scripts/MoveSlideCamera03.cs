@@ -38,7 +38,7 @@ public class MoveSlideCamera03 : MonoBehaviour
 	private float steps;
 	private int maxSteps;
 
-	private int tempCursor;
+	private int slideCursorCount;
 	
 	//---------------
 	void Start ()
@@ -48,7 +48,7 @@ public class MoveSlideCamera03 : MonoBehaviour
 		userSlideIntention = false;
 		mouseChanged_RESET = false;
 		mouseChanged_SLIDE = false;
-		tempCursor = 0;
+		slideCursorCount = 0;
 		
 		//HINT UNIT VARIABLES
 		maxSteps = 50;
@@ -157,7 +157,7 @@ public class MoveSlideCamera03 : MonoBehaviour
         scrollTranslation_ByKEY = new Vector3(0, 0, 0);
       
         float movementSpeedMultiplier = 10.0f;
-        scrollTranslation_ByKEY -= new Vector3((float)transPerpendicular * movementSpeedMultiplier * Time.deltaTime, (float)transParalel * movementSpeedMultiplier * Time.deltaTime, 0);
+        scrollTranslation_ByKEY -= new Vector3(transPerpendicular * movementSpeedMultiplier * Time.deltaTime, transParalel * movementSpeedMultiplier * Time.deltaTime, 0);
       
         Vector3 left_ByKEY = backGroundBorderLeftReference.transform.position + scrollTranslation_ByKEY;
         Vector3 right_ByKEY = backGroundBorderRightReference.transform.position + scrollTranslation_ByKEY;
@@ -185,7 +185,7 @@ public class MoveSlideCamera03 : MonoBehaviour
 		Vector3 scrollTranslation;
 		scrollTranslation = new Vector3(0, 0, 0);
 		float movementSpeedMultiplier = 10.0f;
-		scrollTranslation -= new Vector3((float)Input.GetAxis("Mouse X") * movementSpeedMultiplier * Time.deltaTime, (float)Input.GetAxis("Mouse Y") * movementSpeedMultiplier * Time.deltaTime, 0);
+		scrollTranslation -= new Vector3(Input.GetAxis("Mouse X") * movementSpeedMultiplier * Time.deltaTime, Input.GetAxis("Mouse Y") * movementSpeedMultiplier * Time.deltaTime, 0);
 		
 		Vector3 left = backGroundBorderLeftReference.transform.position + scrollTranslation;
 		Vector3 right = backGroundBorderRightReference.transform.position + scrollTranslation;
@@ -213,7 +213,7 @@ public class MoveSlideCamera03 : MonoBehaviour
 		Vector3 scrollTranslation;
 		scrollTranslation = new Vector3(0, 0, 0);
 		float movementSpeedMultiplier = 28.0f;
-		scrollTranslation -= new Vector3((float)(xPoz/maxSteps) * movementSpeedMultiplier * Time.deltaTime, (float)(yPoz/maxSteps) * movementSpeedMultiplier * Time.deltaTime, 0);
+		scrollTranslation -= new Vector3((xPoz/maxSteps) * movementSpeedMultiplier * Time.deltaTime, (yPoz/maxSteps) * movementSpeedMultiplier * Time.deltaTime, 0);
 		Debug.Log("translation -> " + scrollTranslation.x);
 		
 		Vector3 left = backGroundBorderLeftReference.transform.position + scrollTranslation;
@@ -241,7 +241,7 @@ public class MoveSlideCamera03 : MonoBehaviour
 	{
 		Vector3 scrollTranslation;
 		scrollTranslation = new Vector3(0, 0, 0);
-		scrollTranslation = new Vector3 (-(float)(xPoz/maxSteps),-(float)(yPoz/maxSteps), 0);
+		scrollTranslation = new Vector3 (-(xPoz/maxSteps),-(yPoz/maxSteps), 0);
 		
 		Vector3 left = backGroundBorderLeftReference.transform.position + scrollTranslation;
 		Vector3 right = backGroundBorderRightReference.transform.position + scrollTranslation;
@@ -324,7 +324,7 @@ public class MoveSlideCamera03 : MonoBehaviour
 	//--------------
 		HardwareCursorManager.SetCursorScrollMap();
 		mouseChanged_SLIDE = true;
-		tempCursor=tempCursor+1;
+		slideCursorCount=slideCursorCount+1;
 		
 	} //end SetMouseCursor_SLIDE()
 	
