@@ -2,30 +2,30 @@ using UnityEngine;
 
 public class DelaySpriteSheetAnimation_Crow : MonoBehaviour {
 	float spriteSheetAnimationDelayTimer;
-	GameObject spriteSheetAnimationObjList;
+	GameObject spriteSheetAnimationObj;
 	public AudioClip crowSound;
 	AudioSource crowAudioSource;
 	
 	void Start () {
-		PopulateSpriteSheetAnimationObjList();
+		PopulateSpriteSheetAnimationObj();
 	}
 
 
-	void PopulateSpriteSheetAnimationObjList()
+	void PopulateSpriteSheetAnimationObj()
 	{
-		spriteSheetAnimationObjList=GameObject.Find("_Crow");
+		spriteSheetAnimationObj=GameObject.Find("_Crow");
 		spriteSheetAnimationDelayTimer=1;
 	}
 
 	void Update () {
-		if((spriteSheetAnimationObjList!=null)&&(spriteSheetAnimationDelayTimer<0))
+		if((spriteSheetAnimationObj!=null)&&(spriteSheetAnimationDelayTimer<0))
 		{
-			if(spriteSheetAnimationObjList.renderer.material.GetTextureOffset("_MainTex").x>=0.8f)
+			if(spriteSheetAnimationObj.renderer.material.GetTextureOffset("_MainTex").x>=0.8f)
 			{
-				if(spriteSheetAnimationObjList.renderer.material.GetTextureOffset("_MainTex").y<0.01f)
+				if(spriteSheetAnimationObj.renderer.material.GetTextureOffset("_MainTex").y<0.01f)
 				{
-					spriteSheetAnimationObjList.GetComponent<cat_eyes>().enabled=!spriteSheetAnimationObjList.GetComponent<cat_eyes>().enabled;
-					if(spriteSheetAnimationObjList.GetComponent<cat_eyes>().enabled==false)
+					spriteSheetAnimationObj.GetComponent<cat_eyes>().enabled=!spriteSheetAnimationObj.GetComponent<cat_eyes>().enabled;
+					if(spriteSheetAnimationObj.GetComponent<cat_eyes>().enabled==false)
 					{
 						spriteSheetAnimationDelayTimer=30;
 					}

@@ -11,8 +11,8 @@ public class DelaySpriteSheetAnimation_Lighting_1 : MonoBehaviour {
 	float thunderDelayCountTimer;
 
 
-	GameObject spriteSheetAnimationObjList;
-	GameObject spriteSheetAnimationObjList_1;
+	GameObject spriteSheetAnimationObj;
+	GameObject spriteSheetAnimationObj_1;
 	GameObject noriReference;
 
 	bool fadeOutNori;
@@ -26,17 +26,17 @@ public class DelaySpriteSheetAnimation_Lighting_1 : MonoBehaviour {
 	AudioSource bgMusicAudioSource;
 
 	void Start () {
-		PopulateSpriteSheetAnimationObjList();
+		PopulateSpriteSheetAnimationObj();
 	}
 
 
-	void PopulateSpriteSheetAnimationObjList()
+	void PopulateSpriteSheetAnimationObj()
 	{
-		spriteSheetAnimationObjList=GameObject.Find("Lighting_1");
-		pictureColor=spriteSheetAnimationObjList.renderer.material.color;
+		spriteSheetAnimationObj=GameObject.Find("Lighting_1");
+		pictureColor=spriteSheetAnimationObj.renderer.material.color;
 
-		spriteSheetAnimationObjList_1=GameObject.Find("Lighting_2");
-		pictureColor_1=spriteSheetAnimationObjList_1.renderer.material.color;
+		spriteSheetAnimationObj_1=GameObject.Find("Lighting_2");
+		pictureColor_1=spriteSheetAnimationObj_1.renderer.material.color;
 		
 		noriReference=GameObject.Find("Nori");
 		pictureColor_Nori=noriReference.renderer.material.color;
@@ -56,7 +56,7 @@ public class DelaySpriteSheetAnimation_Lighting_1 : MonoBehaviour {
 	}
 
 	void Update () {
-		if((spriteSheetAnimationObjList!=null)&&(spriteSheetAnimationObjList_1!=null))
+		if((spriteSheetAnimationObj!=null)&&(spriteSheetAnimationObj_1!=null))
 		{
 			if(spriteSheetAnimationDelayTimer<0)
 			{
@@ -69,9 +69,9 @@ public class DelaySpriteSheetAnimation_Lighting_1 : MonoBehaviour {
 				{
 					spriteSheetAnimationDelayTimer=100;
 					pictureColor.a=0;
-					spriteSheetAnimationObjList.renderer.material.color=pictureColor;
+					spriteSheetAnimationObj.renderer.material.color=pictureColor;
 				}
-				spriteSheetAnimationObjList.renderer.material.color=pictureColor;
+				spriteSheetAnimationObj.renderer.material.color=pictureColor;
 			}
 
 			if(spriteSheetAnimationDelayTimer_1<0)
@@ -85,9 +85,9 @@ public class DelaySpriteSheetAnimation_Lighting_1 : MonoBehaviour {
 				{
 					spriteSheetAnimationDelayTimer_1=150;
 					pictureColor_1.a=0;
-					spriteSheetAnimationObjList_1.renderer.material.color=pictureColor_1;
+					spriteSheetAnimationObj_1.renderer.material.color=pictureColor_1;
 				}
-				spriteSheetAnimationObjList_1.renderer.material.color=pictureColor_1;
+				spriteSheetAnimationObj_1.renderer.material.color=pictureColor_1;
 			}
 
 			if(fadeInNori)

@@ -597,8 +597,8 @@ public class SoundManager : MonoBehaviour
             }
         }
         otherAudiosources.Clear();
-        AudioSource[] myAudioSourceGO = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-        foreach (AudioSource item in myAudioSourceGO)
+        AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (AudioSource item in allAudioSources)
         {
             item.Stop();
         }

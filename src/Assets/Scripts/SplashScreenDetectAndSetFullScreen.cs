@@ -6,7 +6,7 @@ public class SplashScreenDetectAndSetFullScreen : MonoBehaviour
 {
     bool filesPresent;
     public static bool thisValueLoaded;
-    AplicationStoredValuesTemplateWriteObj arg0_AplicationValuesObject;
+    AplicationStoredValuesTemplateWriteObj aplicationValuesObject;
     /// gamma
     public static float GamaCorrection;
     public static float ContrastCorrection;
@@ -27,21 +27,21 @@ public class SplashScreenDetectAndSetFullScreen : MonoBehaviour
     {
         if (!thisValueLoaded && filesPresent)
         {
-            arg0_AplicationValuesObject = ReadAplicationStoredValues();
-            if (arg0_AplicationValuesObject != null)
+            aplicationValuesObject = ReadAplicationStoredValues();
+            if (aplicationValuesObject != null)
             {
-                localFxVolume = arg0_AplicationValuesObject.AplicationStoredValuesTemplates[0].AppFXVolume;
-                localSoundVolume = arg0_AplicationValuesObject.AplicationStoredValuesTemplates[0].AppSoundVolume;
+                localFxVolume = aplicationValuesObject.AplicationStoredValuesTemplates[0].AppFXVolume;
+                localSoundVolume = aplicationValuesObject.AplicationStoredValuesTemplates[0].AppSoundVolume;
                 /// gamma
-                GamaCorrection = arg0_AplicationValuesObject.AplicationStoredValuesTemplates[0].AppGammaCorrection;
-                ContrastCorrection = arg0_AplicationValuesObject.AplicationStoredValuesTemplates[0].AppContrastCorrection;
-                QualitySettings = arg0_AplicationValuesObject.AplicationStoredValuesTemplates[0].AppQualitySettings;
-                LanguageSetting = arg0_AplicationValuesObject.AplicationStoredValuesTemplates[0].AppLanguageSetting;
-                Cursor = arg0_AplicationValuesObject.AplicationStoredValuesTemplates[0].AppCursor;
-                wide = arg0_AplicationValuesObject.AplicationStoredValuesTemplates[0].AppWideScreen;
+                GamaCorrection = aplicationValuesObject.AplicationStoredValuesTemplates[0].AppGammaCorrection;
+                ContrastCorrection = aplicationValuesObject.AplicationStoredValuesTemplates[0].AppContrastCorrection;
+                QualitySettings = aplicationValuesObject.AplicationStoredValuesTemplates[0].AppQualitySettings;
+                LanguageSetting = aplicationValuesObject.AplicationStoredValuesTemplates[0].AppLanguageSetting;
+                Cursor = aplicationValuesObject.AplicationStoredValuesTemplates[0].AppCursor;
+                wide = aplicationValuesObject.AplicationStoredValuesTemplates[0].AppWideScreen;
                 if (Screen.currentResolution.width > 1024 && Screen.currentResolution.height > 768)
                 {
-                    fullScreen = arg0_AplicationValuesObject.AplicationStoredValuesTemplates[0].AppFullScreen;
+                    fullScreen = aplicationValuesObject.AplicationStoredValuesTemplates[0].AppFullScreen;
                 }
                 else
                 {
@@ -83,7 +83,6 @@ public class SplashScreenDetectAndSetFullScreen : MonoBehaviour
     internal static AplicationStoredValuesTemplateWriteObj ReadAplicationStoredValues()
     {
         string destination = Application.persistentDataPath + "/AplicationStoredValues.xml";
-        AplicationStoredValuesTemplateWriteObj _arg_AplicationStoredValuesObject = AplicationStoredValuesTemplateWriteObj.Load(destination);
-        return _arg_AplicationStoredValuesObject;
+        return AplicationStoredValuesTemplateWriteObj.Load(destination);
     }
 }
