@@ -5,19 +5,14 @@ public class BooksHitZonesComponent : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject removedBookWidth;
     public bool bookRemovedFromThis;
     private UnityEngine.GameObject temp;
-    public BooksHitZonesComponent()
-    {
-    }
     private void Start()
     {
         this.BoxSlotsList = new System.Collections.Generic.List<UnityEngine.GameObject>();
-        return;
     }
     public void BooksHitZonesCustomConstructor(UnityEngine.GameObject slot)
     {
         this.BoxSlotsList.Add(slot);
         this.BubbleSort();
-        return;
     }
     public void BubbleSort()
     {
@@ -47,12 +42,10 @@ public class BooksHitZonesComponent : UnityEngine.MonoBehaviour
             this.BoxSlotsList[ copyIndex ] = this.Slots[ copyIndex ];
             copyIndex++;
         }
-        return;
     }
     public void OnRemoveBook(UnityEngine.GameObject toRemove)
     {
         this.BoxSlotsList.Remove(toRemove);
-        return;
     }
     public bool OnCalculateSpaceBetweenBooks(UnityEngine.GameObject currentBook)
     {

@@ -244,8 +244,8 @@ public class BooksMinigameScript : MonoBehaviour
 					}
 					
 					if(areVectorsAlmoustEqual(currentHit.transform.position, BooksHitzonesList[i].transform.position, BooksHitzonesList[i])){
-						Bounds assss = GameObject.Find("HitZone_Book_5").renderer.bounds;
-						if (assss.Contains(GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,30f)))){
+						Bounds hitZone5Bounds = GameObject.Find("HitZone_Book_5").renderer.bounds;
+						if (hitZone5Bounds.Contains(GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,30f)))){
 							if(GameObject.Find("HitZone_Book_8").GetComponent<BooksHitZonesComponent>().BoxSlotsList.Count>0)
 							{
 								areInRange = true;
@@ -480,24 +480,24 @@ public class BooksMinigameScript : MonoBehaviour
 			catch{}
 		booksAInStack = 0;
 		for(int i =0; i < TypeABooksList.Count; i++){
-			Vector3 index = TypeABooksList[i].transform.position;
-			if(index.x.ToString("F3") == typeABaseCoords.x.ToString("F3")){
+			Vector3 bookPosition = TypeABooksList[i].transform.position;
+			if(bookPosition.x.ToString("F3") == typeABaseCoords.x.ToString("F3")){
 				booksAInStack++;
 			}
 		}
 		
 		booksBInStack = 0;
 		for(int i =0; i < TypeBBooksList.Count; i++){
-			Vector3 index = TypeBBooksList[i].transform.position;
-			if(index.x.ToString("F3") == typeBBaseCoords.x.ToString("F3")){
+			Vector3 bookPosition = TypeBBooksList[i].transform.position;
+			if(bookPosition.x.ToString("F3") == typeBBaseCoords.x.ToString("F3")){
 				booksBInStack++;
 			}
 		}
 		
 		booksCInStack = 0;
 		for(int i =0; i < TypeCBooksList.Count; i++){
-			Vector3 index = TypeCBooksList[i].transform.position;
-			if(index.x.ToString("F3") == typeCBaseCoords.x.ToString("F3")){
+			Vector3 bookPosition = TypeCBooksList[i].transform.position;
+			if(bookPosition.x.ToString("F3") == typeCBaseCoords.x.ToString("F3")){
 				booksCInStack++;
 			}
 		}
