@@ -26,43 +26,23 @@ public class CookingAnimationsHandler : MonoBehaviour {
 	}
 
 	void OnPlayDropContainerSound(){
-		GameObject MainCamRef;
-		SoundManager soundManagerRef;
-		MainCamRef=GameObject.Find("Main Camera");
-		soundManagerRef=MainCamRef.GetComponent<SoundManager>();
-		soundManagerRef.AddFxSound("Minigame_cooking_drop");
+		GameObject.Find("Main Camera").GetComponent<SoundManager>().AddFxSound("Minigame_cooking_drop");
 	}
 
 	void OnPlaySpilContainerSound(){
-		GameObject MainCamRef;
-		SoundManager soundManagerRef;
-		MainCamRef=GameObject.Find("Main Camera");
-		soundManagerRef=MainCamRef.GetComponent<SoundManager>();
-		soundManagerRef.AddFxSound("Minigame_cooking_pour");
+		GameObject.Find("Main Camera").GetComponent<SoundManager>().AddFxSound("Minigame_cooking_pour");
 	}
 
 	void OnPlaySpilParticlesContainerSound(){
-		GameObject MainCamRef;
-		SoundManager soundManagerRef;
-		MainCamRef=GameObject.Find("Main Camera");
-		soundManagerRef=MainCamRef.GetComponent<SoundManager>();
-		soundManagerRef.AddFxSound("Minigame_cooking_spill");
+		GameObject.Find("Main Camera").GetComponent<SoundManager>().AddFxSound("Minigame_cooking_spill");
 	}
 
 	void OnPlayBasilShakenSound(){
-		GameObject MainCamRef;
-		SoundManager soundManagerRef;
-		MainCamRef=GameObject.Find("Main Camera");
-		soundManagerRef=MainCamRef.GetComponent<SoundManager>();
-		soundManagerRef.AddFxSound("Minigame_cooking_basil_shaken");
+		GameObject.Find("Main Camera").GetComponent<SoundManager>().AddFxSound("Minigame_cooking_basil_shaken");
 	}
 
 	void OnPlayBasilDropSound(){
-		GameObject MainCamRef;
-		SoundManager soundManagerRef;
-		MainCamRef=GameObject.Find("Main Camera");
-		soundManagerRef=MainCamRef.GetComponent<SoundManager>();
-		soundManagerRef.AddFxSound("Minigame_cooking_basil_drop");
+		GameObject.Find("Main Camera").GetComponent<SoundManager>().AddFxSound("Minigame_cooking_basil_drop");
 		GameObject.Find("CookingScriptHolder").GetComponent<SectionBCookingScript>().pepperIsPickable=true;
 		GameObject.Find("minigame_obj_container_9_basil").renderer.sharedMaterial.renderQueue=2;
 	}

@@ -29,7 +29,7 @@ public class SectionBCookingScript : MonoBehaviour {
 		private int timer;
 		public bool pepperIsPickable;
 		public bool saltIsPiclable;
-		private Vector3 myTempVector;
+		private Vector3 toolTipPosition;
 		private bool renderQWasSetForOil;
 		public bool oilAnimationDone;
 
@@ -152,8 +152,8 @@ public class SectionBCookingScript : MonoBehaviour {
 
 		private Vector3 getDraggedToPosition ()
 		{
-			Vector3 temp = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-			Vector3 cursorPosition = Camera.main.ScreenToWorldPoint (temp) + offset;
+			Vector3 curScreenPoint = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+			Vector3 cursorPosition = Camera.main.ScreenToWorldPoint (curScreenPoint) + offset;
 
 
 			return cursorPosition;
@@ -205,8 +205,7 @@ public class SectionBCookingScript : MonoBehaviour {
 
 			try{
 					if (Input.GetMouseButtonDown (0)) {
-							GameObject hitObject = getHitObject (Input.mousePosition);
-							currentHit = hitObject;
+							currentHit = getHitObject (Input.mousePosition);
 
 
 
@@ -253,9 +252,9 @@ public class SectionBCookingScript : MonoBehaviour {
 				
 					try{ 
 						if (currentTool.name == "minigame_obj_tool_7" && step == 7 && oilAnimationDone) {
-								myTempVector = new Vector3 (currentTool.transform.position.x-1.2f, currentTool.transform.position.y, currentTool.transform.position.z);
+								toolTipPosition = new Vector3 (currentTool.transform.position.x-1.2f, currentTool.transform.position.y, currentTool.transform.position.z);
 								currentTool.renderer.sharedMaterial.renderQueue = 5; 
-								if (areVectorsAlmoustEqual (myTempVector, GameObject.Find ("cab_hitzone").transform.position)) {
+								if (areVectorsAlmoustEqual (toolTipPosition, GameObject.Find ("cab_hitzone").transform.position)) {
 										GameObject.Find ("minigame_obj_tool_7").renderer.material.mainTexture = Resources.Load ("spoon4") as Texture2D;
 										GameObject.Find ("minigame_obj_tool_7").renderer.sharedMaterial.renderQueue = 5; 
 										GameObject.Find ("minigame_obj_container_8_water").renderer.sharedMaterial.renderQueue = 2;
@@ -284,11 +283,11 @@ public class SectionBCookingScript : MonoBehaviour {
 						
 						} 
 						if (currentTool.name == "minigame_obj_tool_7" && step == 8 && waterAnimationDone) {
-								myTempVector = new Vector3 (currentTool.transform.position.x-1.2f, currentTool.transform.position.y, currentTool.transform.position.z);
+								toolTipPosition = new Vector3 (currentTool.transform.position.x-1.2f, currentTool.transform.position.y, currentTool.transform.position.z);
 						
 								GameObject.Find ("minigame_obj_container_8_water").renderer.sharedMaterial.renderQueue = 3;
 								currentTool.renderer.sharedMaterial.renderQueue = 5; 
-								if (areVectorsAlmoustEqual (myTempVector, GameObject.Find ("carr_hitzone").transform.position)) {
+								if (areVectorsAlmoustEqual (toolTipPosition, GameObject.Find ("carr_hitzone").transform.position)) {
 										GameObject.Find ("minigame_obj_tool_7").renderer.material.mainTexture = Resources.Load ("spoon3") as Texture2D;
 										substep = 3;
 								}
@@ -316,8 +315,8 @@ public class SectionBCookingScript : MonoBehaviour {
 						}
 						if (currentTool.name == "minigame_obj_tool_8" && step == 9) {
 								currentTool.renderer.sharedMaterial.renderQueue = 5; 
-								myTempVector = new Vector3 (currentTool.transform.position.x-1.2f, currentTool.transform.position.y, currentTool.transform.position.z);
-								if (areVectorsAlmoustEqual (myTempVector, GameObject.Find ("tomat_hitzone").transform.position)) {
+								toolTipPosition = new Vector3 (currentTool.transform.position.x-1.2f, currentTool.transform.position.y, currentTool.transform.position.z);
+								if (areVectorsAlmoustEqual (toolTipPosition, GameObject.Find ("tomat_hitzone").transform.position)) {
 										allowForkSound = false;
 										currentTool.renderer.material.mainTexture = Resources.Load ("fork_tomato") as Texture2D;
 										substep = 3;
@@ -346,9 +345,9 @@ public class SectionBCookingScript : MonoBehaviour {
 						
 						}
 						if (currentTool.name == "minigame_obj_tool_8" && step == 10) {
-								myTempVector = new Vector3 (currentTool.transform.position.x-1.2f, currentTool.transform.position.y, currentTool.transform.position.z);
+								toolTipPosition = new Vector3 (currentTool.transform.position.x-1.2f, currentTool.transform.position.y, currentTool.transform.position.z);
 								currentTool.renderer.sharedMaterial.renderQueue = 5; 
-								if (areVectorsAlmoustEqual (myTempVector, GameObject.Find ("meat_hitzone").transform.position)) {
+								if (areVectorsAlmoustEqual (toolTipPosition, GameObject.Find ("meat_hitzone").transform.position)) {
 										allowForkSound = false;
 										currentTool.renderer.material.mainTexture = Resources.Load ("fork_meat") as Texture2D;
 										substep = 3;
@@ -377,7 +376,7 @@ public class SectionBCookingScript : MonoBehaviour {
 								}
 						}
 				if (currentTool.name == "minigame_obj_tool_8" && step == 11) {
-					myTempVector = new Vector3 (currentTool.transform.position.x-1.2f, currentTool.transform.position.y, currentTool.transform.position.z);
+					toolTipPosition = new Vector3 (currentTool.transform.position.x-1.2f, currentTool.transform.position.y, currentTool.transform.position.z);
 					currentTool.renderer.sharedMaterial.renderQueue = 5; 
 					if (areVectorsAlmoustEqual (currentTool.transform.position, hitzone)) {
 						allowForkSound = false;
@@ -524,14 +523,14 @@ public class SectionBCookingScript : MonoBehaviour {
 				GUISizer.EndGUI ();
 		}
 
-		void OnSetColliderSize (string p)
+		void OnSetColliderSize (string size)
 		{
 			BoxCollider currentToolBoxCollider = (BoxCollider)currentTool.collider;
-			if(p == "big"){
+			if(size == "big"){
 				GameObject.Find ("minigame_obj_container_7_olive_oil").collider.enabled = false;
 				GameObject.Find ("minigame_obj_container_8_water").collider.enabled = false;
 				}
-				if(p == "small"){
+				if(size == "small"){
 				GameObject.Find ("minigame_obj_container_7_olive_oil").collider.enabled = true;
 				GameObject.Find ("minigame_obj_container_8_water").collider.enabled = true;
 				}
