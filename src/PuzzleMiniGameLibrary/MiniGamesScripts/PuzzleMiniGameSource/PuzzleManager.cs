@@ -73,9 +73,7 @@ public class PuzzleManager : MonoBehaviour
 
 	private void parseRoomObjects()
 	{
-		GameObject[] objects;
-		objects = FindObjectsOfType(typeof(GameObject)) as GameObject[];
-		foreach (GameObject puzzlePiece in objects)
+		foreach (GameObject puzzlePiece in FindObjectsOfType(typeof(GameObject)) as GameObject[])
 		{
 			string pattern = "minigame_obj";
             int pos = puzzlePiece.name.IndexOf(pattern);
@@ -104,9 +102,7 @@ public class PuzzleManager : MonoBehaviour
 
     private void hidePieces()
     {
-        GameObject[] objects;
-        objects = FindObjectsOfType(typeof(GameObject)) as GameObject[];
-        foreach (GameObject puzzlePiece in objects)
+        foreach (GameObject puzzlePiece in FindObjectsOfType(typeof(GameObject)) as GameObject[])
         {
             string pattern = "minigame_obj";
             int pos = puzzlePiece.name.IndexOf(pattern);
@@ -181,9 +177,7 @@ public class PuzzleManager : MonoBehaviour
 
     private void countPlaces()
     {
-        GameObject[] objects;
-        objects = FindObjectsOfType(typeof(GameObject)) as GameObject[];
-        foreach (GameObject puzzlePiece in objects)
+        foreach (GameObject puzzlePiece in FindObjectsOfType(typeof(GameObject)) as GameObject[])
         {
             string pattern = "place";
             int pos = puzzlePiece.name.IndexOf(pattern);
@@ -397,9 +391,7 @@ public class PuzzleManager : MonoBehaviour
 
     private void scramblePuzzle()
     {
-        GameObject[] objects;
-        objects = FindObjectsOfType(typeof(GameObject)) as GameObject[];
-        foreach (GameObject puzzlePiece in objects)
+        foreach (GameObject puzzlePiece in FindObjectsOfType(typeof(GameObject)) as GameObject[])
         {
 
             string pattern = "minigame_obj";
@@ -479,20 +471,20 @@ public class PuzzleManager : MonoBehaviour
     public Vector3 isValidGeneratedPosition(Vector3 pos)
     {
         Vector3 toReturn = pos;
-        Vector3 hitto = GameObject.Find("Main Camera").camera.WorldToScreenPoint(pos);
-        if(hitto.x<40)
+        Vector3 screenPosition = GameObject.Find("Main Camera").camera.WorldToScreenPoint(pos);
+        if(screenPosition.x<40)
         {
             toReturn.x += 5;
         }
-        if (hitto.x > Screen.width - 40)
+        if (screenPosition.x > Screen.width - 40)
         {
             toReturn.x -= 5;
         }
-        if (hitto.y < 40)
+        if (screenPosition.y < 40)
         {
             toReturn.y += 5;
         }
-        if (hitto.y > Screen.height - 40)
+        if (screenPosition.y > Screen.height - 40)
         {
             toReturn.y -= 5;
         }
@@ -502,30 +494,30 @@ public class PuzzleManager : MonoBehaviour
 
     public bool isValidMoveTo(Vector3 from, Vector3 go)
     {
-        Vector3 toReturn = Camera.main.WorldToScreenPoint(go);
+        Vector3 targetPosition = Camera.main.WorldToScreenPoint(go);
         Vector3 currentPoisition = Camera.main.WorldToScreenPoint(from);
-        if (toReturn.x > 0 && toReturn.x < Screen.width && toReturn.y > 0 && toReturn.y < Screen.height)
+        if (targetPosition.x > 0 && targetPosition.x < Screen.width && targetPosition.y > 0 && targetPosition.y < Screen.height)
         {
             return true;
         }
-            if (Mathf.Abs(currentPoisition.y - toReturn.y) < 0.3)
+            if (Mathf.Abs(currentPoisition.y - targetPosition.y) < 0.3)
         {
-            if (currentPoisition.x < 0 && toReturn.x > currentPoisition.x)
+            if (currentPoisition.x < 0 && targetPosition.x > currentPoisition.x)
             {
                 return true;
             }
-            if (currentPoisition.x > Screen.width && toReturn.x < currentPoisition.x)
+            if (currentPoisition.x > Screen.width && targetPosition.x < currentPoisition.x)
             {
                 return true;
             }
         }
-        if (Mathf.Abs(currentPoisition.x - toReturn.x) < 0.3)
+        if (Mathf.Abs(currentPoisition.x - targetPosition.x) < 0.3)
         {
-            if (currentPoisition.y < 0 && toReturn.y > currentPoisition.y)
+            if (currentPoisition.y < 0 && targetPosition.y > currentPoisition.y)
             {
                 return true;
             }
-            if (currentPoisition.y > Screen.height && toReturn.y < currentPoisition.y)
+            if (currentPoisition.y > Screen.height && targetPosition.y < currentPoisition.y)
             {
                 return true;
             }
@@ -580,8 +572,7 @@ public class PuzzleManager : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
 
-            GameObject hitObject = getHitObject(Input.mousePosition);
-            currentHit = hitObject;
+            currentHit = getHitObject(Input.mousePosition);
             if (currentHit != null)
             {
                 draged = false;
