@@ -21,15 +21,15 @@ public class SpotDifferenceManager : MonoBehaviour
 
 		System.DateTime start_stamp;
 
-		GameObject textPlaceHolder;
+		GameObject textPlaceHolderPrefab;
 		GameObject TextPlaceHolder;
 		Color myColor;
 
 		void Start ()
 		{
-				textPlaceHolder = (GameObject)Resources.Load ("MiniGame_TexPlaceHolder");
+				textPlaceHolderPrefab = (GameObject)Resources.Load ("MiniGame_TexPlaceHolder");
 
-				TextPlaceHolder = Instantiate (textPlaceHolder, new Vector3 (-0.225f, -1.35f, -19f), Quaternion.identity) as GameObject;
+				TextPlaceHolder = Instantiate (textPlaceHolderPrefab, new Vector3 (-0.225f, -1.35f, -19f), Quaternion.identity) as GameObject;
 				TextPlaceHolder.name = "TextPlaceHolder";
 				GameObject.Find ("TextPlaceHolder").GetComponent<MeshRenderer> ().materials [0].color = Color.black;
 
@@ -65,8 +65,8 @@ public class SpotDifferenceManager : MonoBehaviour
 				GameObject[] obj = FindObjectsOfType (typeof(GameObject)) as GameObject [];
 				foreach (GameObject o in obj) {
 						string key = "minigame_obj";
-						int val = o.name.IndexOf (key);
-						if (val == 0) {
+						int keyIndex = o.name.IndexOf (key);
+						if (keyIndex == 0) {
 								if (o.name.Split ('_').Length > 3) {
 										o.transform.position += new Vector3 (0, 0, (-o.transform.position.z) - 0.2f);
 										myTweens.addItem (new TweenItem (o.name.Split ('_') [3]));
@@ -155,9 +155,9 @@ public class SpotDifferenceManager : MonoBehaviour
 																} else {
 																		GameObject.Find ("Main Camera").GetComponent<SoundManager> ().AddFxSound ("Minigame_Diff_wrong_clik", 1f, false);
 																}
-																int temp = myTweens.getNotFoundTweenCount ();
+																int notFoundCount = myTweens.getNotFoundTweenCount ();
 																TextPlaceHolder.GetComponent<TextMesh> ().text = myTweens.getNotFoundTweenCount () + "/" + myTweens.getItemCount ();
-																if (temp == 0) {
+																if (notFoundCount == 0) {
 																		finished = true;
 																}
 														}
