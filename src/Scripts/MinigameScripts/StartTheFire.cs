@@ -8,7 +8,7 @@ public class StartTheFire : MonoBehaviour {
     int sliderNumber;
     float speed;
     bool corect;
-    MoveSliders comp;
+    MoveSliders sliderMover;
     int totalSliders;
     float speedAdjustment;
     bool finishLevel;
@@ -58,14 +58,14 @@ public class StartTheFire : MonoBehaviour {
     void StartNewSlider() {
         canBeClicked = true;
 
-        comp = slidersContainerRef.FindChild("Slider" + sliderNumber).gameObject.AddComponent<MoveSliders>();
-        comp.CustomConstructor();
-        comp.ResetSliderVariables();
-        comp.liniarSlider = true;
-        comp.min = 0.7f;
-        comp.max = 3f;
-        comp.speed = speed;
-        comp.axis = "y";
+        sliderMover = slidersContainerRef.FindChild("Slider" + sliderNumber).gameObject.AddComponent<MoveSliders>();
+        sliderMover.CustomConstructor();
+        sliderMover.ResetSliderVariables();
+        sliderMover.liniarSlider = true;
+        sliderMover.min = 0.7f;
+        sliderMover.max = 3f;
+        sliderMover.speed = speed;
+        sliderMover.axis = "y";
 
         GameObject.Find("Match" + sliderNumber).renderer.enabled = true;
         GameObject.Find("Match" + sliderNumber).AddComponent<FadeScript>().SetAlpha(GameObject.Find("Match" + sliderNumber).renderer.material, 1.0f);
@@ -76,7 +76,7 @@ public class StartTheFire : MonoBehaviour {
         GameObject.Find("Button" + sliderNumber).renderer.material.mainTexture = Resources.Load("StartTheFireMinigame/button_inactive") as Texture2D; // deactivate old button
         sliderNumber++;
         speed += speedAdjustment;
-        comp.RemoveScript();
+        sliderMover.RemoveScript();
     }
 
     void PrevSlider() {
@@ -89,7 +89,7 @@ public class StartTheFire : MonoBehaviour {
         sliderNumber--;
         StopMatchFire();
         speed -= speedAdjustment;
-        comp.RemoveScript();
+        sliderMover.RemoveScript();
         StartNewSlider();
     }
 
@@ -107,10 +107,10 @@ public class StartTheFire : MonoBehaviour {
                     canBeClicked = false;
                     GameObject.Find("Button" + sliderNumber).renderer.material.mainTexture = Resources.Load("StartTheFireMinigame/button_down") as Texture2D;
 
-                    Transform ColiderRef = slidersContainerRef.FindChild("Slider" + sliderNumber);
+                    Transform sliderRef = slidersContainerRef.FindChild("Slider" + sliderNumber);
 
-                    if (ColiderRef.position.y > hotSpotPosition[sliderNumber] - hotSpotTolerance[sliderNumber] &&
-                        ColiderRef.position.y < hotSpotPosition[sliderNumber] + hotSpotTolerance[sliderNumber]) {
+                    if (sliderRef.position.y > hotSpotPosition[sliderNumber] - hotSpotTolerance[sliderNumber] &&
+                        sliderRef.position.y < hotSpotPosition[sliderNumber] + hotSpotTolerance[sliderNumber]) {
 
                         corect = true;
                     }
@@ -118,7 +118,7 @@ public class StartTheFire : MonoBehaviour {
                         corect = false;
                     }
 
-                    sliderPozWhenClicked = ColiderRef.position.y;
+                    sliderPozWhenClicked = sliderRef.position.y;
 
                     if (corect) {
                         if (sliderNumber <= totalSliders) {
@@ -162,7 +162,7 @@ public class StartTheFire : MonoBehaviour {
         GameObject.Find("Animation_SS_FireBlower").GetComponent<PictureAnimationScript>().StartAnimation();
         GameObject.Find("Soba_flame_small").GetComponent<ParticleSystem>().enableEmission = true;
         GameObject.Find("Soba_flame_big").GetComponent<ParticleSystem>().enableEmission = true;
-        comp.stopAllSliders = true;
+        sliderMover.stopAllSliders = true;
         FinishLevel();
     }
 
@@ -251,7 +251,7 @@ public class StartTheFire : MonoBehaviour {
             GameObject.Find("Soba_flame_small").GetComponent<ParticleSystem>().enableEmission = true;
 
             GameObject.Find("Soba_flame_big").GetComponent<ParticleSystem>().enableEmission = true;
-            comp.stopAllSliders = true;
+            sliderMover.stopAllSliders = true;
             FinishLevel();
         }
     }
