@@ -15,10 +15,6 @@ public class ArrowOffStageHintObj : MonoBehaviour
 	private Vector3 cam;
 	private bool checkCameraMovement;
 	private bool showHiddenMessages;
-	public ArrowOffStageHintObj()
-	{
-	}
-
 	public void PointAt(Vector3 _target)
 	{
 		if (!arrowInstance)

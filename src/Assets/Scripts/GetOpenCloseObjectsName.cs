@@ -1,10 +1,6 @@
 using UnityEngine;
 public class GetOpenCloseObjectsName : MonoBehaviour
 {
-	public GetOpenCloseObjectsName()
-	{
-	}
-
 	public string GetName(string currentLevel, string objectName)
 	{
 		if ((currentLevel != "C00L00" ? true : !(objectName == "clickMe_Object_Opened_00")))

@@ -7,10 +7,6 @@ public class GuiObjectsCounterAnimation : MonoBehaviour
 	private float leftFullPosition;
 	private float totalObjects;
 	private bool allObjectsPicked;
-	public GuiObjectsCounterAnimation()
-	{
-	}
-
 	public void updateGuiCounter(int _nrObjects, int _totalObjects)
 	{
 		this.leftFullPosition = 1.25f;

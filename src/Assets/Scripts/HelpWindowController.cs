@@ -3,17 +3,13 @@ public class HelpWindowController : MonoBehaviour
 {
 	private float alpha;
 	private bool fadeIn;
-	public HelpWindowController()
-	{
-	}
-
 	private void Start()
 	{
 	}
 
 	public void InitiatePanel(string title, string content, string textureName)
 	{
-		this.alpha = ((float)0);
+		this.alpha = 0f;
 		GameObject.Find("AllAssetsBlocker").collider.enabled = true;
 		GameObject.Find("ContentText").GetComponent<TextMesh>().text = content;
 		GameObject.Find("TitleText").GetComponent<TextMesh>().text = title;
