@@ -94,12 +94,12 @@ public class HiddenObjectLevel_Loader : ScriptableObject
     }
 
     void createXmlObjectClickNames() {
-        string filePath2 = Path.Combine (Environment.CurrentDirectory,@".\Assets\DataBase\" + levelName+ ".xml");
-        XmlSerializer serializer2 = new XmlSerializer(typeof(HiddenObjectLevel_Loader));
-        FileStream stream2 = new FileStream(filePath2, FileMode.Create);
-        StreamWriter sw2 = new StreamWriter(stream2, Encoding.UTF8);   // 开数据流  
-        serializer2.Serialize(sw2, this);
-        stream2.Close();
+        string filePath = Path.Combine (Environment.CurrentDirectory,@".\Assets\DataBase\" + levelName+ ".xml");
+        XmlSerializer serializer = new XmlSerializer(typeof(HiddenObjectLevel_Loader));
+        FileStream stream = new FileStream(filePath, FileMode.Create);
+        StreamWriter sw = new StreamWriter(stream, Encoding.UTF8);   // 开数据流  
+        serializer.Serialize(sw, this);
+        stream.Close();
         Debug.Log("Data Base Level: " + levelName + " done.");
     }
 }

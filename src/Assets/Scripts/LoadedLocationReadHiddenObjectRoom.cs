@@ -88,7 +88,7 @@ public class LoadedLocationReadHiddenObjectRoom : MonoBehaviour {
 				
 				string[] objName = arg0_UsedObjectList[i].ObjectName.Split('_');
 
-				HolderNumber =(string) objName[3];
+				HolderNumber = objName[3];
 				
 				GameObject[] stageObjects = FindObjectsOfType(typeof (GameObject)) as GameObject[];
 				

@@ -21,22 +21,22 @@ public class ProjectCustomDialogues_Loader : ScriptableObject
 
     void assignObjectToXMLArray()
     {
-        ProjectCustomDialogues_Template negotiatedStandardRule = new ProjectCustomDialogues_Template();
+        ProjectCustomDialogues_Template dialogueTemplate = new ProjectCustomDialogues_Template();
 
-        negotiatedStandardRule.LevelName = "C00L00";
-        negotiatedStandardRule.LevelStatus = "Begin";
+        dialogueTemplate.LevelName = "C00L00";
+        dialogueTemplate.LevelStatus = "Begin";
 
-        negotiatedStandardRule.ENGGamePlayStoryDialog[0] = "N/A";
+        dialogueTemplate.ENGGamePlayStoryDialog[0] = "N/A";
 
-        negotiatedStandardRule.GERGamePlayStoryDialog[0] = "N/A";
+        dialogueTemplate.GERGamePlayStoryDialog[0] = "N/A";
 
-        negotiatedStandardRule.ITAGamePlayStoryDialog[0] = "N/A";
+        dialogueTemplate.ITAGamePlayStoryDialog[0] = "N/A";
 
-        negotiatedStandardRule.SPAGamePlayStoryDialog[0] ="N/A";
+        dialogueTemplate.SPAGamePlayStoryDialog[0] ="N/A";
 
-        negotiatedStandardRule.FREGamePlayStoryDialog[0] = "N/A";
+        dialogueTemplate.FREGamePlayStoryDialog[0] = "N/A";
 
-        ProjectCustomDialogues_Templates.Add(negotiatedStandardRule);
+        ProjectCustomDialogues_Templates.Add(dialogueTemplate);
 
         createXmlObjectClickNames();
     }
