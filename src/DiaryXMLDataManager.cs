@@ -507,7 +507,7 @@ public class DiaryXMLDataManager : MonoBehaviour {
 		textToDisplay.gameObject.GetComponent<WordWraper>().preFormat = true;
 		textToDisplay.gameObject.GetComponent<WordWraper>().StartThis();
 		
-		int pageBreakIndex = TextIsOnPage(textToDisplay.GetComponent<TextMesh>().text);
+		int pageBreakIndex = PageBreakIndex(textToDisplay.GetComponent<TextMesh>().text);
 		bool pageWasAdded = false;
 		
 		while(pageBreakIndex != -1)
@@ -531,7 +531,7 @@ public class DiaryXMLDataManager : MonoBehaviour {
 			textToDisplay.gameObject.GetComponent<WordWraper>().preFormat = true;
 			textToDisplay.gameObject.GetComponent<WordWraper>().StartThis();
 			
-			pageBreakIndex = TextIsOnPage(textToDisplay.GetComponent<TextMesh>().text);
+			pageBreakIndex = PageBreakIndex(textToDisplay.GetComponent<TextMesh>().text);
 			pageWasAdded = true;
 		}
 		
@@ -552,7 +552,7 @@ public class DiaryXMLDataManager : MonoBehaviour {
 		UnityEngine.Object.Destroy(pageTexture);
 	}
 	
-	private static int TextIsOnPage(string text)
+	private static int PageBreakIndex(string text)
 	{
 		int markerIndex = text.IndexOf(NewPageMarker);
 		

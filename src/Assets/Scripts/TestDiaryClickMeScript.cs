@@ -5,7 +5,7 @@ public class TestDiaryClickMeScript : MonoBehaviour {
 	private bool diaryIsOpened;
 	private bool thisInitialised;
 	public static bool canBeClicked;
-	private GameObject sageataStanga, sageataDreapta;
+	private GameObject turnPageRightArrow, turnPageLeftArrow;
 	private bool increaseAlpha, decreaseAlpha;
 	private float alpha;
 	private PageTurn journalOperator;
@@ -24,11 +24,11 @@ public class TestDiaryClickMeScript : MonoBehaviour {
 	isVisible = true;
 	alpha =0;
 	alphaBg=0;
-		sageataDreapta = GameObject.Find("TurnPageLeft");
-		sageataStanga = GameObject.Find("TurnPageRight");
+		turnPageLeftArrow = GameObject.Find("TurnPageLeft");
+		turnPageRightArrow = GameObject.Find("TurnPageRight");
 		butonClose = GameObject.Find("Open/Close");
-		ApplyAlpha(0,sageataDreapta);
-		ApplyAlpha(0,sageataStanga);
+		ApplyAlpha(0,turnPageLeftArrow);
+		ApplyAlpha(0,turnPageRightArrow);
 		ApplyAlpha(0,butonClose);
 		canBeClicked =true;
 		diaryIsOpened=true;
@@ -163,8 +163,8 @@ bookHolder.transform.position = new Vector3(100,100,100);
 		if(alpha<1){
 		
 		alpha+=0.1f;
-		ApplyAlpha(alpha,sageataDreapta);
-		ApplyAlpha(alpha,sageataStanga);
+		ApplyAlpha(alpha,turnPageLeftArrow);
+		ApplyAlpha(alpha,turnPageRightArrow);
 		ApplyAlpha(alpha,butonClose);
 		}
 		else{
@@ -174,8 +174,8 @@ bookHolder.transform.position = new Vector3(100,100,100);
 		if(decreaseAlpha == true){
 		if(alpha > 0){
 		alpha -= 0.1f;
-			ApplyAlpha(alpha,sageataDreapta);
-			ApplyAlpha(alpha,sageataStanga);
+			ApplyAlpha(alpha,turnPageLeftArrow);
+			ApplyAlpha(alpha,turnPageRightArrow);
 			ApplyAlpha(alpha,butonClose);
 		}else{
 		decreaseAlpha = false;
