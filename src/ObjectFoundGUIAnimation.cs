@@ -31,8 +31,7 @@ public class ObjectFoundGUIAnimation : MonoBehaviour {
 	  }
 	
 	  void MoveToDestination(GameObject obj,Vector3 _destination){
-		Vector3 worldTarget = _destination;
-		iTween.MoveTo(obj,iTween.Hash("position",worldTarget,"easetype",iTween.EaseType.linear,"speed",2,"oncomplete","MoveFinished","oncompletetarget",this.gameObject));  
+		iTween.MoveTo(obj,iTween.Hash("position",_destination,"easetype",iTween.EaseType.linear,"speed",2,"oncomplete","MoveFinished","oncompletetarget",this.gameObject));  
 	  }
 	
 	  void MoveFinished(){

@@ -31,7 +31,7 @@ public class ObjectFoundLevelAnimation : MonoBehaviour {
 	    rightMargin = 0.2f;
 	    bottomMargin = 90;
     
-	    if(PointIsOnStage(gameObject.transform.position) == Vector3.zero){
+	    if(OffsetOutsideStage(gameObject.transform.position) == Vector3.zero){
 	      Vector3 objPosOnScreen = Camera.main.WorldToScreenPoint(new Vector3(gameObject.transform.position.x,gameObject.transform.position.y, 0f));
 	      centerPosition = Camera.main.ScreenToWorldPoint(new Vector3(objPosOnScreen.x,objPosOnScreen.y,-GameObject.Find("Main Camera").transform.position.z-2));
 	      startPosition = new Vector3(centerPosition.x-leftMargin, centerPosition.y+leftMargin, centerPosition.z);
@@ -40,9 +40,9 @@ public class ObjectFoundLevelAnimation : MonoBehaviour {
 	      centerPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,-GameObject.Find("Main Camera").transform.position.z-2));
 
 	      startPosition = new Vector3(centerPosition.x-leftMargin, centerPosition.y+leftMargin, centerPosition.z);
-	      Vector3 toBeAdded = PointIsOnStage(startPosition);
+	      Vector3 toBeAdded = OffsetOutsideStage(startPosition);
 	      endPosition = new Vector3(centerPosition.x+rightMargin, centerPosition.y+rightMargin, centerPosition.z) - toBeAdded;
-	      Vector3 toBeAdded2 = PointIsOnStage(endPosition);
+	      Vector3 toBeAdded2 = OffsetOutsideStage(endPosition);
 	      centerPosition -= (toBeAdded + toBeAdded2);
 	      startPosition -= (toBeAdded + toBeAdded2);
 	      endPosition -= (toBeAdded2);
@@ -58,9 +58,7 @@ public class ObjectFoundLevelAnimation : MonoBehaviour {
 	  }
 	
 	  void MoveToDestination(Vector3 _destination){
-	    Vector3 worldTarget = _destination;
-
-	    iTween.MoveTo(parentGo,iTween.Hash("position",worldTarget,"easetype",iTween.EaseType.linear,"speed",2,"oncomplete","MoveFinished","oncompletetarget",this.gameObject));  
+	    iTween.MoveTo(parentGo,iTween.Hash("position",_destination,"easetype",iTween.EaseType.linear,"speed",2,"oncomplete","MoveFinished","oncompletetarget",this.gameObject));  
 	  }
 	
 	  void MoveFinished(){
@@ -92,7 +90,7 @@ public class ObjectFoundLevelAnimation : MonoBehaviour {
 	    return animationComplete;
 	  }
   
-	  private Vector3 PointIsOnStage(Vector3 _position){
+	  private Vector3 OffsetOutsideStage(Vector3 _position){
 	    Vector3 toBeAdded = _position;
 	    toBeAdded = Camera.main.WorldToScreenPoint(_position);
 	    if(toBeAdded.x < 0){
@@ -107,8 +105,7 @@ public class ObjectFoundLevelAnimation : MonoBehaviour {
 	    if(toBeAdded.y > Screen.height){
 	      toBeAdded.y = Screen.height;
 	    }
-	    Vector3 tba_w = _position - Camera.main.ScreenToWorldPoint(toBeAdded);
-	    return tba_w;
+	    return _position - Camera.main.ScreenToWorldPoint(toBeAdded);
 	    
 	  }
 	
