@@ -364,7 +364,7 @@ public class HiddenObjectLevelUserInteraction : MonoBehaviour
                             {
                                 levelTriggerFound = false;
 
-                                int index1 = 0;
+                                int triggerPropretiesIndex = 0;
                                 for (int j = 0; j < objectPropretiesListFromXML.Count; j++)
                                 {
                                     if (activeObjectListForGUIText[i].ObjectName.Contains(objectPropretiesListFromXML[j].ENGGuiName) == true)
@@ -385,7 +385,7 @@ public class HiddenObjectLevelUserInteraction : MonoBehaviour
                                         {
                                             levelTriggerFound = true;
                                             delayedStageCompleted = true;
-                                            index1 = j;
+                                            triggerPropretiesIndex = j;
                                             levelTriggerDestination = objectPropretiesListFromXML[j].LevelTrigger;
                                             break;
                                         }
@@ -393,7 +393,7 @@ public class HiddenObjectLevelUserInteraction : MonoBehaviour
                                 }
                                 if (levelTriggerFound == true)
                                 {
-                                    DisplayHiddenObjLevelTriggerFound(hit.collider, i, index1);
+                                    DisplayHiddenObjLevelTriggerFound(hit.collider, i, triggerPropretiesIndex);
                                 }
                                 else
                                 {
@@ -783,10 +783,10 @@ public class HiddenObjectLevelUserInteraction : MonoBehaviour
                     HelpPanel.GetComponent<HelpWindowController>().InitiatePanel("Mini-map tutorial",
                         "Consult the mini-map found\nin the mid-lower section\nof the screen. It will always\nshow your location within\nthe scene. Parts of the level\nthat are not visible are\nmarked in blue tint. ", "Minimap_without_text");
 
-                    GameObject gO = (GameObject)Instantiate(Resources.Load("torlenor/ArrowForObjectHint"), new Vector3(0f, -1.8f, 30f + camCurrentPosition.z - 9),
+                    GameObject minimapArrow = (GameObject)Instantiate(Resources.Load("torlenor/ArrowForObjectHint"), new Vector3(0f, -1.8f, 30f + camCurrentPosition.z - 9),
                             Quaternion.Euler(new Vector3(0, 0, 270)));
-                    gO.transform.parent = GameObject.Find("Main Camera").transform;
-                    gO.transform.localPosition = new Vector3(0f, -1.65f, 20f);
+                    minimapArrow.transform.parent = GameObject.Find("Main Camera").transform;
+                    minimapArrow.transform.localPosition = new Vector3(0f, -1.65f, 20f);
 
                 }
             }
@@ -898,18 +898,18 @@ public class HiddenObjectLevelUserInteraction : MonoBehaviour
         {
             try
             {
-                GameObject go2 = GameObject.Find(gameObject.GetComponent<ArrowOffStageHintObj>().targetObject.name);
+                GameObject arrowTarget = GameObject.Find(gameObject.GetComponent<ArrowOffStageHintObj>().targetObject.name);
 
-                if (go2.collider.enabled == true)
+                if (arrowTarget.collider.enabled == true)
                 {
                     Debug.Log("if1");
                     gameObject.GetComponent<HintAnimation>().PointAtHiddenObject(GameObject.Find("zzParticleSystemLoop"),
-                                                                            go2);
+                                                                            arrowTarget);
                     if (gameObject.GetComponent<HintAnimation>().HiddenObjectIsOnStage() == false)
                     {
                         Debug.Log("if2");
-                        gameObject.GetComponent<ArrowOffStageHintObj>().targetObject = go2;
-                        ShowArrow(go2.transform.position);
+                        gameObject.GetComponent<ArrowOffStageHintObj>().targetObject = arrowTarget;
+                        ShowArrow(arrowTarget.transform.position);
                     }
                 }
                 else
