@@ -769,7 +769,7 @@ public class NewLocationReadHiddenObjectRoom : MonoBehaviour {
 				
 				if(tempOutputList.Count > 0)
 				{
-					bool AddItem = false;
+					bool itemAlreadyListed = false;
 				
 					for(int y = 0; y < tempOutputList.Count; y++)
 					{
@@ -779,11 +779,11 @@ public class NewLocationReadHiddenObjectRoom : MonoBehaviour {
 						
 						if(itemIndex2 == itemIndex)
 						{
-							AddItem = true;
+							itemAlreadyListed = true;
 							y = tempOutputList.Count + 1;
 						}
 						
-						if(y >= tempOutputList.Count - 1 && AddItem == false)
+						if(y >= tempOutputList.Count - 1 && itemAlreadyListed == false)
 						{
 							tempOutputList.Add(sceneRandomPairObjArray[x]);
 						}
@@ -803,11 +803,10 @@ public class NewLocationReadHiddenObjectRoom : MonoBehaviour {
 				do
 				{
 					// select one item from the list
-					System.Random rnand1 = m_random; 
-					int temp1 = rnand1.Next(totalRandomPairObjCount);
+					int indexToRemove = m_random.Next(totalRandomPairObjCount);
 					
 					// remove it from array
-					tempOutputList.RemoveAt(temp1);
+					tempOutputList.RemoveAt(indexToRemove);
 					
 					totalRandomPairObjCount--;
 					
