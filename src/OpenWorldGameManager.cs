@@ -451,7 +451,7 @@ public class OpenWorldGameManager : MonoBehaviour {
 
     private void SetWideCRTScreen()
     {
-        String d = ((Convert.ToSingle(Screen.currentResolution.width)/Convert.ToSingle(Screen.currentResolution.height)).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture)).Substring(0, 3);
+        String screenRatio = ((Convert.ToSingle(Screen.currentResolution.width)/Convert.ToSingle(Screen.currentResolution.height)).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture)).Substring(0, 3);
 
         if (managerWideScreen)
         {
@@ -463,7 +463,7 @@ public class OpenWorldGameManager : MonoBehaviour {
             {
                 if (managerFullScreen)
                 {
-                    Camera.mainCamera.aspect = float.Parse(d, System.Globalization.CultureInfo.InvariantCulture);
+                    Camera.mainCamera.aspect = float.Parse(screenRatio, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else Camera.mainCamera.aspect = 1.3f;
             }
@@ -474,7 +474,7 @@ public class OpenWorldGameManager : MonoBehaviour {
             Camera.mainCamera.aspect = 1.3f;
         }
 
-        if (Screen.fullScreen && Application.platform == RuntimePlatform.OSXPlayer && d == "1.3")  Camera.mainCamera.aspect = 1.6f;
+        if (Screen.fullScreen && Application.platform == RuntimePlatform.OSXPlayer && screenRatio == "1.3")  Camera.mainCamera.aspect = 1.6f;
         
         try
         {

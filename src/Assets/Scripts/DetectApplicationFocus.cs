@@ -1,18 +1,18 @@
 using UnityEngine;
 
 public class DetectApplicationFocus : MonoBehaviour {
-	bool paused=false;
+	bool hasFocus=false;
 	void Update () {
 	
 	}
 
-	void OnApplicationFocus(bool pause)
+	void OnApplicationFocus(bool focus)
 	{
-		paused=pause;
+		hasFocus=focus;
 	}
 
 	void OnGUI()
 	{
-		GUI.Label(new Rect(450,300,300,100),"FOCUS=   "+paused);
+		GUI.Label(new Rect(450,300,300,100),"FOCUS=   "+hasFocus);
 	}
 }

@@ -13,7 +13,7 @@ public class ExitGameNotificationScript : MonoBehaviour
 
     int timer;
 
-    string tempStringVar;
+    string notificationMessage;
 
     void Start()
     {
@@ -72,7 +72,7 @@ public class ExitGameNotificationScript : MonoBehaviour
                     GameObject.Find("Exit_Game_Yes").renderer.material.mainTexture = Resources.Load("__0007_Profile-text-imput-Apply-On") as Texture2D;
                     GameObject.Find("Main Camera").GetComponent<SoundManager>().AddFxSound("button_CLICK", 1f);
 
-                    if (tempStringVar == "Are you sure you want to exit?")
+                    if (notificationMessage == "Are you sure you want to exit?")
                     {
                         Application.Quit();
                     }
@@ -160,7 +160,7 @@ public class ExitGameNotificationScript : MonoBehaviour
 
     public void OptionsPanelNotification(string opn = "Are you sure you want to exit?")
     {
-        tempStringVar = opn;
+        notificationMessage = opn;
         GameObject ExitGameNotification = Instantiate(Resources.Load("Exit_Game_Notification_Menu")) as GameObject;
 
         if (GameObject.Find("Exit_Game_Notification_Text_Message") != null)

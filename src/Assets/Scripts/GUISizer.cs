@@ -16,22 +16,22 @@ public class GUISizer
 	{
 		GUISizer.stack.Add(GUI.matrix);
 		Matrix4x4 matrix = default(Matrix4x4);
-		float x = (float)Screen.width;
-		float heights = (float)Screen.height;
-		float affix = x / heights;
-		float blend = 1f;
-		Vector3 location = Vector3.zero;
-		if (affix < GUISizer.WIDTH / GUISizer.HEIGHT)
+		float screenWidth = (float)Screen.width;
+		float screenHeight = (float)Screen.height;
+		float screenRatio = screenWidth / screenHeight;
+		float scale = 1f;
+		Vector3 offset = Vector3.zero;
+		if (screenRatio < GUISizer.WIDTH / GUISizer.HEIGHT)
 		{
-			blend = (float)Screen.width / GUISizer.WIDTH;
-			location.y = location.y + ((float)Screen.height - GUISizer.HEIGHT * blend) * 0.5f;
+			scale = (float)Screen.width / GUISizer.WIDTH;
+			offset.y = offset.y + ((float)Screen.height - GUISizer.HEIGHT * scale) * 0.5f;
 		}
 		else
 		{
-			blend = (float)Screen.height / GUISizer.HEIGHT;
-			location.x = location.x + ((float)Screen.width - GUISizer.WIDTH * blend) * 0.5f;
+			scale = (float)Screen.height / GUISizer.HEIGHT;
+			offset.x = offset.x + ((float)Screen.width - GUISizer.WIDTH * scale) * 0.5f;
 		}
-		matrix.SetTRS(location, Quaternion.identity, Vector3.one * blend);
+		matrix.SetTRS(offset, Quaternion.identity, Vector3.one * scale);
 		GUI.matrix = GUI.matrix * matrix;
 	}
 

@@ -279,7 +279,7 @@ public class InstantiateXML_Logic : MonoBehaviour
     {
         string filepath = Application.persistentDataPath + "/AplicationStoredValues.xml";
 
-        AplicationStoredValuesTemplateWriteObj ProjectCurrentUserDetailsLoaderXmlManager = (AplicationStoredValuesTemplateWriteObj)ScriptableObject.CreateInstance(typeof(AplicationStoredValuesTemplateWriteObj));
+        AplicationStoredValuesTemplateWriteObj AplicationStoredValues_XmlManager = (AplicationStoredValuesTemplateWriteObj)ScriptableObject.CreateInstance(typeof(AplicationStoredValuesTemplateWriteObj));
         AplicationStoredValuesTemplate newStoredValues = new AplicationStoredValuesTemplate();
         newStoredValues.AppFXVolume = arg0_localFxVolume;
         newStoredValues.AppSoundVolume = arg1_localSoundVolume;
@@ -290,10 +290,10 @@ public class InstantiateXML_Logic : MonoBehaviour
         newStoredValues.AppCursor = arg6_hardCursor;
         newStoredValues.AppWideScreen = arg7_wide;
         newStoredValues.AppFullScreen = arg8_fullScreen;
-        ProjectCurrentUserDetailsLoaderXmlManager.AplicationStoredValuesTemplates = new List<AplicationStoredValuesTemplate>();
-        ProjectCurrentUserDetailsLoaderXmlManager.AplicationStoredValuesTemplates.Add(newStoredValues);
+        AplicationStoredValues_XmlManager.AplicationStoredValuesTemplates = new List<AplicationStoredValuesTemplate>();
+        AplicationStoredValues_XmlManager.AplicationStoredValuesTemplates.Add(newStoredValues);
 
-        ProjectCurrentUserDetailsLoaderXmlManager.modifyXMLObject(ProjectCurrentUserDetailsLoaderXmlManager, filepath);
+        AplicationStoredValues_XmlManager.modifyXMLObject(AplicationStoredValues_XmlManager, filepath);
     }//end
 
 

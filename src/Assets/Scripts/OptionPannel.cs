@@ -460,23 +460,23 @@ public class OptionPannel : MonoBehaviour
 
     void StartDrag(GameObject go)
     {
-        float verticalPoz = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.x, go.transform.position.z - Camera.main.transform.position.z)).x;
-        verticalPoz += 0.1f;
+        float horizontalPoz = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.x, go.transform.position.z - Camera.main.transform.position.z)).x;
+        horizontalPoz += 0.1f;
 
-        if (verticalPoz < leftSliderPoz)
+        if (horizontalPoz < leftSliderPoz)
         {
-            verticalPoz = leftSliderPoz;
+            horizontalPoz = leftSliderPoz;
         }
-        if (verticalPoz > rightSliderPoz)
+        if (horizontalPoz > rightSliderPoz)
         {
-            verticalPoz = rightSliderPoz;
+            horizontalPoz = rightSliderPoz;
         }
 
-        if ((verticalPoz < (leftSliderPoz + sliderLength / 2 + 0.1f)) && (verticalPoz > (leftSliderPoz + sliderLength / 2 - 0.1f)))
+        if ((horizontalPoz < (leftSliderPoz + sliderLength / 2 + 0.1f)) && (horizontalPoz > (leftSliderPoz + sliderLength / 2 - 0.1f)))
         {
-            verticalPoz = leftSliderPoz + sliderLength / 2;
+            horizontalPoz = leftSliderPoz + sliderLength / 2;
         }
-        Vector3 newPoz = new Vector3(verticalPoz, go.transform.position.y, go.transform.position.z);
+        Vector3 newPoz = new Vector3(horizontalPoz, go.transform.position.y, go.transform.position.z);
         go.transform.position = newPoz;
     }
 
