@@ -9,14 +9,10 @@ public class AnimatedSoundButton : UnityEngine.MonoBehaviour
     private bool buttonOptions;
     private bool buttonExit;
     private string animationName;
-    public AnimatedSoundButton()
-    {
-    }
     private void Start()
     {
         this.thisHoverOn = false;
         this.animationName = this.GetComponent<UnityEngine.Animation>().clip.name;
-        return;
     }
     private void Update()
     {
@@ -73,7 +69,6 @@ public class AnimatedSoundButton : UnityEngine.MonoBehaviour
                 }
             }
         }
-        return;
     }
     private void StopAnimation()
     {

@@ -19,7 +19,4 @@ public class AplicationStoredValuesTemplate
     public bool AppWideScreen;
     [XmlAttribute("AppFullScreen")]
     public bool AppFullScreen;
-    public AplicationStoredValuesTemplate()
-    {
-    }
 }

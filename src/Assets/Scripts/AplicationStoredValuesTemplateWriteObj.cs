@@ -8,9 +8,6 @@ public class AplicationStoredValuesTemplateWriteObj : UnityEngine.ScriptableObje
     [XmlArrayItem("AplicationStoredValuesTemplate")]
     [XmlArray("AplicationStoredValuesTemplates")]
     public System.Collections.Generic.List<AplicationStoredValuesTemplate> AplicationStoredValuesTemplates;
-    public AplicationStoredValuesTemplateWriteObj()
-    {
-    }
     private void Start()
     {
     }
@@ -38,13 +35,11 @@ public class AplicationStoredValuesTemplateWriteObj : UnityEngine.ScriptableObje
     }
     private void createXmlObjectClickNames()
     {
-        System.IO.TextWriter textWriter;
         string filePath = System.IO.Path.Combine(System.Environment.CurrentDirectory, ".\\Assets\\DataBase\\AplicationStoredValues.xml");
         System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(AplicationStoredValuesTemplateWriteObj));
         System.IO.FileStream fileStream = new System.IO.FileStream(filePath, FileMode.Create);
         System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(fileStream, System.Text.Encoding.UTF8);
-        textWriter = streamWriter;
-        serializer.Serialize(textWriter, this);
+        serializer.Serialize(streamWriter, this);
         fileStream.Close();
     }
     public void modifyXMLObject(AplicationStoredValuesTemplateWriteObj arg1_projectUserDetails_Holder, string arg1_fileName)
@@ -53,12 +48,10 @@ public class AplicationStoredValuesTemplateWriteObj : UnityEngine.ScriptableObje
     }
     public void modifyXmlObjectClickNames(string arg1xmlDefinition)
     {
-        System.IO.TextWriter textWriter;
         System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(AplicationStoredValuesTemplateWriteObj));
         System.IO.FileStream fileStream = new System.IO.FileStream(arg1xmlDefinition, FileMode.Create);
         System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(fileStream, System.Text.Encoding.UTF8);
-        textWriter = streamWriter;
-        serializer.Serialize(textWriter, this);
+        serializer.Serialize(streamWriter, this);
         fileStream.Close();
     }
 }

@@ -15,7 +15,4 @@ public class BalancingDificultyTemplate
     public float MousePenaltyLength;
     [XmlAttribute("SkipLoadingTime")]
     public float SkipLoadingTime;
-    public BalancingDificultyTemplate()
-    {
-    }
 }

@@ -8,9 +8,6 @@ public class BalancingDificultyTemplateLoader : UnityEngine.ScriptableObject
     [XmlArrayItem("BalancingDificultyTemplate")]
     [XmlArray("BalancingDificultyTemplates")]
     public System.Collections.Generic.List<BalancingDificultyTemplate> BalancingDificultyTemplates;
-    public BalancingDificultyTemplateLoader()
-    {
-    }
     public void Start()
     {
         this.BalancingDificultyTemplates=new System.Collections.Generic.List<BalancingDificultyTemplate>();
@@ -42,13 +39,11 @@ public class BalancingDificultyTemplateLoader : UnityEngine.ScriptableObject
     }
     private void createXMLTemplate()
     {
-        System.IO.TextWriter textWriter;
         string filePath = System.IO.Path.Combine(System.Environment.CurrentDirectory, ".\\Assets\\DataBase\\BalancingDificultyTemplateXML.xml");
         System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(BalancingDificultyTemplateLoader));
         System.IO.FileStream fileStream = new System.IO.FileStream(filePath, FileMode.Create);
         System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(fileStream, System.Text.Encoding.UTF8);
-        textWriter = streamWriter;
-        serializer.Serialize(textWriter, this);
+        serializer.Serialize(streamWriter, this);
         fileStream.Close();
     }
     public static BalancingDificultyTemplateLoader Load(string path)

@@ -4,14 +4,10 @@ public class FadeInOutPopup : MonoBehaviour
 	private bool fadeIn;
 	private float alpha;
 	public bool fadeOut;
-	public FadeInOutPopup()
-	{
-	}
-
 	private void Start()
 	{
 		this.fadeIn = true;
-		this.alpha = ((float)0);
+		this.alpha = 0f;
 		this.ApplyAlpha(this.alpha);
 	}
 
@@ -31,7 +27,7 @@ public class FadeInOutPopup : MonoBehaviour
 		}
 		if (this.fadeOut)
 		{
-			if (this.alpha > ((float)0))
+			if (this.alpha > 0f)
 			{
 				this.alpha -= 2.25f * Time.deltaTime;
 				this.ApplyAlpha(this.alpha);

@@ -4,10 +4,6 @@ public class GlobalImageModifiers : MonoBehaviour
 	private OpenWorldGameManager openWorldGameManagerReference;
 	private LightAdjustmentScript lightAdjustmentReference;
 	private GameObject guiLightReference;
-	public GlobalImageModifiers()
-	{
-	}
-
 	private void Start()
 	{
 		this.openWorldGameManagerReference = GameObject.Find("OpenWorldGameManagerHolder").GetComponent<OpenWorldGameManager>();

@@ -42,10 +42,6 @@ public class HardwareCursorManager : MonoBehaviour
 	private bool osDetected;
 	public static bool thisInitialised;
 	private bool XPfound;
-	public HardwareCursorManager()
-	{
-	}
-
 	private void Start()
 	{
 		HardwareCursorManager.testVarManagerCursor = false;

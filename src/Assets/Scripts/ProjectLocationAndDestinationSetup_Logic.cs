@@ -67,7 +67,7 @@ public class ProjectLocationAndDestinationSetup_Loader : ScriptableObject
 
         StreamWriter sw = new StreamWriter(filestream, Encoding.UTF8);
 
-        serializer.Serialize((System.IO.TextWriter)sw, this);
+        serializer.Serialize(sw, this);
 
         filestream.Close();
     }

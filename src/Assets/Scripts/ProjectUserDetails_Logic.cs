@@ -85,7 +85,7 @@ public class ProjectUserDetails_Loader : ScriptableObject
 
         StreamWriter sw = new StreamWriter(filestream, Encoding.UTF8);
 
-        serializer.Serialize((System.IO.TextWriter)sw, this);
+        serializer.Serialize(sw, this);
 
         filestream.Close();
     }
@@ -113,7 +113,7 @@ public class ProjectUserDetails_Loader : ScriptableObject
 
         StreamWriter sw = new StreamWriter(filestream, Encoding.UTF8);
 
-        serializer.Serialize((System.IO.TextWriter)sw, this);
+        serializer.Serialize(sw, this);
 
         filestream.Close();
     }
