@@ -55,7 +55,7 @@ public class DynamicallyMakeTexture : MonoBehaviour {
 		}
 		//TextMesh Settings
 		Transform textObject = go.transform.FindChild("TextToDisplay");
-		if ( (bool)tex ) {
+		if ( tex ) {
 			int mapIndex =  System.Convert.ToInt32(tex.name.Substring( (tex.name.Length-1), 1));
 			if(tex.name == "CP00L00_cutscene_10"){
 				mapIndex = 9;
@@ -79,7 +79,7 @@ public class DynamicallyMakeTexture : MonoBehaviour {
 
         //Image Settings
         Transform imageObject = go.transform.FindChild("ImageToDisplay");
-		if((Texture2D)tex != (Texture2D)null){
+		if(tex != null){
 			imageObject.gameObject.renderer.enabled = true;
 			//minimal 3d surgery to adjust the text position before replacing the new texture
 			//this is the collider that has to be resized in the editor by hand  

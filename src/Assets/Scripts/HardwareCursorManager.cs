@@ -11,15 +11,15 @@ public class HardwareCursorManager : MonoBehaviour
 	private static HardwareCursor.Cursor cursor7;
 	private static HardwareCursor.Cursor cursor8;
 	private static HardwareCursor.Cursor cursor9;
-	private static HardwareCursor.Cursor cursor1_Small;
-	private static HardwareCursor.Cursor cursor2_Small;
-	private static HardwareCursor.Cursor cursor3_Small;
-	private static HardwareCursor.Cursor cursor4_Small;
-	private static HardwareCursor.Cursor cursor5_Small;
-	private static HardwareCursor.Cursor cursor6_Small;
-	private static HardwareCursor.Cursor cursor7_Small;
-	private static HardwareCursor.Cursor cursor8_Small;
-	private static HardwareCursor.Cursor cursor9_Small;
+	private static HardwareCursor.Cursor cursor1_Big;
+	private static HardwareCursor.Cursor cursor2_Big;
+	private static HardwareCursor.Cursor cursor3_Big;
+	private static HardwareCursor.Cursor cursor4_Big;
+	private static HardwareCursor.Cursor cursor5_Big;
+	private static HardwareCursor.Cursor cursor6_Big;
+	private static HardwareCursor.Cursor cursor7_Big;
+	private static HardwareCursor.Cursor cursor8_Big;
+	private static HardwareCursor.Cursor cursor9_Big;
 	private Texture2D firstCursorImage;
 	private Texture2D secondTextureImage;
 	private Texture2D thirdTextureImage;
@@ -29,15 +29,15 @@ public class HardwareCursorManager : MonoBehaviour
 	private Texture2D penalty75TextureImage;
 	private Texture2D penalty100TextureImage;
 	private Texture2D penaltyGreyTextureImage;
-	private Texture2D firstCursorImage_Small;
-	private Texture2D secondTextureImage_Small;
-	private Texture2D thirdTextureImage_Small;
-	private Texture2D fourthTextureImage_Small;
-	private Texture2D penalty25TextureImage_Small;
-	private Texture2D penalty50TextureImage_Small;
-	private Texture2D penalty75TextureImage_Small;
-	private Texture2D penalty100TextureImage_Small;
-	private Texture2D penaltyGreyTextureImage_Small;
+	private Texture2D firstCursorImage_Big;
+	private Texture2D secondTextureImage_Big;
+	private Texture2D thirdTextureImage_Big;
+	private Texture2D fourthTextureImage_Big;
+	private Texture2D penalty25TextureImage_Big;
+	private Texture2D penalty50TextureImage_Big;
+	private Texture2D penalty75TextureImage_Big;
+	private Texture2D penalty100TextureImage_Big;
+	private Texture2D penaltyGreyTextureImage_Big;
 	private static bool testVarManagerCursor;
 	private bool osDetected;
 	public static bool thisInitialised;
@@ -67,26 +67,26 @@ public class HardwareCursorManager : MonoBehaviour
 			HardwareCursorManager.cursor7 = HardwareCursor.Cursor.Create(Application.dataPath);
 			HardwareCursorManager.cursor8 = HardwareCursor.Cursor.Create(Application.dataPath);
 			HardwareCursorManager.cursor9 = HardwareCursor.Cursor.Create(Application.dataPath);
-			HardwareCursorManager.cursor1_Small = HardwareCursor.Cursor.Create(Application.dataPath);
-			HardwareCursorManager.cursor2_Small = HardwareCursor.Cursor.Create(Application.dataPath);
-			HardwareCursorManager.cursor3_Small = HardwareCursor.Cursor.Create(Application.dataPath);
-			HardwareCursorManager.cursor4_Small = HardwareCursor.Cursor.Create(Application.dataPath);
-			HardwareCursorManager.cursor5_Small = HardwareCursor.Cursor.Create(Application.dataPath);
-			HardwareCursorManager.cursor6_Small = HardwareCursor.Cursor.Create(Application.dataPath);
-			HardwareCursorManager.cursor7_Small = HardwareCursor.Cursor.Create(Application.dataPath);
-			HardwareCursorManager.cursor8_Small = HardwareCursor.Cursor.Create(Application.dataPath);
-			HardwareCursorManager.cursor9_Small = HardwareCursor.Cursor.Create(Application.dataPath);
+			HardwareCursorManager.cursor1_Big = HardwareCursor.Cursor.Create(Application.dataPath);
+			HardwareCursorManager.cursor2_Big = HardwareCursor.Cursor.Create(Application.dataPath);
+			HardwareCursorManager.cursor3_Big = HardwareCursor.Cursor.Create(Application.dataPath);
+			HardwareCursorManager.cursor4_Big = HardwareCursor.Cursor.Create(Application.dataPath);
+			HardwareCursorManager.cursor5_Big = HardwareCursor.Cursor.Create(Application.dataPath);
+			HardwareCursorManager.cursor6_Big = HardwareCursor.Cursor.Create(Application.dataPath);
+			HardwareCursorManager.cursor7_Big = HardwareCursor.Cursor.Create(Application.dataPath);
+			HardwareCursorManager.cursor8_Big = HardwareCursor.Cursor.Create(Application.dataPath);
+			HardwareCursorManager.cursor9_Big = HardwareCursor.Cursor.Create(Application.dataPath);
 			if (!this.XPfound)
 			{
-				this.firstCursorImage_Small = Resources.Load("Icons/cursor") as Texture2D;
-				this.secondTextureImage_Small = Resources.Load("Icons/lupa") as Texture2D;
-				this.thirdTextureImage_Small = Resources.Load("Icons/4way") as Texture2D;
-				this.fourthTextureImage_Small = Resources.Load("Icons/camera") as Texture2D;
-				this.penalty25TextureImage_Small = Resources.Load("Icons/cursor_big_25") as Texture2D;
-				this.penalty50TextureImage_Small = Resources.Load("Icons/cursor_big_50") as Texture2D;
-				this.penalty75TextureImage_Small = Resources.Load("Icons/cursor_big_75") as Texture2D;
-				this.penalty100TextureImage_Small = Resources.Load("Icons/cursor_big_100") as Texture2D;
-				this.penaltyGreyTextureImage_Small = Resources.Load("Icons/cursor_big_grey") as Texture2D;
+				this.firstCursorImage_Big = Resources.Load("Icons/cursor") as Texture2D;
+				this.secondTextureImage_Big = Resources.Load("Icons/lupa") as Texture2D;
+				this.thirdTextureImage_Big = Resources.Load("Icons/4way") as Texture2D;
+				this.fourthTextureImage_Big = Resources.Load("Icons/camera") as Texture2D;
+				this.penalty25TextureImage_Big = Resources.Load("Icons/cursor_big_25") as Texture2D;
+				this.penalty50TextureImage_Big = Resources.Load("Icons/cursor_big_50") as Texture2D;
+				this.penalty75TextureImage_Big = Resources.Load("Icons/cursor_big_75") as Texture2D;
+				this.penalty100TextureImage_Big = Resources.Load("Icons/cursor_big_100") as Texture2D;
+				this.penaltyGreyTextureImage_Big = Resources.Load("Icons/cursor_big_grey") as Texture2D;
 				this.firstCursorImage = Resources.Load("Icons/cursor_resised") as Texture2D;
 				this.secondTextureImage = Resources.Load("Icons/lupa_resised") as Texture2D;
 				this.thirdTextureImage = Resources.Load("Icons/4way_resised") as Texture2D;
@@ -105,54 +105,54 @@ public class HardwareCursorManager : MonoBehaviour
 				byte[] penalty75CurByte = this.penalty75TextureImage.EncodeToPNG();
 				byte[] penalty100CurByte = this.penalty100TextureImage.EncodeToPNG();
 				byte[] penaltyGreyCurByte = this.penaltyGreyTextureImage.EncodeToPNG();
-				byte[] firstCurByte_Small = this.firstCursorImage_Small.EncodeToPNG();
-				byte[] secondCurByte_Small = this.secondTextureImage_Small.EncodeToPNG();
-				byte[] thirdCurByte_Small = this.thirdTextureImage_Small.EncodeToPNG();
-				byte[] fourthCurByte_Small = this.fourthTextureImage_Small.EncodeToPNG();
-				byte[] penalty25CurByte_Small = this.penalty25TextureImage_Small.EncodeToPNG();
-				byte[] penalty50CurByte_Small = this.penalty50TextureImage_Small.EncodeToPNG();
-				byte[] penalty75CurByte_Small = this.penalty75TextureImage_Small.EncodeToPNG();
-				byte[] penalty100CurByte_Small = this.penalty100TextureImage_Small.EncodeToPNG();
-				byte[] penaltyGreyCurByte_Small = this.penaltyGreyTextureImage_Small.EncodeToPNG();
-				HardwareCursorManager.cursor1.InitFromMemory(firstCurByte, (float)0, (float)0);
-				HardwareCursorManager.cursor2.InitFromMemory(secondCurByte, (float)0, (float)0);
-				HardwareCursorManager.cursor3.InitFromMemory(thirdCurByte, (float)0, (float)0);
-				HardwareCursorManager.cursor4.InitFromMemory(fourthCurByte, (float)0, (float)0);
-				HardwareCursorManager.cursor5.InitFromMemory(penalty25CurByte, (float)0, (float)0);
-				HardwareCursorManager.cursor6.InitFromMemory(penalty50CurByte, (float)0, (float)0);
-				HardwareCursorManager.cursor7.InitFromMemory(penalty75CurByte, (float)0, (float)0);
-				HardwareCursorManager.cursor8.InitFromMemory(penalty100CurByte, (float)0, (float)0);
-				HardwareCursorManager.cursor9.InitFromMemory(penaltyGreyCurByte, (float)0, (float)0);
-				HardwareCursorManager.cursor1_Small.InitFromMemory(firstCurByte_Small, (float)0, (float)0);
-				HardwareCursorManager.cursor2_Small.InitFromMemory(secondCurByte_Small, (float)0, (float)0);
-				HardwareCursorManager.cursor3_Small.InitFromMemory(thirdCurByte_Small, (float)0, (float)0);
-				HardwareCursorManager.cursor4_Small.InitFromMemory(fourthCurByte_Small, (float)0, (float)0);
-				HardwareCursorManager.cursor5_Small.InitFromMemory(penalty25CurByte_Small, (float)0, (float)0);
-				HardwareCursorManager.cursor6_Small.InitFromMemory(penalty50CurByte_Small, (float)0, (float)0);
-				HardwareCursorManager.cursor7_Small.InitFromMemory(penalty75CurByte_Small, (float)0, (float)0);
-				HardwareCursorManager.cursor8_Small.InitFromMemory(penalty100CurByte_Small, (float)0, (float)0);
-				HardwareCursorManager.cursor9_Small.InitFromMemory(penaltyGreyCurByte_Small, (float)0, (float)0);
+				byte[] firstCurByte_Big = this.firstCursorImage_Big.EncodeToPNG();
+				byte[] secondCurByte_Big = this.secondTextureImage_Big.EncodeToPNG();
+				byte[] thirdCurByte_Big = this.thirdTextureImage_Big.EncodeToPNG();
+				byte[] fourthCurByte_Big = this.fourthTextureImage_Big.EncodeToPNG();
+				byte[] penalty25CurByte_Big = this.penalty25TextureImage_Big.EncodeToPNG();
+				byte[] penalty50CurByte_Big = this.penalty50TextureImage_Big.EncodeToPNG();
+				byte[] penalty75CurByte_Big = this.penalty75TextureImage_Big.EncodeToPNG();
+				byte[] penalty100CurByte_Big = this.penalty100TextureImage_Big.EncodeToPNG();
+				byte[] penaltyGreyCurByte_Big = this.penaltyGreyTextureImage_Big.EncodeToPNG();
+				HardwareCursorManager.cursor1.InitFromMemory(firstCurByte, 0f, 0f);
+				HardwareCursorManager.cursor2.InitFromMemory(secondCurByte, 0f, 0f);
+				HardwareCursorManager.cursor3.InitFromMemory(thirdCurByte, 0f, 0f);
+				HardwareCursorManager.cursor4.InitFromMemory(fourthCurByte, 0f, 0f);
+				HardwareCursorManager.cursor5.InitFromMemory(penalty25CurByte, 0f, 0f);
+				HardwareCursorManager.cursor6.InitFromMemory(penalty50CurByte, 0f, 0f);
+				HardwareCursorManager.cursor7.InitFromMemory(penalty75CurByte, 0f, 0f);
+				HardwareCursorManager.cursor8.InitFromMemory(penalty100CurByte, 0f, 0f);
+				HardwareCursorManager.cursor9.InitFromMemory(penaltyGreyCurByte, 0f, 0f);
+				HardwareCursorManager.cursor1_Big.InitFromMemory(firstCurByte_Big, 0f, 0f);
+				HardwareCursorManager.cursor2_Big.InitFromMemory(secondCurByte_Big, 0f, 0f);
+				HardwareCursorManager.cursor3_Big.InitFromMemory(thirdCurByte_Big, 0f, 0f);
+				HardwareCursorManager.cursor4_Big.InitFromMemory(fourthCurByte_Big, 0f, 0f);
+				HardwareCursorManager.cursor5_Big.InitFromMemory(penalty25CurByte_Big, 0f, 0f);
+				HardwareCursorManager.cursor6_Big.InitFromMemory(penalty50CurByte_Big, 0f, 0f);
+				HardwareCursorManager.cursor7_Big.InitFromMemory(penalty75CurByte_Big, 0f, 0f);
+				HardwareCursorManager.cursor8_Big.InitFromMemory(penalty100CurByte_Big, 0f, 0f);
+				HardwareCursorManager.cursor9_Big.InitFromMemory(penaltyGreyCurByte_Big, 0f, 0f);
 			}
 			else
 			{
-				HardwareCursorManager.cursor1_Small.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor2_Small.InitFromFile(string.Concat(Application.dataPath, "/Cursor/lupa.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor3_Small.InitFromFile(string.Concat(Application.dataPath, "/Cursor/4way.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor4_Small.InitFromFile(string.Concat(Application.dataPath, "/Cursor/camera.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor5_Small.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_big_25.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor6_Small.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_big_50.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor7_Small.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_big_75.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor8_Small.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_big_100.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor9_Small.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_big_grey.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor1.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_resised.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor2.InitFromFile(string.Concat(Application.dataPath, "/Cursor/lupa_resised.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor3.InitFromFile(string.Concat(Application.dataPath, "/Cursor/4way_resised.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor4.InitFromFile(string.Concat(Application.dataPath, "/Cursor/camera_resised.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor5.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_small_25.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor6.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_small_50.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor7.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_small_75.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor8.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_small_100.cur"), (float)0, (float)0);
-				HardwareCursorManager.cursor9.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_small_grey.cur"), (float)0, (float)0);
+				HardwareCursorManager.cursor1_Big.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor.cur"), 0f, 0f);
+				HardwareCursorManager.cursor2_Big.InitFromFile(string.Concat(Application.dataPath, "/Cursor/lupa.cur"), 0f, 0f);
+				HardwareCursorManager.cursor3_Big.InitFromFile(string.Concat(Application.dataPath, "/Cursor/4way.cur"), 0f, 0f);
+				HardwareCursorManager.cursor4_Big.InitFromFile(string.Concat(Application.dataPath, "/Cursor/camera.cur"), 0f, 0f);
+				HardwareCursorManager.cursor5_Big.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_big_25.cur"), 0f, 0f);
+				HardwareCursorManager.cursor6_Big.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_big_50.cur"), 0f, 0f);
+				HardwareCursorManager.cursor7_Big.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_big_75.cur"), 0f, 0f);
+				HardwareCursorManager.cursor8_Big.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_big_100.cur"), 0f, 0f);
+				HardwareCursorManager.cursor9_Big.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_big_grey.cur"), 0f, 0f);
+				HardwareCursorManager.cursor1.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_resised.cur"), 0f, 0f);
+				HardwareCursorManager.cursor2.InitFromFile(string.Concat(Application.dataPath, "/Cursor/lupa_resised.cur"), 0f, 0f);
+				HardwareCursorManager.cursor3.InitFromFile(string.Concat(Application.dataPath, "/Cursor/4way_resised.cur"), 0f, 0f);
+				HardwareCursorManager.cursor4.InitFromFile(string.Concat(Application.dataPath, "/Cursor/camera_resised.cur"), 0f, 0f);
+				HardwareCursorManager.cursor5.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_small_25.cur"), 0f, 0f);
+				HardwareCursorManager.cursor6.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_small_50.cur"), 0f, 0f);
+				HardwareCursorManager.cursor7.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_small_75.cur"), 0f, 0f);
+				HardwareCursorManager.cursor8.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_small_100.cur"), 0f, 0f);
+				HardwareCursorManager.cursor9.InitFromFile(string.Concat(Application.dataPath, "/Cursor/cursor_small_grey.cur"), 0f, 0f);
 			}
 			HardwareCursorManager.thisInitialised = true;
 		}
@@ -186,7 +186,7 @@ public class HardwareCursorManager : MonoBehaviour
 			}
 			else
 			{
-				HardwareCursorManager.cursor1_Small.SetActive();
+				HardwareCursorManager.cursor1_Big.SetActive();
 			}
 		}
 	}
@@ -201,7 +201,7 @@ public class HardwareCursorManager : MonoBehaviour
 			}
 			else
 			{
-				HardwareCursorManager.cursor3_Small.SetActive();
+				HardwareCursorManager.cursor3_Big.SetActive();
 			}
 		}
 	}
@@ -216,7 +216,7 @@ public class HardwareCursorManager : MonoBehaviour
 			}
 			else
 			{
-				HardwareCursorManager.cursor2_Small.SetActive();
+				HardwareCursorManager.cursor2_Big.SetActive();
 			}
 		}
 	}
@@ -231,7 +231,7 @@ public class HardwareCursorManager : MonoBehaviour
 			}
 			else
 			{
-				HardwareCursorManager.cursor4_Small.SetActive();
+				HardwareCursorManager.cursor4_Big.SetActive();
 			}
 		}
 	}
@@ -246,7 +246,7 @@ public class HardwareCursorManager : MonoBehaviour
 			}
 			else
 			{
-				HardwareCursorManager.cursor5_Small.SetActive();
+				HardwareCursorManager.cursor5_Big.SetActive();
 			}
 		}
 	}
@@ -261,7 +261,7 @@ public class HardwareCursorManager : MonoBehaviour
 			}
 			else
 			{
-				HardwareCursorManager.cursor6_Small.SetActive();
+				HardwareCursorManager.cursor6_Big.SetActive();
 			}
 		}
 	}
@@ -276,7 +276,7 @@ public class HardwareCursorManager : MonoBehaviour
 			}
 			else
 			{
-				HardwareCursorManager.cursor7_Small.SetActive();
+				HardwareCursorManager.cursor7_Big.SetActive();
 			}
 		}
 	}
@@ -291,7 +291,7 @@ public class HardwareCursorManager : MonoBehaviour
 			}
 			else
 			{
-				HardwareCursorManager.cursor8_Small.SetActive();
+				HardwareCursorManager.cursor8_Big.SetActive();
 			}
 		}
 	}
@@ -306,7 +306,7 @@ public class HardwareCursorManager : MonoBehaviour
 			}
 			else
 			{
-				HardwareCursorManager.cursor9_Small.SetActive();
+				HardwareCursorManager.cursor9_Big.SetActive();
 			}
 		}
 	}
