@@ -42,9 +42,9 @@ public class AplicationStoredValuesTemplateWriteObj : UnityEngine.ScriptableObje
         serializer.Serialize(streamWriter, this);
         fileStream.Close();
     }
-    public void modifyXMLObject(AplicationStoredValuesTemplateWriteObj arg1_projectUserDetails_Holder, string arg1_fileName)
+    public void modifyXMLObject(AplicationStoredValuesTemplateWriteObj arg1_aplicationStoredValues_Holder, string arg1_fileName)
     {
-        arg1_projectUserDetails_Holder.modifyXmlObjectClickNames(arg1_fileName);
+        arg1_aplicationStoredValues_Holder.modifyXmlObjectClickNames(arg1_fileName);
     }
     public void modifyXmlObjectClickNames(string arg1xmlDefinition)
     {

@@ -12,7 +12,7 @@ public class QuestObjectsCustomCursor : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        if (showQuestCursor && OpenWorldGameManager.projectUserDetail_CurrentUser.DificultySetting != 2)
+        if (showQuestCursor && OpenWorldGameManager.projectUserDetail_CurrentUser.DificultySetting != (int)Difficulty.Hard)
         {
             showQuestCursor = false;
             normalCursor = true;

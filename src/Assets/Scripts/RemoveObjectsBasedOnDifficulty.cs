@@ -27,7 +27,7 @@ public class RemoveObjectsBasedOnDifficulty : MonoBehaviour {
 
     public void RemoveSparkle()
     {
-        if (OpenWorldGameManager.projectUserDetail_CurrentUser.DificultySetting == 2)
+        if (OpenWorldGameManager.projectUserDetail_CurrentUser.DificultySetting == (int)Difficulty.Hard)
         {
             GameObject[] AllObjects = FindObjectsOfType(typeof(GameObject)) as GameObject[];
 
