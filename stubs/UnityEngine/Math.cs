@@ -305,7 +305,7 @@ namespace UnityEngine
         public const float PI = 3.14159274f;
         public const float Infinity = float.PositiveInfinity;
         internal const float Deg2Rad = PI / 180f;
-        internal const float Rad2Deg = 180f / PI;
+        public const float Rad2Deg = 180f / PI;
 
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int i) { return Math.Abs(i); }

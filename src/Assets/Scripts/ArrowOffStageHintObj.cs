@@ -43,7 +43,7 @@ public class ArrowOffStageHintObj : MonoBehaviour
 				vector.y = vector.y + cosAngle;
 				arrowEnd = vector;
 			}
-			this.arrowInstance = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("torlenor/ArrowForObjectHint"), arrowScreenPoint, Quaternion.Euler(0f, 0f, rotation * 57.29578f));
+			this.arrowInstance = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("torlenor/ArrowForObjectHint"), arrowScreenPoint, Quaternion.Euler(0f, 0f, rotation * Mathf.Rad2Deg));
 			this.arrowInstance.name = "ArrowForObjectHint";
 		}
 	}
